@@ -1,0 +1,256 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Http;
+using System.Web.Http;
+using Newtonsoft.Json;
+
+using BaseClasses;
+using BaseClasses.Data;
+using BaseClasses.Utils;
+
+using RESTfulAPI.Business;
+
+namespace RESTfulAPI.Controllers
+{
+
+	
+  
+	public class BaseRoles1Controller : System.Web.Http.ApiController
+	{
+		
+		
+		
+		// base methods
+		#region "GetCount"
+		
+			public virtual HttpResponseMessage PostGetCount(HttpRequestMessage request)
+			{
+				try
+				{	
+					BaseClasses.Configuration.ApplicationSettings.Current.RRFNIApp = false;
+					List<KeyValuePair<string, string>> requestParams = MiscUtils.ParseRequest(request);
+					SqlBuilderColumnSelection ascColumns;
+					BaseFilter conditions;
+					BaseFilter masterConditions; 
+			
+					MiscUtils.ParseData(requestParams, out ascColumns, out conditions, out masterConditions);
+					
+					int count;
+					
+					count = Business.BaseRoles1Table.PostGetRecordCount(ascColumns, conditions, masterConditions);
+			
+					return request.CreateResponse(HttpStatusCode.OK, count.ToString());  
+				}
+				catch(Exception ex)
+				{
+					return request.CreateErrorResponse(HttpStatusCode.InternalServerError, ex.Message);
+				}
+			}
+		#endregion
+		#region "GetRecordList"
+		
+		public virtual HttpResponseMessage PostGetRecordList(HttpRequestMessage request)
+		{
+			try
+			{
+					BaseClasses.Configuration.ApplicationSettings.Current.RRFNIApp = false;
+					List<KeyValuePair<string, string>> requestParams = MiscUtils.ParseRequest(request);
+					SqlBuilderColumnSelection ascColumns;
+					SqlBuilderColumnSelection addlColumns;
+					SqlBuilderColumnSelection formatColumns;
+					BaseFilter conditions;
+					BaseFilter masterConditions;
+					GroupBy groupBy;
+					OrderBy orderBy;
+						int pageNumber;
+						int pageSize;
+						int totalRows;
+						
+						bool formatResult;
+						bool disableStoredProcedures;
+						bool skipCategoryFetch;
+						MiscUtils.ParseData(requestParams, out ascColumns, out addlColumns, out formatColumns, out conditions, out masterConditions, out groupBy, out orderBy, out pageNumber, out pageSize, out totalRows, out formatResult, out skipCategoryFetch, out disableStoredProcedures);
+						
+						BaseClasses.Data.BaseTable roles1TableInstance = Business.Roles1Table.Instance;
+		        roles1TableInstance.DataAdapter.DisableStoredProcedures = disableStoredProcedures;
+										
+						
+// fetch the records
+						ArrayList records = Business.BaseRoles1Table.PostGetRecordList(
+														ascColumns,  addlColumns, formatColumns, conditions, masterConditions, groupBy, orderBy, pageNumber, pageSize, out totalRows, formatResult, 
+														(BaseClasses.Data.KeylessVirtualTable) null, 
+														skipCategoryFetch);															
+						records.Add(new KeyValuePair<string, string>("totalRows", totalRows.ToString()));
+						string recordsOutput = Newtonsoft.Json.JsonConvert.SerializeObject(records, Newtonsoft.Json.Formatting.Indented);
+						return request.CreateResponse(HttpStatusCode.OK, recordsOutput);
+
+
+			}   // end try
+
+			catch(Exception ex)
+			{
+				return request.CreateErrorResponse(HttpStatusCode.InternalServerError, ex.Message);
+			}
+		}
+		#endregion
+		#region "EditRecord"
+
+		public virtual HttpResponseMessage PostEditRecord(HttpRequestMessage request)
+		{
+			string errorOccurred = "";
+						
+				bool restEnabled = false;
+				MiscUtils.ResetRestEnabled(ref restEnabled);
+												
+				BaseClasses.Configuration.ApplicationSettings.Current.RRFNIApp = false;
+				
+				string requestContent = MiscUtils.ParseRequestToString(request);
+				RESTfulAPI.Business.Roles1Record roles1Record = new RESTfulAPI.Business.Roles1Record();
+				
+				roles1Record.DeSerializeFromXml(requestContent);
+								
+		try
+		{
+			
+				BaseClasses.Utils.DbUtils.StartTransaction();
+												
+				roles1Record.Save();		
+						
+				BaseClasses.Utils.DbUtils.CommitTransaction();
+		}
+			
+		catch(Exception ex)
+		{
+			BaseClasses.Utils.DbUtils.RollBackTransaction();
+			errorOccurred = ex.Message;
+		}
+		finally
+		{
+			BaseClasses.Utils.DbUtils.EndTransaction();
+		}
+	
+	MiscUtils.ResetRestEnabled(ref restEnabled);	
+	
+	if (!string.IsNullOrEmpty(errorOccurred))
+	{
+		return request.CreateErrorResponse(HttpStatusCode.InternalServerError, errorOccurred);
+	}
+	else
+	{		
+			return request.CreateResponse(HttpStatusCode.OK, roles1Record.SerializeXML("rootnode").OuterXml);
+
+	}
+						
+		}
+
+
+		#endregion
+		#region "DeleteOneRecord"
+		
+		public virtual HttpResponseMessage PostDeleteOneRecord(HttpRequestMessage request)
+		{
+			string errorOccurred = "";
+			KeyValue KeyValue;
+			
+						bool restEnabled = false;
+						MiscUtils.ResetRestEnabled(ref restEnabled);
+				
+				BaseClasses.Configuration.ApplicationSettings.Current.RRFNIApp = false;
+				
+				List<KeyValuePair<string, string>> requestParams = MiscUtils.ParseRequest(request);
+				MiscUtils.ParseData(requestParams, out KeyValue);
+				
+				
+							
+		try
+		{
+			
+				BaseClasses.Utils.DbUtils.StartTransaction();
+								
+				Business.BaseRoles1Table.DeleteRecord(KeyValue);
+			
+				BaseClasses.Utils.DbUtils.CommitTransaction();
+		}
+		catch(Exception ex)
+		{
+			BaseClasses.Utils.DbUtils.RollBackTransaction();
+			errorOccurred =  ex.Message;		
+		}
+		finally
+		{
+	  		BaseClasses.Utils.DbUtils.EndTransaction();
+		}
+		
+		
+	MiscUtils.ResetRestEnabled(ref restEnabled);
+		
+	
+		if (!string.IsNullOrEmpty(errorOccurred))
+		{
+			return request.CreateErrorResponse(HttpStatusCode.InternalServerError, errorOccurred);
+		}
+		else
+		{
+			return request.CreateResponse(HttpStatusCode.OK, string.Empty);
+		}
+						
+			
+		}
+
+		
+		
+		#endregion
+		
+		#region "GetData"
+		
+		public virtual HttpResponseMessage PostGetDataSource(HttpRequestMessage request)
+		{
+			try
+			{
+				BaseClasses.Configuration.ApplicationSettings.Current.RRFNIApp = false;
+					List<KeyValuePair<string, string>> requestParams = MiscUtils.ParseRequest(request);
+					SqlBuilderColumnSelection ascColumns;
+					SqlBuilderColumnSelection addlColumns;
+					SqlBuilderColumnSelection formatColumns;
+					BaseFilter conditions;
+					BaseFilter masterConditions;
+					GroupBy groupBy;
+					OrderBy orderBy;
+					int pageNumber;
+					int pageSize;
+					int totalRows;
+					bool formatResult;
+					bool disableStoredProcedures;
+					bool skipCategory;
+					
+					MiscUtils.ParseData(requestParams, out ascColumns, out addlColumns, out formatColumns, out conditions, out masterConditions, out groupBy, out orderBy, out pageNumber, out pageSize, out totalRows, out formatResult, out skipCategory, out disableStoredProcedures);
+					
+                    KeylessVirtualTable virtualForeignKeys;
+                    RESTfulAPI.Data.RestfulUtils.ParseData(requestParams, out ascColumns, out addlColumns, out formatColumns, out orderBy, out virtualForeignKeys);
+
+					BaseClasses.Data.BaseTable roles1TableInstance = Business.Roles1Table.Instance;
+		        roles1TableInstance.DataAdapter.DisableStoredProcedures = disableStoredProcedures;
+			
+					
+// fetch the records	
+				ArrayList records = Business.BaseRoles1Table.PostGetRecordList(
+					ascColumns,  addlColumns, formatColumns, conditions, masterConditions, groupBy, orderBy, pageNumber, pageSize, out totalRows, formatResult, 
+					virtualForeignKeys, 
+					skipCategory);
+
+						records.Add(new KeyValuePair<string, string>("totalRows", totalRows.ToString()));
+						string recordsOutput = Newtonsoft.Json.JsonConvert.SerializeObject(records, Newtonsoft.Json.Formatting.Indented); 	
+						return request.CreateResponse(HttpStatusCode.OK, recordsOutput);
+				
+			}	// end try
+			catch(Exception ex)
+			{
+				return request.CreateErrorResponse(HttpStatusCode.InternalServerError, ex.Message);
+			}
+		}
+
+		#endregion
+	}
+}

@@ -1,0 +1,181 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Web.Http;
+
+using BaseClasses;
+using BaseClasses.Data;
+using BaseClasses.Utils;
+using BaseClasses.Web;
+using BaseClasses.Web.UI.WebControls;
+using Newtonsoft.Json;
+
+    // API Controller methods for ShippersTable
+namespace RESTfulAPI.Controllers
+{
+    public class BaseShippersController : ApiController
+    {
+        
+        public virtual HttpResponseMessage PostGetCount(System.Net.Http.HttpRequestMessage request)
+        {
+			try{
+			
+                Configuration.ApplicationSettings.Current.RRFNIApp = false;
+                List<KeyValuePair<string, string>> data = MiscUtils.ParseRequest(request);
+                SqlBuilderColumnSelection postData = null;
+                BaseFilter searchFilter = null, securityFilter = null;
+                MiscUtils.ParseData(data, out postData, out searchFilter, out securityFilter);
+
+                int count = Business.BaseShippersTable.PostGetRecordCount(postData, searchFilter, securityFilter);
+
+                return Request.CreateResponse(HttpStatusCode.OK, count.ToString());
+			}
+			catch(Exception ex) {
+				return Request.CreateErrorResponse(HttpStatusCode.InternalServerError, ex.Message);
+			}
+        }
+        
+        public virtual HttpResponseMessage PostGetRecordList(System.Net.Http.HttpRequestMessage request)
+        {
+       		try{
+                Configuration.ApplicationSettings.Current.RRFNIApp = false;
+       			List<KeyValuePair<string, string>> data = MiscUtils.ParseRequest(request);
+                SqlBuilderColumnSelection columnSelection = null, postData = null, securityColumns = null;
+                BaseFilter searchFilter = null, securityFilter = null;
+                GroupBy groupBy = null;
+                OrderBy orderBy = null;
+		        int startRow = 0, recordCount = 0, totalRecordCount = 0;
+                bool enforceSecurity = false, autoCreate = false;
+                bool disableStoreProc = false;
+
+                MiscUtils.ParseData(data, out columnSelection, out postData, out securityColumns, out searchFilter, out securityFilter, out groupBy, out orderBy, out startRow, out recordCount, out totalRecordCount, out enforceSecurity, out autoCreate, out disableStoreProc);
+
+                Business.ShippersTable.Instance.DataAdapter.DisableStoredProcedures = disableStoreProc;
+
+                ArrayList result = Business.BaseShippersTable.PostGetRecordList(columnSelection, postData, securityColumns, searchFilter, securityFilter, groupBy, orderBy, 
+                    startRow, recordCount, out totalRecordCount, enforceSecurity, null, autoCreate);
+                
+                result.Add(new KeyValuePair<string, string>("totalRows", totalRecordCount.ToString()));
+
+                string serialized = JsonConvert.SerializeObject(result, Newtonsoft.Json.Formatting.Indented);
+                return Request.CreateResponse(HttpStatusCode.OK, serialized);
+			}
+			catch(Exception ex) {
+				return Request.CreateErrorResponse(HttpStatusCode.InternalServerError, ex.Message);
+			}
+        }
+        
+        public virtual HttpResponseMessage PostEditRecord(System.Net.Http.HttpRequestMessage request)
+        {
+            string message = string.Empty;
+            bool switchTo = false;
+            MiscUtils.ResetRestEnabled(ref switchTo);
+            Configuration.ApplicationSettings.Current.RRFNIApp = false;
+            string dataStr = MiscUtils.ParseRequestToString(request);
+            Business.ShippersRecord data = new Business.ShippersRecord();
+            data.DeSerializeFromXml(dataStr);
+        
+            try
+            {
+        		DbUtils.StartTransaction();
+        
+                data.Save();
+
+                DbUtils.CommitTransaction();
+            }
+            catch (Exception ex)
+            {
+                DbUtils.RollBackTransaction();
+                message = ex.Message;
+            }
+            finally
+            {
+                DbUtils.EndTransaction();
+            }
+            
+            MiscUtils.ResetRestEnabled(ref switchTo);
+
+            if (!string.IsNullOrEmpty(message))
+            {
+				return Request.CreateErrorResponse(HttpStatusCode.InternalServerError, message);
+            }
+            return Request.CreateResponse(HttpStatusCode.OK, data.SerializeXML("rootnode").OuterXml);
+        }
+ 		// Delete a record in the ShippersTable with the passed in Primary Keys
+        public virtual HttpResponseMessage PostDeleteOneRecord(System.Net.Http.HttpRequestMessage request)
+        {
+            string message = string.Empty;
+            bool switchTo = false;
+            MiscUtils.ResetRestEnabled(ref switchTo);
+            Configuration.ApplicationSettings.Current.RRFNIApp = false;
+       		List<KeyValuePair<string, string>> data = MiscUtils.ParseRequest(request);
+			KeyValue pk = null;
+            // Extract the Primary key from the data
+			MiscUtils.ParseData(data, out pk);
+            
+            try
+            {
+        		DbUtils.StartTransaction();
+                
+                Business.BaseShippersTable.DeleteRecord(pk);
+                
+                DbUtils.CommitTransaction();
+            }
+            catch (Exception ex)
+            {
+                DbUtils.RollBackTransaction();
+                message = ex.Message;
+            }
+            finally
+            {
+                DbUtils.EndTransaction();
+            }
+            
+            MiscUtils.ResetRestEnabled(ref switchTo);
+            
+            if (!string.IsNullOrEmpty(message))
+            {
+				return Request.CreateErrorResponse(HttpStatusCode.InternalServerError, message);
+            }
+            return Request.CreateResponse(HttpStatusCode.OK, string.Empty);
+        }
+        
+        // Get Data Source for DataGrid and ListView
+        public virtual HttpResponseMessage PostGetDataSource(System.Net.Http.HttpRequestMessage request)
+        {
+        	try{
+                Configuration.ApplicationSettings.Current.RRFNIApp = false;
+                List<KeyValuePair<string, string>> data = MiscUtils.ParseRequest(request);
+                SqlBuilderColumnSelection columnSelection = null, postData = null, securityColumns = null;
+                BaseFilter searchFilter = null, securityFilter = null;
+                GroupBy groupBy = null;
+                OrderBy orderBy = null;
+                int startRow = 0, recordCount = 0, totalRecordCount = 0;
+                KeylessVirtualTable kvTable = null;
+                bool enforceSecurity = false, autoCreate = false;
+                bool disableStoreProc = false;
+
+                MiscUtils.ParseData(data, out columnSelection, out postData, out securityColumns, out searchFilter, out securityFilter, out groupBy, out orderBy, out startRow, out recordCount, out totalRecordCount, out enforceSecurity, out autoCreate, out disableStoreProc);
+
+                // Parse additional data passed from rest controller
+                RESTfulAPI.Data.RestfulUtils.ParseData(data, out columnSelection, out postData, out securityColumns, out orderBy, out kvTable);
+
+                Business.ShippersTable.Instance.DataAdapter.DisableStoredProcedures = disableStoreProc;
+
+                ArrayList result = Business.BaseShippersTable.PostGetRecordList(columnSelection, postData, securityColumns, searchFilter, securityFilter, groupBy, orderBy, 
+                    startRow, recordCount, out totalRecordCount, enforceSecurity, kvTable, autoCreate);
+                result.Add(new KeyValuePair<string, string>("totalRows", totalRecordCount.ToString()));
+                
+                string serialized = JsonConvert.SerializeObject(result, Newtonsoft.Json.Formatting.Indented);
+                return Request.CreateResponse(HttpStatusCode.OK, serialized);
+			}
+			catch(Exception ex) {
+				return Request.CreateErrorResponse(HttpStatusCode.InternalServerError, ex.Message);
+			}
+        }
+	}
+
+}

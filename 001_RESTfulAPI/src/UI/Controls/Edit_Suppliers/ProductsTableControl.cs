@@ -1,0 +1,16 @@
+using RESTfulAPI.Data.Common;
+using RESTfulAPI.Data;
+
+namespace RESTfulAPI.UI.Controls.Edit_Suppliers
+{
+	/// <summary>
+	/// Page-specific subclass of BaseProductsTableControl; behaviour is inherited unchanged.
+	/// </summary>
+	public class ProductsTableControl : BaseProductsTableControl
+	{
+
+		public ProductsTableControl() { }
+
+	}
+
+}
