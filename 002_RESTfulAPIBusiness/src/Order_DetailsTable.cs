@@ -14,7 +14,6 @@ using BaseClasses.Utils;
 
 using RESTfulAPI.Business;
 using RESTfulAPI.Data;
-using DBTypes = RESTfulAPI.Data.DBTypes;
 
 namespace RESTfulAPI.Business
 {

@@ -6,7 +6,6 @@ using System.Data.Common;
 using BaseClasses;
 using BaseClasses.Data;
 using BaseClasses.Data.SqlProvider;
-using RESTfulAPI.Data.Common;
 
 using RESTfulAPI.Data;
 namespace RESTfulAPI.Business

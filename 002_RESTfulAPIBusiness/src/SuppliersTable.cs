@@ -1,8 +1,6 @@
 using System;
 using System.Data.Common;
 using System.Runtime.Serialization;
-using Ciloci.Flee;
-using Ciloci.Flee.CalcEngine;
 using BaseClasses.Data;
 using BaseClasses.Data.SqlProvider;
 using BaseClasses.Web.UI.WebControls;
