@@ -5,8 +5,9 @@ set -euo pipefail
 here=$(cd "$(dirname "$0")" && pwd)
 root=$(dirname "$here")
 site="$root/001_RESTfulAPI"
-run="$here/run"
 . "$here/site.conf"
+run="${SITE_RUN_DIR:-$here/run}"
+export RESTFULAPI_DATA_DIR
 
 stop() {
   for p in nginx fastcgi; do
@@ -20,6 +21,10 @@ stop() {
 start() {
   stop
   mkdir -p "$run/tmp"
+  if [ -n "$RESTFULAPI_DATA_DIR" ]; then
+    mkdir -p "$RESTFULAPI_DATA_DIR"
+    [ -f "$RESTFULAPI_DATA_DIR/Southwind.sql" ] || cp "$site/App_Data/Southwind.sql" "$RESTFULAPI_DATA_DIR/"
+  fi
   dotnet build "$root/001_RESTfulAPI/RESTfulAPI.csproj" -nologo -v q >"$run/build.log" 2>&1 || { cat "$run/build.log"; exit 1; }
   sed -e "s|@RUN@|$run|g" -e "s|@SITE@|$site|g" -e "s|@SITE_PORT@|$SITE_PORT|g" -e "s|@FASTCGI_PORT@|$FASTCGI_PORT|g" \
     "$here/nginx.conf.in" >"$run/nginx.conf"
