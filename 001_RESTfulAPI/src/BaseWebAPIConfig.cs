@@ -64,6 +64,8 @@ namespace RESTfulAPI
                     : trimmed.StartsWith("[") || trimmed.StartsWith("{") ? "application/json" : "text/plain";
                 content.Headers.ContentType = new MediaTypeHeaderValue(media) { CharSet = "utf-8" };
                 byte[] bytes = new System.Text.UTF8Encoding(false).GetBytes(text);
+                // Mono's response stream refuses an empty write (e.g. the empty answer of a delete).
+                if (bytes.Length == 0) return Task.FromResult(0);
                 return writeStream.WriteAsync(bytes, 0, bytes.Length);
             }
         }

@@ -31,11 +31,11 @@ namespace RESTfulAPI.Controllers
 				{	
 					BaseClasses.Configuration.ApplicationSettings.Current.RRFNIApp = false;
 					List<KeyValuePair<string, string>> requestParams = MiscUtils.ParseRequest(request);
-					SqlBuilderColumnSelection ascColumns;
-					BaseFilter conditions;
-					BaseFilter masterConditions; 
+					SqlBuilderColumnSelection ascColumns = null;
+					BaseFilter conditions = null;
+					BaseFilter masterConditions = null; 
 			
-					MiscUtils.ParseData(requestParams, out ascColumns, out conditions, out masterConditions);
+					MiscUtils.ParseData(requestParams, ref ascColumns, ref conditions, ref masterConditions);
 					
 					int count;
 					
@@ -57,21 +57,21 @@ namespace RESTfulAPI.Controllers
 			{
 					BaseClasses.Configuration.ApplicationSettings.Current.RRFNIApp = false;
 					List<KeyValuePair<string, string>> requestParams = MiscUtils.ParseRequest(request);
-					SqlBuilderColumnSelection ascColumns;
-					SqlBuilderColumnSelection addlColumns;
-					SqlBuilderColumnSelection formatColumns;
-					BaseFilter conditions;
-					BaseFilter masterConditions;
-					GroupBy groupBy;
-					OrderBy orderBy;
-						int pageNumber;
-						int pageSize;
-						int totalRows;
+					SqlBuilderColumnSelection ascColumns = null;
+					SqlBuilderColumnSelection addlColumns = null;
+					SqlBuilderColumnSelection formatColumns = null;
+					BaseFilter conditions = null;
+					BaseFilter masterConditions = null;
+					GroupBy groupBy = null;
+					OrderBy orderBy = null;
+						int pageNumber = 0;
+						int pageSize = 0;
+						int totalRows = 0;
 						
-						bool formatResult;
-						bool disableStoredProcedures;
-						bool skipCategoryFetch;
-						MiscUtils.ParseData(requestParams, out ascColumns, out addlColumns, out formatColumns, out conditions, out masterConditions, out groupBy, out orderBy, out pageNumber, out pageSize, out totalRows, out formatResult, out skipCategoryFetch, out disableStoredProcedures);
+						bool formatResult = false;
+						bool disableStoredProcedures = false;
+						bool skipCategoryFetch = false;
+						MiscUtils.ParseData(requestParams, ref ascColumns, ref addlColumns, ref formatColumns, ref conditions, ref masterConditions, ref groupBy, ref orderBy, ref pageNumber, ref pageSize, ref totalRows, ref formatResult, ref skipCategoryFetch, ref disableStoredProcedures);
 						
 						BaseClasses.Data.BaseTable salesRepRolesTableInstance = Business.SalesRepRolesTable.Instance;
 		        salesRepRolesTableInstance.DataAdapter.DisableStoredProcedures = disableStoredProcedures;
@@ -79,7 +79,7 @@ namespace RESTfulAPI.Controllers
 						
 // fetch the records
 						ArrayList records = Business.BaseSalesRepRolesTable.PostGetRecordList(
-														ascColumns,  addlColumns, formatColumns, conditions, masterConditions, groupBy, orderBy, pageNumber, pageSize, out totalRows, formatResult, 
+														ascColumns,  addlColumns, formatColumns, conditions, masterConditions, groupBy, orderBy, pageNumber, pageSize, ref totalRows, formatResult, 
 														(BaseClasses.Data.KeylessVirtualTable) null, 
 														skipCategoryFetch);															
 						records.Add(new KeyValuePair<string, string>("totalRows", totalRows.ToString()));
@@ -152,7 +152,7 @@ namespace RESTfulAPI.Controllers
 		public virtual HttpResponseMessage PostDeleteOneRecord(HttpRequestMessage request)
 		{
 			string errorOccurred = "";
-			KeyValue KeyValue;
+			KeyValue KeyValue = null;
 			
 						bool restEnabled = false;
 						MiscUtils.ResetRestEnabled(ref restEnabled);
@@ -160,7 +160,7 @@ namespace RESTfulAPI.Controllers
 				BaseClasses.Configuration.ApplicationSettings.Current.RRFNIApp = false;
 				
 				List<KeyValuePair<string, string>> requestParams = MiscUtils.ParseRequest(request);
-				MiscUtils.ParseData(requestParams, out KeyValue);
+				MiscUtils.ParseData(requestParams, ref KeyValue);
 				
 				
 							
@@ -211,24 +211,24 @@ namespace RESTfulAPI.Controllers
 			{
 				BaseClasses.Configuration.ApplicationSettings.Current.RRFNIApp = false;
 					List<KeyValuePair<string, string>> requestParams = MiscUtils.ParseRequest(request);
-					SqlBuilderColumnSelection ascColumns;
-					SqlBuilderColumnSelection addlColumns;
-					SqlBuilderColumnSelection formatColumns;
-					BaseFilter conditions;
-					BaseFilter masterConditions;
-					GroupBy groupBy;
-					OrderBy orderBy;
-					int pageNumber;
-					int pageSize;
-					int totalRows;
-					bool formatResult;
-					bool disableStoredProcedures;
-					bool skipCategory;
+					SqlBuilderColumnSelection ascColumns = null;
+					SqlBuilderColumnSelection addlColumns = null;
+					SqlBuilderColumnSelection formatColumns = null;
+					BaseFilter conditions = null;
+					BaseFilter masterConditions = null;
+					GroupBy groupBy = null;
+					OrderBy orderBy = null;
+					int pageNumber = 0;
+					int pageSize = 0;
+					int totalRows = 0;
+					bool formatResult = false;
+					bool disableStoredProcedures = false;
+					bool skipCategory = false;
 					
-					MiscUtils.ParseData(requestParams, out ascColumns, out addlColumns, out formatColumns, out conditions, out masterConditions, out groupBy, out orderBy, out pageNumber, out pageSize, out totalRows, out formatResult, out skipCategory, out disableStoredProcedures);
+					MiscUtils.ParseData(requestParams, ref ascColumns, ref addlColumns, ref formatColumns, ref conditions, ref masterConditions, ref groupBy, ref orderBy, ref pageNumber, ref pageSize, ref totalRows, ref formatResult, ref skipCategory, ref disableStoredProcedures);
 					
-                    KeylessVirtualTable virtualForeignKeys;
-                    RESTfulAPI.Data.RestfulUtils.ParseData(requestParams, out ascColumns, out addlColumns, out formatColumns, out orderBy, out virtualForeignKeys);
+                    KeylessVirtualTable virtualForeignKeys = null;
+                    RESTfulAPI.Data.RestfulUtils.ParseData(requestParams, ref ascColumns, ref addlColumns, ref formatColumns, ref orderBy, ref virtualForeignKeys);
 
 					BaseClasses.Data.BaseTable salesRepRolesTableInstance = Business.SalesRepRolesTable.Instance;
 		        salesRepRolesTableInstance.DataAdapter.DisableStoredProcedures = disableStoredProcedures;
@@ -236,7 +236,7 @@ namespace RESTfulAPI.Controllers
 					
 // fetch the records	
 				ArrayList records = Business.BaseSalesRepRolesTable.PostGetRecordList(
-					ascColumns,  addlColumns, formatColumns, conditions, masterConditions, groupBy, orderBy, pageNumber, pageSize, out totalRows, formatResult, 
+					ascColumns,  addlColumns, formatColumns, conditions, masterConditions, groupBy, orderBy, pageNumber, pageSize, ref totalRows, formatResult, 
 					virtualForeignKeys, 
 					skipCategory);
 

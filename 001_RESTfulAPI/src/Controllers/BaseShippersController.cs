@@ -23,11 +23,11 @@ namespace RESTfulAPI.Controllers
         {
 			try{
 			
-                Configuration.ApplicationSettings.Current.RRFNIApp = false;
+                BaseClasses.Configuration.ApplicationSettings.Current.RRFNIApp = false;
                 List<KeyValuePair<string, string>> data = MiscUtils.ParseRequest(request);
                 SqlBuilderColumnSelection postData = null;
                 BaseFilter searchFilter = null, securityFilter = null;
-                MiscUtils.ParseData(data, out postData, out searchFilter, out securityFilter);
+                MiscUtils.ParseData(data, ref postData, ref searchFilter, ref securityFilter);
 
                 int count = Business.BaseShippersTable.PostGetRecordCount(postData, searchFilter, securityFilter);
 
@@ -41,7 +41,7 @@ namespace RESTfulAPI.Controllers
         public virtual HttpResponseMessage PostGetRecordList(System.Net.Http.HttpRequestMessage request)
         {
        		try{
-                Configuration.ApplicationSettings.Current.RRFNIApp = false;
+                BaseClasses.Configuration.ApplicationSettings.Current.RRFNIApp = false;
        			List<KeyValuePair<string, string>> data = MiscUtils.ParseRequest(request);
                 SqlBuilderColumnSelection columnSelection = null, postData = null, securityColumns = null;
                 BaseFilter searchFilter = null, securityFilter = null;
@@ -51,12 +51,12 @@ namespace RESTfulAPI.Controllers
                 bool enforceSecurity = false, autoCreate = false;
                 bool disableStoreProc = false;
 
-                MiscUtils.ParseData(data, out columnSelection, out postData, out securityColumns, out searchFilter, out securityFilter, out groupBy, out orderBy, out startRow, out recordCount, out totalRecordCount, out enforceSecurity, out autoCreate, out disableStoreProc);
+                MiscUtils.ParseData(data, ref columnSelection, ref postData, ref securityColumns, ref searchFilter, ref securityFilter, ref groupBy, ref orderBy, ref startRow, ref recordCount, ref totalRecordCount, ref enforceSecurity, ref autoCreate, ref disableStoreProc);
 
                 Business.ShippersTable.Instance.DataAdapter.DisableStoredProcedures = disableStoreProc;
 
                 ArrayList result = Business.BaseShippersTable.PostGetRecordList(columnSelection, postData, securityColumns, searchFilter, securityFilter, groupBy, orderBy, 
-                    startRow, recordCount, out totalRecordCount, enforceSecurity, null, autoCreate);
+                    startRow, recordCount, ref totalRecordCount, enforceSecurity, null, autoCreate);
                 
                 result.Add(new KeyValuePair<string, string>("totalRows", totalRecordCount.ToString()));
 
@@ -73,7 +73,7 @@ namespace RESTfulAPI.Controllers
             string message = string.Empty;
             bool switchTo = false;
             MiscUtils.ResetRestEnabled(ref switchTo);
-            Configuration.ApplicationSettings.Current.RRFNIApp = false;
+            BaseClasses.Configuration.ApplicationSettings.Current.RRFNIApp = false;
             string dataStr = MiscUtils.ParseRequestToString(request);
             Business.ShippersRecord data = new Business.ShippersRecord();
             data.DeSerializeFromXml(dataStr);
@@ -110,11 +110,11 @@ namespace RESTfulAPI.Controllers
             string message = string.Empty;
             bool switchTo = false;
             MiscUtils.ResetRestEnabled(ref switchTo);
-            Configuration.ApplicationSettings.Current.RRFNIApp = false;
+            BaseClasses.Configuration.ApplicationSettings.Current.RRFNIApp = false;
        		List<KeyValuePair<string, string>> data = MiscUtils.ParseRequest(request);
 			KeyValue pk = null;
             // Extract the Primary key from the data
-			MiscUtils.ParseData(data, out pk);
+			MiscUtils.ParseData(data, ref pk);
             
             try
             {
@@ -147,7 +147,7 @@ namespace RESTfulAPI.Controllers
         public virtual HttpResponseMessage PostGetDataSource(System.Net.Http.HttpRequestMessage request)
         {
         	try{
-                Configuration.ApplicationSettings.Current.RRFNIApp = false;
+                BaseClasses.Configuration.ApplicationSettings.Current.RRFNIApp = false;
                 List<KeyValuePair<string, string>> data = MiscUtils.ParseRequest(request);
                 SqlBuilderColumnSelection columnSelection = null, postData = null, securityColumns = null;
                 BaseFilter searchFilter = null, securityFilter = null;
@@ -158,15 +158,15 @@ namespace RESTfulAPI.Controllers
                 bool enforceSecurity = false, autoCreate = false;
                 bool disableStoreProc = false;
 
-                MiscUtils.ParseData(data, out columnSelection, out postData, out securityColumns, out searchFilter, out securityFilter, out groupBy, out orderBy, out startRow, out recordCount, out totalRecordCount, out enforceSecurity, out autoCreate, out disableStoreProc);
+                MiscUtils.ParseData(data, ref columnSelection, ref postData, ref securityColumns, ref searchFilter, ref securityFilter, ref groupBy, ref orderBy, ref startRow, ref recordCount, ref totalRecordCount, ref enforceSecurity, ref autoCreate, ref disableStoreProc);
 
                 // Parse additional data passed from rest controller
-                RESTfulAPI.Data.RestfulUtils.ParseData(data, out columnSelection, out postData, out securityColumns, out orderBy, out kvTable);
+                RESTfulAPI.Data.RestfulUtils.ParseData(data, ref columnSelection, ref postData, ref securityColumns, ref orderBy, ref kvTable);
 
                 Business.ShippersTable.Instance.DataAdapter.DisableStoredProcedures = disableStoreProc;
 
                 ArrayList result = Business.BaseShippersTable.PostGetRecordList(columnSelection, postData, securityColumns, searchFilter, securityFilter, groupBy, orderBy, 
-                    startRow, recordCount, out totalRecordCount, enforceSecurity, kvTable, autoCreate);
+                    startRow, recordCount, ref totalRecordCount, enforceSecurity, kvTable, autoCreate);
                 result.Add(new KeyValuePair<string, string>("totalRows", totalRecordCount.ToString()));
                 
                 string serialized = JsonConvert.SerializeObject(result, Newtonsoft.Json.Formatting.Indented);

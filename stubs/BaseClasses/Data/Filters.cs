@@ -59,6 +59,81 @@ namespace BaseClasses.Data
 
         /// <summary>The SQL condition, or null when the filter has nothing to say.</summary>
         internal abstract string ToSql(SqlContext ctx);
+
+        /// <summary>
+        /// Reads a filter from its XML form: a ColumnValueFilter, a CompoundFilter of filters or a WhereClause. SQL
+        /// text (SqlFilter) has no XML form: a filter that comes from outside never carries SQL.
+        /// </summary>
+        public static BaseFilter FromXmlString(string xml)
+        {
+            if (string.IsNullOrWhiteSpace(xml)) return null;
+            return FromXml(XmlForms.Load(xml));
+        }
+
+        internal static BaseFilter FromXml(System.Xml.XmlElement el)
+        {
+            switch (el.Name)
+            {
+                case "ColumnValueFilter":
+                    return new ColumnValueFilter(XmlForms.Required(el, "Column"), el.HasAttribute("Value") ? el.GetAttribute("Value") : null,
+                        XmlForms.Enum<ComparisonOperator>(el, "Operator", ComparisonOperator.EqualsTo));
+                case "CompoundFilter":
+                    CompoundFilter cf = new CompoundFilter(XmlForms.Enum<CompoundFilter.CompoundingOperators>(el, "Operator", CompoundFilter.CompoundingOperators.And), null);
+                    foreach (System.Xml.XmlElement child in XmlForms.Children(el)) cf.AddFilter(FromXml(child));
+                    return cf;
+                case "WhereClause":
+                    return WhereClause.FromXml(el).GetFilter();
+                default:
+                    throw new ArgumentException("<" + el.Name + "> is not a filter; a filter is a ColumnValueFilter, CompoundFilter or WhereClause.");
+            }
+        }
+    }
+
+    /// <summary>Helpers of the XML forms in which filters, selections and groupings travel.</summary>
+    internal static class XmlForms
+    {
+        public static System.Xml.XmlElement Load(string xml)
+        {
+            System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+            doc.LoadXml(xml);
+            return doc.DocumentElement;
+        }
+
+        public static IEnumerable<System.Xml.XmlElement> Children(System.Xml.XmlElement el)
+        {
+            foreach (System.Xml.XmlNode n in el.ChildNodes)
+                if (n is System.Xml.XmlElement) yield return (System.Xml.XmlElement)n;
+        }
+
+        public static string Required(System.Xml.XmlElement el, string attribute)
+        {
+            string v = el.GetAttribute(attribute);
+            if (v.Length == 0) throw new ArgumentException("<" + el.Name + "> lacks the attribute " + attribute + ".");
+            return v;
+        }
+
+        public static T Enum<T>(System.Xml.XmlElement el, string attribute, T absent)
+        {
+            if (!el.HasAttribute(attribute)) return absent;
+            string v = el.GetAttribute(attribute);
+            foreach (string name in System.Enum.GetNames(typeof(T)))
+                if (string.Equals(name, v, StringComparison.OrdinalIgnoreCase)) return (T)System.Enum.Parse(typeof(T), name);
+            throw new ArgumentException("Unknown " + attribute + " of <" + el.Name + ">: " + v);
+        }
+
+        /// <summary>The Name of each Column child of an element whose name is the one expected.</summary>
+        public static List<string> ColumnNames(string xml, string root)
+        {
+            System.Xml.XmlElement el = Load(xml);
+            if (el.Name != root) throw new ArgumentException("Expected <" + root + ">, not <" + el.Name + ">.");
+            List<string> names = new List<string>();
+            foreach (System.Xml.XmlElement c in Children(el))
+            {
+                if (c.Name != "Column") throw new ArgumentException("<" + root + "> holds only <Column Name=\"...\"/>, not <" + c.Name + ">.");
+                names.Add(Required(c, "Name"));
+            }
+            return names;
+        }
     }
 
     /// <summary>A condition given as SQL text by the project's own code.</summary>
@@ -176,6 +251,20 @@ namespace BaseClasses.Data
         {
             return _filter.Filters.Count == 0 ? null : _filter;
         }
+
+        /// <summary>Reads a where clause from its XML form: the filters it ANDs, as children of &lt;WhereClause&gt;.</summary>
+        public static WhereClause FromXmlString(string xml)
+        {
+            return FromXml(XmlForms.Load(xml));
+        }
+
+        internal static WhereClause FromXml(System.Xml.XmlElement el)
+        {
+            if (el.Name != "WhereClause") throw new ArgumentException("Expected <WhereClause>, not <" + el.Name + ">.");
+            WhereClause wc = new WhereClause();
+            foreach (System.Xml.XmlElement child in XmlForms.Children(el)) wc._filter.AddFilter(BaseFilter.FromXml(child));
+            return wc;
+        }
     }
 
     /// <summary>One column of a sort order.</summary>
@@ -274,9 +363,27 @@ namespace BaseClasses.Data
         }
     }
 
-    /// <summary>A grouping; the project only passes it on.</summary>
+    /// <summary>A grouping by columns: a list grouped by them answers one row per combination of their values.</summary>
     public class GroupBy
     {
+        private readonly List<string> _columns = new List<string>();
+
+        public IList<string> Columns { get { return _columns; } }
+
+        /// <summary>Reads a grouping from its XML form: &lt;GroupBy&gt;&lt;Column Name="..."/&gt;...&lt;/GroupBy&gt;.</summary>
+        public static GroupBy FromXmlString(string xml)
+        {
+            GroupBy g = new GroupBy();
+            g._columns.AddRange(XmlForms.ColumnNames(xml, "GroupBy"));
+            return g;
+        }
+
+        internal SqlBuilderColumnSelection ToSelection()
+        {
+            SqlBuilderColumnSelection sel = new SqlBuilderColumnSelection(false, true);
+            foreach (string c in _columns) sel.Columns.Add(new SqlBuilderColumnOperation(c));
+            return sel;
+        }
     }
 
     public class SqlBuilderColumnOperation
@@ -297,7 +404,14 @@ namespace BaseClasses.Data
             Operation = op;
         }
 
-        public BaseColumn Column { get; private set; }
+        /// <summary>A column named in an XML form, found in the table when the query is made.</summary>
+        internal SqlBuilderColumnOperation(string columnName)
+        {
+            ColumnName = columnName;
+        }
+
+        internal string ColumnName { get; private set; }
+        public BaseColumn Column { get; internal set; }
         public OperationType Operation { get; private set; }
     }
 
@@ -325,6 +439,23 @@ namespace BaseClasses.Data
         public void AddColumn(BaseColumn col, SqlBuilderColumnOperation.OperationType op)
         {
             _columns.Add(new SqlBuilderColumnOperation(col, op));
+        }
+
+        /// <summary>Reads a selection from its XML form: &lt;SqlBuilderColumnSelection&gt;&lt;Column Name="..."/&gt;...&lt;/SqlBuilderColumnSelection&gt;.</summary>
+        public static SqlBuilderColumnSelection FromXmlString(string xml)
+        {
+            SqlBuilderColumnSelection sel = new SqlBuilderColumnSelection(false, false);
+            foreach (string c in XmlForms.ColumnNames(xml, "SqlBuilderColumnSelection")) sel._columns.Add(new SqlBuilderColumnOperation(c));
+            return sel;
+        }
+
+        /// <summary>Finds each selected column, by name, among the columns of the table queried.</summary>
+        internal SqlBuilderColumnSelection Resolve(TableDefinition td)
+        {
+            SqlContext ctx = new SqlContext(td);
+            foreach (SqlBuilderColumnOperation op in _columns)
+                op.Column = ctx.Column(op.Column != null ? op.Column.Name : op.ColumnName);
+            return this;
         }
     }
 }

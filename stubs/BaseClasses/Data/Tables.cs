@@ -271,10 +271,13 @@ namespace BaseClasses.Data
 
         /// <summary>
         /// One page of records as rows of column name and value text (only the requested columns when some are given),
-        /// or, for isGetColumnValues, the distinct values of the first requested column.
+        /// for isGetColumnValues the distinct values of the first requested column, or, grouped, one row per group.
         /// </summary>
         public ArrayList GetRecordListResponseForPost(TableDefinition td, SqlBuilderColumnSelection requested, SqlBuilderColumnSelection working, SqlBuilderColumnSelection distinct, BaseFilter join, BaseFilter filter, GroupBy groupBy, OrderBy orderBy, int startIndex, int count, ref int totalCount, bool fromDataSource, bool isGetColumnValues)
         {
+            if (requested != null) requested.Resolve(td);
+            if (groupBy != null && groupBy.Columns.Count > 0)
+                return new KeylessVirtualTable(this).GetDataSourceResponseForPost(groupBy.ToSelection(), null, null, join, filter, null, orderBy, startIndex, count, ref totalCount, fromDataSource);
             if (isGetColumnValues && requested != null && requested.Columns.Count > 0)
             {
                 string[] values = GetColumnValues(requested, join, filter, groupBy, orderBy, startIndex, count);
@@ -305,7 +308,7 @@ namespace BaseClasses.Data
         public ArrayList GetDataSourceResponseForPost(SqlBuilderColumnSelection requested, SqlBuilderColumnSelection working, SqlBuilderColumnSelection distinct, BaseFilter join, BaseFilter filter, GroupBy groupBy, OrderBy orderBy, int startIndex, int count, ref int totalCount, bool fromDataSource)
         {
             List<BaseColumn> cols = new List<BaseColumn>();
-            if (requested != null) foreach (SqlBuilderColumnOperation op in requested.Columns) cols.Add(op.Column);
+            if (requested != null) foreach (SqlBuilderColumnOperation op in requested.Resolve(Table.TableDefinition).Columns) cols.Add(op.Column);
             if (cols.Count == 0) foreach (BaseColumn c in Table.TableDefinition.ColumnList) cols.Add(c);
             List<string> names = new List<string>();
             foreach (BaseColumn c in cols) names.Add(SqlContext.Quote(c.Name));
