@@ -42,9 +42,5 @@ namespace BaseClasses.Error { public static class NamespaceMarker { } }
 namespace BaseClasses.Data.Validator { public static class NamespaceMarker { } }
 namespace BaseClasses.Data.NorthwindSQLProvider { public static class NamespaceMarker { } }
 namespace BaseClasses.Data.NumberAlgorithm { public static class NamespaceMarker { } }
-namespace BaseClasses.Web { public static class NamespaceMarker { } }
-namespace BaseClasses.Web.UI { public static class NamespaceMarker { } }
 namespace BaseClasses.Web.UI.WebControlsPro { public static class NamespaceMarker { } }
 namespace BaseClasses.Utils.NetCustom { public static class NamespaceMarker { } }
-namespace BaseClasses.Resources { public static class NamespaceMarker { } }
-namespace BaseClasses.Web.UI.WebControls { public static class NamespaceMarker { } }
