@@ -4,7 +4,6 @@ using System;
 using System.Collections;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using WebControlCoordinator;
 using Microsoft.VisualBasic;
 using System.Collections.Generic;
 

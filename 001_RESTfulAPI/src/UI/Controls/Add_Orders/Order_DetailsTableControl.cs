@@ -2,7 +2,6 @@
 
 using System.Web;
 
-using RESTfulAPI.Business.Security;
 using BaseClasses;
 using BaseClasses.Data;
 using BaseClasses.Utils;

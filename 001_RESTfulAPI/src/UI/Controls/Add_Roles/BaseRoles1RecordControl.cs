@@ -11,6 +11,7 @@ using System.Security.Cryptography;
 using BaseClasses;
 using BaseClasses.Utils;
 using BaseClasses.Data;
+using Utils = BaseClasses.Utils;
 
 using RESTfulAPI.Business;
 

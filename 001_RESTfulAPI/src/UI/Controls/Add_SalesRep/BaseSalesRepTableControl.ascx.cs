@@ -15,7 +15,6 @@ using BaseClasses.Data;
 using BaseClasses.Utils;
 using RESTfulAPI.Data;
 using RESTfulAPI.Business;
-using Database = RESTfulAPI.Data.DatabaseFactory;
 
 #endregion
 

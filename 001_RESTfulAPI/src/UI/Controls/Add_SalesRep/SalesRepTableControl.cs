@@ -5,11 +5,9 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using Ajax;
 using RESTfulAPI.UI.Controls.Add_SalesRep;
 
 using RESTfulAPI.Data;
-using RESTfulAPI.Data.Entities;
 using RESTfulAPI.Business;
 #endregion
 

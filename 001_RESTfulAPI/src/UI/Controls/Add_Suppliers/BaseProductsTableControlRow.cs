@@ -11,7 +11,6 @@ using BaseClasses.Utils;
 using BaseClasses.Web.UI.WebControls;
 using BaseClasses.Data;
 
-using Resources;
 
 
 namespace RESTfulAPI.UI.Controls.Add_Suppliers

@@ -14,8 +14,6 @@ using System.Web.UI.HtmlControls;
 using BaseClasses;
 using BaseClasses.Utils;
 using BaseClasses.Data;
-using Ciloci.Flee;
-using Ciloci.Flee.CalcEngine;
 using BaseClasses.Web.UI;
 using BaseClasses.Web.UI.WebControls;
 
@@ -1037,11 +1035,11 @@ get {
         {
         }
 
-        public new RESTfulAPI.BaseApplicationPage Page
+        public new RESTfulAPI.UI.BaseApplicationPage Page
         {
             get
             {
-                return ((RESTfulAPI.BaseApplicationPage)(base.Page));
+                return ((RESTfulAPI.UI.BaseApplicationPage)(base.Page));
             }
         }
 }

@@ -12,7 +12,6 @@ using BaseClasses;
 using BaseClasses.Data;
 using BaseClasses.Utils;
 using RESTfulAPI;
-using RESTfulAPI.Resources;
 using RESTfulAPI.Business;
 using RESTfulAPI.Data;
 

@@ -5,7 +5,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using RESTfulAPI.Data;
-using Database=RESTfulAPI.Data.Database;
 
 #region "Custom Code
 

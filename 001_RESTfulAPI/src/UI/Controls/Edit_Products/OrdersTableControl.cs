@@ -1,5 +1,4 @@
 using RESTfulAPI.Business;
-using RESTfulAPI.UI.Layout2;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 

@@ -1,4 +1,3 @@
-using RESTfulAPI.Data.Common;
 using RESTfulAPI.Data;
 
 namespace RESTfulAPI.UI.Controls.Edit_Suppliers

@@ -1,5 +1,4 @@
 using AjaxControlToolkit;
-using RESTfulAPI.Common;
 using RESTfulAPI.Data;
 using RESTfulAPI.Business;
 using System.Data.Common;

@@ -1,0 +1,42 @@
+// Client functions that the controls' markup calls (image and text popups, quick selector popups).
+var gPersist = false;   // true: the popup opened by a click stays until the pointer leaves it again
+var gMouseX = 0, gMouseY = 0, gPopupTimer = null;
+
+function SaveMousePosition(e) {
+    e = e || window.event;
+    gMouseX = e.pageX; gMouseY = e.pageY;
+}
+
+// Runs code (text) after delay ms, unless the pointer leaves first.
+function delayRolloverPopup(code, delay) {
+    clearTimeout(gPopupTimer);
+    gPopupTimer = setTimeout(code, delay);
+}
+
+function detailRolloverPopupClose() {
+    clearTimeout(gPopupTimer);
+    if (gPersist) { gPersist = false; return; }
+    var p = document.getElementById("detailRolloverPopup");
+    if (p) p.style.display = "none";
+}
+
+// Shows the HTML a page method returned 20 pixels below and right of the pointer.
+function PopupDisplayWindowCallBackWith20(html) {
+    var p = document.getElementById("detailRolloverPopup");
+    if (!p) {
+        p = document.createElement("div");
+        p.id = "detailRolloverPopup";
+        p.className = "detailRolloverPopup";
+        p.onmouseout = detailRolloverPopupClose;
+        document.body.appendChild(p);
+    }
+    p.innerHTML = html;
+    p.style.left = (gMouseX + 20) + "px";
+    p.style.top = (gMouseY + 20) + "px";
+    p.style.display = "block";
+}
+
+// Opens the page that chooses a value for the selector ctl.
+function initializePopupPage(ctl, url, autoPostBack, e) {
+    window.open(url, "QuickSelector", "width=640,height=520,resizable=1,scrollbars=1");
+}
