@@ -180,7 +180,7 @@ namespace RESTfulAPI.UI
         {
             string[] parts = token.Split(':');
             if (parts.Length == 2 && string.Equals(parts[0], "URL", StringComparison.OrdinalIgnoreCase))
-                return Decrypt(Request.QueryString[parts[1]]) ?? "";
+                return UrlParameter(parts[1]);
             if (parts.Length == 2 && string.Equals(parts[0], "Session", StringComparison.OrdinalIgnoreCase))
             {
                 if (!includeSession || SessionState == null) return null;
@@ -203,6 +203,12 @@ namespace RESTfulAPI.UI
                 if (col.Name == column || col.InternalName == column || col.CodeName == column)
                     return pk.GetValue(col).ToString();
             return null;
+        }
+
+        /// <summary>A parameter of the page's address, decrypted when it was encrypted; "" when missing.</summary>
+        internal string UrlParameter(string name)
+        {
+            return Decrypt(Context.Request.QueryString[name]) ?? "";
         }
 
         // ---- controls ----

@@ -49,8 +49,7 @@ namespace RESTfulAPI.UI
         public static string URL(string name)
         {
             BaseApplicationPage page = _evaluating == null ? null : _evaluating.Page as BaseApplicationPage;
-            if (page == null) return "";
-            return page.Decrypt(page.Request.QueryString[name]) ?? "";
+            return page == null ? "" : page.UrlParameter(name);
         }
     }
 }

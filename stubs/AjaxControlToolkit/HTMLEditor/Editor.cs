@@ -1,5 +1,7 @@
 // Stand-in for AjaxControlToolkit's HTML editor: a plain WebForms control that edits its Content (HTML text) in a text
-// area and reads the posted text back.
+// area. Like the editor it stands in for, it posts the text encoded (here with encodeURIComponent into a hidden field),
+// so that the site's request validation lets the HTML through.
+using System;
 using System.Collections.Specialized;
 using System.Web.UI;
 using System.Web.UI.WebControls;
@@ -8,10 +10,6 @@ namespace AjaxControlToolkit.HTMLEditor
 {
     public class Editor : WebControl, IPostBackDataHandler
     {
-        public Editor() : base(HtmlTextWriterTag.Textarea)
-        {
-        }
-
         /// <summary>The HTML text being edited.</summary>
         public string Content
         {
@@ -19,23 +17,30 @@ namespace AjaxControlToolkit.HTMLEditor
             set { ViewState["Content"] = value; }
         }
 
-        protected override void AddAttributesToRender(HtmlTextWriter writer)
+        protected override void Render(HtmlTextWriter writer)
         {
-            writer.AddAttribute(HtmlTextWriterAttribute.Name, UniqueID);
+            writer.AddAttribute(HtmlTextWriterAttribute.Id, ClientID + "_Text");
             writer.AddAttribute(HtmlTextWriterAttribute.Rows, "8");
             writer.AddAttribute(HtmlTextWriterAttribute.Cols, "60");
-            base.AddAttributesToRender(writer);
-        }
-
-        protected override void RenderContents(HtmlTextWriter writer)
-        {
+            writer.AddAttribute("oninput", "document.getElementById('" + ClientID + "').value = encodeURIComponent(this.value);");
+            if (ControlStyleCreated) ControlStyle.AddAttributesToRender(writer, this);
+            writer.RenderBeginTag(HtmlTextWriterTag.Textarea);
             writer.WriteEncodedText(Content);
+            writer.RenderEndTag();
+            writer.AddAttribute(HtmlTextWriterAttribute.Type, "hidden");
+            writer.AddAttribute(HtmlTextWriterAttribute.Id, ClientID);
+            writer.AddAttribute(HtmlTextWriterAttribute.Name, UniqueID);
+            writer.AddAttribute(HtmlTextWriterAttribute.Value, Uri.EscapeDataString(Content));
+            writer.RenderBeginTag(HtmlTextWriterTag.Input);
+            writer.RenderEndTag();
         }
 
         public bool LoadPostData(string postDataKey, NameValueCollection postCollection)
         {
             string posted = postCollection[postDataKey];
-            if (posted == null || posted == Content) return false;
+            if (posted == null) return false;
+            posted = Uri.UnescapeDataString(posted);
+            if (posted == Content) return false;
             Content = posted;
             return true;
         }
