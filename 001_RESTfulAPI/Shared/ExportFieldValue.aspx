@@ -1,0 +1,1 @@
+<%@ Page Language="C#" Inherits="RESTfulAPI.UI.ExportFieldValue" AutoEventWireup="true" EnableViewState="false" %>

@@ -1,0 +1,69 @@
+using System;
+using BaseClasses.Utils;
+using RESTfulAPI.UI.Controls.Add_Categories;
+
+
+
+namespace RESTfulAPI.UI
+{
+/// <summary>
+/// Page Add-Categories (Categories/Add-Categories.aspx): a new category with the grid of its products. Save stores
+/// both and goes back to the categories' table; Cancel goes back without saving.
+/// </summary>
+public class Add_Categories : BaseApplicationPage
+{
+	public CategoriesRecordControl CategoriesRecordControl
+	{
+		get { return (CategoriesRecordControl)FindControlRecursively("CategoriesRecordControl"); }
+	}
+
+	protected virtual void Page_Load(object sender, EventArgs e)
+	{
+		// on the first visit the record control binds the category, and through SetControl its products' table
+		if (!IsPostBack)
+		{
+			try
+			{
+				CategoriesRecordControl.LoadData();
+				CategoriesRecordControl.DataBind();
+			}
+			catch (Exception ex)
+			{
+				ErrorOnPage = true;
+				MiscUtils.RegisterJScriptAlert(this, "BUTTON_CLICK_MESSAGE", ex.Message);
+			}
+		}
+	}
+
+	protected void SaveButton_Click(object sender, EventArgs e)
+	{
+		// a required field left empty shows its validator's message; nothing is saved
+		if (!IsValid)
+			return;
+		try
+		{
+			DbUtils.StartTransaction();
+			CategoriesRecordControl.SaveData();
+			CommitTransaction(sender);
+		}
+		catch (Exception ex)
+		{
+			RollBackTransaction(sender);
+			ErrorOnPage = true;
+			MiscUtils.RegisterJScriptAlert(this, "BUTTON_CLICK_MESSAGE", ex.Message);
+			return;
+		}
+		finally
+		{
+			DbUtils.EndTransaction();
+		}
+		Response.Redirect("Show-Categories-Table.aspx");
+	}
+
+	protected void CancelButton_Click(object sender, EventArgs e)
+	{
+		Response.Redirect("Show-Categories-Table.aspx");
+	}
+}
+
+}

@@ -1,0 +1,72 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using Xunit;
+
+namespace RESTfulAPI.Tests.Pages
+{
+    /// <summary>
+    /// The site as a user gets it: started by host/site.sh on 127.0.0.1 (its own ports, run folder and a fresh data
+    /// folder), stopped when the page tests are done.
+    /// </summary>
+    public sealed class SiteFixture : IDisposable
+    {
+        public const int SitePort = 8201;
+        private const int FastCgiPort = 9201;
+
+        // A fixed run folder: starting stops what a broken earlier run left there.
+        private static readonly string Root = Path.Combine(Path.GetTempPath(), "restfulapi-page-tests");
+        private static readonly string RunDir = Path.Combine(Root, "run");
+
+        public SiteFixture()
+        {
+            string data = Path.Combine(Root, "data");
+            if (Directory.Exists(data)) Directory.Delete(data, true);
+            string output = Site("start", data);
+            if (!output.Contains("is serving at"))
+                throw new InvalidOperationException("The site did not start:\n" + output);
+        }
+
+        public string BaseUrl
+        {
+            get { return "http://127.0.0.1:" + SitePort + "/"; }
+        }
+
+        public void Dispose()
+        {
+            Site("stop", Path.Combine(Root, "data"));
+        }
+
+        /// <summary>Runs host/site.sh; the start builds the site, so a fresh machine gets up to 15 minutes.</summary>
+        private static string Site(string command, string dataDir)
+        {
+            ProcessStartInfo psi = new ProcessStartInfo("bash", "host/site.sh " + command)
+            {
+                WorkingDirectory = TestDatabase.RepoRoot,
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true,
+            };
+            psi.EnvironmentVariables["SITE_PORT"] = SitePort.ToString();
+            psi.EnvironmentVariables["FASTCGI_PORT"] = FastCgiPort.ToString();
+            psi.EnvironmentVariables["SITE_RUN_DIR"] = RunDir;
+            psi.EnvironmentVariables["RESTFULAPI_DATA_DIR"] = dataDir;
+            using (Process p = Process.Start(psi))
+            {
+                System.Threading.Tasks.Task<string> err = p.StandardError.ReadToEndAsync();
+                string output = p.StandardOutput.ReadToEnd();
+                if (!p.WaitForExit(15 * 60 * 1000))
+                {
+                    p.Kill();
+                    throw new TimeoutException("host/site.sh " + command + " did not finish:\n" + output);
+                }
+                return output + err.Result;
+            }
+        }
+    }
+
+    [CollectionDefinition("Site")]
+    public class SiteCollection : ICollectionFixture<SiteFixture>
+    {
+    }
+}
