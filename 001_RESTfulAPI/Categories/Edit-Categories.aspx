@@ -2,7 +2,6 @@
 <%@ Register TagPrefix="Categories" Namespace="RESTfulAPI.UI.Controls.Edit_Categories" Assembly="RESTfulAPI" %>
 <asp:Content ContentPlaceHolderID="PageContent" runat="server">
 <%-- The rollovers of the picture and the products' photos call the page method GetImage. --%>
-<asp:ScriptManager ID="ScriptManager1" runat="server" EnablePageMethods="true" />
 <Categories:CategoriesRecordControl ID="CategoriesRecordControl" runat="server">
     <h1><asp:Literal ID="Title0" runat="server" Text="Edit Category" /></h1>
     <%-- Hidden when the address names no stored category. --%>

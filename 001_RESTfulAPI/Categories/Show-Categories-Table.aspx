@@ -1,8 +1,6 @@
 <%@ Page Language="C#" MasterPageFile="~/Site.master" Inherits="RESTfulAPI.UI.Show_Categories_Table" AutoEventWireup="true" Title="Categories" %>
 <%@ Register TagPrefix="Categories" Namespace="RESTfulAPI.UI.Controls.Show_Categories_Table" Assembly="RESTfulAPI" %>
 <asp:Content ContentPlaceHolderID="PageContent" runat="server">
-<%-- The rollovers of pictures and long descriptions call the page methods GetImage and GetRecordFieldValue. --%>
-<asp:ScriptManager ID="ScriptManager1" runat="server" EnablePageMethods="true" />
 <h1>Categories</h1>
 <Categories:CategoriesTableControl ID="CategoriesTableControl" runat="server">
     <div class="toolbar">

@@ -40,3 +40,27 @@ function PopupDisplayWindowCallBackWith20(html) {
 function initializePopupPage(ctl, url, autoPostBack, e) {
     window.open(url, "QuickSelector", "width=640,height=520,resizable=1,scrollbars=1");
 }
+
+// The page methods that the rollovers call (PageMethods.GetImage(..., callback)): each posts its arguments, named as
+// the page's static [WebMethod] names them, as JSON to "<page>/<method>"; the site's script module runs the method,
+// and the callback gets what it returned.
+function callPageMethod(method, names, args) {
+    var data = {}, callback = args[names.length];
+    for (var i = 0; i < names.length; i++) data[names[i]] = args[i];
+    var x = new XMLHttpRequest();
+    x.open("POST", window.location.pathname + "/" + method, true);
+    x.setRequestHeader("Content-Type", "application/json; charset=utf-8");
+    x.onload = function () {
+        if (x.status == 200 && callback) callback(JSON.parse(x.responseText).d);
+    };
+    x.send(JSON.stringify(data));
+}
+
+var PageMethods = {
+    GetImage: function () {
+        callPageMethod("GetImage", ["key", "table", "record", "field", "title", "closeText", "persist", "height", "width", "scrollBars"], arguments);
+    },
+    GetRecordFieldValue: function () {
+        callPageMethod("GetRecordFieldValue", ["key", "tableClassName", "record", "field", "displayField", "title", "closeText", "persist", "height", "width", "scrollBars"], arguments);
+    }
+};
