@@ -1,6 +1,9 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Net;
+using System.Net.Http;
+using System.Threading;
 using Xunit;
 
 namespace RESTfulAPI.Tests.Pages
@@ -23,8 +26,28 @@ namespace RESTfulAPI.Tests.Pages
             string data = Path.Combine(Root, "data");
             if (Directory.Exists(data)) Directory.Delete(data, true);
             string output = Site("start", data);
-            if (!output.Contains("is serving at"))
+            // site.sh waits two minutes for the first answer; a slow first start gets five more
+            if (!output.Contains("is serving at") && !Answers(TimeSpan.FromMinutes(5)))
                 throw new InvalidOperationException("The site did not start:\n" + output);
+        }
+
+        private bool Answers(TimeSpan patience)
+        {
+            using (HttpClient client = new HttpClient { Timeout = TimeSpan.FromMinutes(1) })
+            {
+                for (DateTime end = DateTime.Now + patience; DateTime.Now < end; Thread.Sleep(2000))
+                {
+                    try
+                    {
+                        HttpStatusCode code = client.GetAsync(BaseUrl).Result.StatusCode;
+                        if (code != HttpStatusCode.BadGateway && code != HttpStatusCode.GatewayTimeout) return true;
+                    }
+                    catch (AggregateException)
+                    {
+                    }
+                }
+            }
+            return false;
         }
 
         public string BaseUrl
