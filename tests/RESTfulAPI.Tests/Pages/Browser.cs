@@ -168,10 +168,12 @@ namespace RESTfulAPI.Tests.Pages
             return this;
         }
 
-        /// <summary>The bytes and content headers the site sends for the address.</summary>
-        public HttpResponseMessage Download(string url)
+        /// <summary>What the site sends for the address (as the page gives it, HTML-encoded): the answer and its bytes.</summary>
+        public HttpResponseMessage Download(string url, out byte[] body)
         {
-            return _client.GetAsync(new Uri(Url, HttpUtility.HtmlDecode(url))).Result;
+            HttpResponseMessage r = _client.GetAsync(new Uri(Url, HttpUtility.HtmlDecode(url))).Result;
+            body = r.Content.ReadAsByteArrayAsync().Result;
+            return r;
         }
 
         public void Dispose()

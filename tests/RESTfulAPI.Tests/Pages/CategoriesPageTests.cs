@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Net.Http;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -81,13 +80,14 @@ namespace RESTfulAPI.Tests.Pages
             string row = Row(b, "Drinks");
             Assert.Contains("<b>Tea</b>", b.Html);
             string image = Regex.Match(b.Html, @"_" + row + @"_Picture_\d+""[^>]* src=""([^""]*)""").Groups[1].Value;
-            HttpResponseMessage shown = b.Download(image);
+            byte[] bytes;
+            HttpResponseMessage shown = b.Download(image, out bytes);
             Assert.Equal("image/png", shown.Content.Headers.ContentType.MediaType);
-            Assert.Equal(picture, shown.Content.ReadAsByteArrayAsync().Result);
+            Assert.Equal(picture, bytes);
             string article = Regex.Match(b.Html, @"window.open\(&#39;([^&]*(?:&amp;[^&]*)*?&amp;Filename=drinks.txt)").Groups[1].Value;
-            HttpResponseMessage file = b.Download(article);
+            HttpResponseMessage file = b.Download(article, out bytes);
             Assert.Equal("attachment; filename=\"drinks.txt\"", file.Content.Headers.ContentDisposition.ToString());
-            Assert.Equal("All about drinks", file.Content.ReadAsStringAsync().Result);
+            Assert.Equal("All about drinks", Encoding.UTF8.GetString(bytes));
 
             b.Click(row + "$EditRowButton");
             Assert.Equal(new[] { "Tea", "Coffee" }, Products(b));
