@@ -27,8 +27,8 @@
 <Categories:ProductsTableControl ID="ProductsTableControl" runat="server">
     <h2>Products</h2>
     <div class="toolbar">
-        <asp:ImageButton ID="AddButton" runat="server" AlternateText="Add" ToolTip="Add a product" CausesValidation="false" />
-        <asp:ImageButton ID="DeleteButton" runat="server" AlternateText="Delete" ToolTip="Delete the checked products" CausesValidation="false" />
+        <asp:ImageButton ID="AddButton" runat="server" ImageUrl="~/Images/ButtonAdd.png" AlternateText="Add" ToolTip="Add a product" CausesValidation="false" />
+        <asp:ImageButton ID="DeleteButton" runat="server" ImageUrl="~/Images/ButtonDelete.png" AlternateText="Delete" ToolTip="Delete the checked products" CausesValidation="false" />
         <%-- The table wires these two buttons, but their actions are empty: they are not shown. --%>
         <RESTfulAPI:ThemeButtonWithArrow ID="Actions1Button" runat="server" Text="Actions" Visible="false" />
         <RESTfulAPI:ThemeButtonWithArrow ID="Filters1Button" runat="server" Text="Filters" Visible="false" />

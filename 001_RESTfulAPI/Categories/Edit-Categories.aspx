@@ -32,8 +32,8 @@
 <Categories:ProductsTableControl ID="ProductsTableControl" runat="server">
     <h2>Products</h2>
     <div class="toolbar">
-        <asp:ImageButton ID="AddButton" runat="server" AlternateText="Add" ToolTip="Add a product" CausesValidation="false" />
-        <asp:ImageButton ID="DeleteButton" runat="server" AlternateText="Delete" ToolTip="Delete the checked products" CausesValidation="false" />
+        <asp:ImageButton ID="AddButton" runat="server" ImageUrl="~/Images/ButtonAdd.png" AlternateText="Add" ToolTip="Add a product" CausesValidation="false" />
+        <asp:ImageButton ID="DeleteButton" runat="server" ImageUrl="~/Images/ButtonDelete.png" AlternateText="Delete" ToolTip="Delete the checked products" CausesValidation="false" />
         <%-- The table wires these two buttons, but their actions are empty: they are not shown. --%>
         <RESTfulAPI:ThemeButtonWithArrow ID="Actions1Button" runat="server" Text="Actions" Visible="false" />
         <RESTfulAPI:ThemeButtonWithArrow ID="Filters1Button" runat="server" Text="Filters" Visible="false" />
@@ -48,8 +48,8 @@
                 <Categories:ProductsTableControlRow ID="ProductsTableControlRow" runat="server">
                     <tr>
                         <td><asp:CheckBox ID="SelectRow1" runat="server" /></td>
-                        <td><asp:ImageButton ID="EditRowButton" runat="server" AlternateText="Edit" ToolTip="Edit this product" CausesValidation="false" />
-                            <asp:ImageButton ID="DeleteRowButton" runat="server" AlternateText="Delete" ToolTip="Delete this product" CausesValidation="false" /></td>
+                        <td><asp:ImageButton ID="EditRowButton" runat="server" ImageUrl="~/Images/ButtonEdit.png" AlternateText="Edit" ToolTip="Edit this product" CausesValidation="false" />
+                            <asp:ImageButton ID="DeleteRowButton" runat="server" ImageUrl="~/Images/ButtonDelete.png" AlternateText="Delete" ToolTip="Delete this product" CausesValidation="false" /></td>
                         <td><asp:TextBox ID="ProductName" runat="server" MaxLength="40" Columns="20" />
                             <asp:RequiredFieldValidator ID="ProductNameRequired" runat="server" ControlToValidate="ProductName" Display="Dynamic" ErrorMessage="Product Name is required." /></td>
                         <td><BaseClasses:QuickSelector ID="SupplierID" runat="server" /></td>

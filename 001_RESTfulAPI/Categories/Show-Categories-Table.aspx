@@ -15,8 +15,8 @@
             <ItemTemplate>
                 <Categories:CategoriesTableControlRow ID="CategoriesTableControlRow" runat="server">
                     <tr>
-                        <td><asp:ImageButton ID="EditRowButton" runat="server" AlternateText="Edit" ToolTip="Edit this category" CausesValidation="false" />
-                            <asp:ImageButton ID="DeleteRowButton" runat="server" AlternateText="Delete" ToolTip="Delete this category" CausesValidation="false" /></td>
+                        <td><asp:ImageButton ID="EditRowButton" runat="server" ImageUrl="~/Images/ButtonEdit.png" AlternateText="Edit" ToolTip="Edit this category" CausesValidation="false" />
+                            <asp:ImageButton ID="DeleteRowButton" runat="server" ImageUrl="~/Images/ButtonDelete.png" AlternateText="Delete" ToolTip="Delete this category" CausesValidation="false" /></td>
                         <td><asp:Literal ID="CategoryName" runat="server" /></td>
                         <td><asp:Literal ID="Description" runat="server" /></td>
                         <td><asp:Image ID="Picture" runat="server" AlternateText="Picture" style="max-width:100px;max-height:100px" /></td>
