@@ -14,11 +14,12 @@ namespace RESTfulAPI.Tests.Pages
     /// </summary>
     public sealed class SiteFixture : IDisposable
     {
-        public const int SitePort = 8201;
-        private const int FastCgiPort = 9201;
+        // 8201 unless PAGE_TESTS_PORT says otherwise (two checkouts testing at once); FastCGI listens 1000 above it.
+        public static readonly int SitePort = int.Parse(Environment.GetEnvironmentVariable("PAGE_TESTS_PORT") ?? "8201");
+        private static readonly int FastCgiPort = SitePort + 1000;
 
-        // A fixed run folder: starting stops what a broken earlier run left there.
-        private static readonly string Root = Path.Combine(Path.GetTempPath(), "restfulapi-page-tests");
+        // A fixed run folder a port: starting stops what a broken earlier run left there.
+        private static readonly string Root = Path.Combine(Path.GetTempPath(), "restfulapi-page-tests-" + SitePort);
         private static readonly string RunDir = Path.Combine(Root, "run");
 
         public SiteFixture()
