@@ -41,6 +41,27 @@ function initializePopupPage(ctl, url, autoPostBack, e) {
     window.open(url, "QuickSelector", "width=640,height=520,resizable=1,scrollbars=1");
 }
 
+// Run in that page (the popup): selects value, shown as text, in the opener's selector whose client id is target
+// (adding the item when the list lacks it), raises its change (an AutoPostBack selector posts back) and closes.
+function setQuickSelectorValue(target, value, text) {
+    var w = window.opener, s = w && !w.closed ? w.document.getElementById(target) : null;
+    if (s) {
+        var o = null;
+        for (var i = 0; i < s.options.length; i++) if (s.options[i].value == value) o = s.options[i];
+        if (!o) {
+            o = w.document.createElement("option");
+            o.value = value;
+            o.text = text;
+            s.appendChild(o);
+        }
+        s.value = value;
+        var ev = w.document.createEvent("HTMLEvents");
+        ev.initEvent("change", true, false);
+        s.dispatchEvent(ev);
+    }
+    window.close();
+}
+
 // The page methods that the rollovers call (PageMethods.GetImage(..., callback)): each posts its arguments, named as
 // the page's static [WebMethod] names them, as JSON to "<page>/<method>"; the site's script module runs the method,
 // and the callback gets what it returned.

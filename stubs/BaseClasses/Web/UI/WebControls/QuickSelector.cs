@@ -1,5 +1,6 @@
 // Stand-in for the missing runtime library "BaseClasses": the quick selector, a drop-down list whose value a popup page
 // may also choose (see MiscUtils.GetValueSelectedPageRequest); it shows item texts cut to the field's maximum length.
+using System.Collections.Specialized;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
@@ -17,6 +18,18 @@ namespace BaseClasses.Web.UI.WebControls
         private int FieldMaxLength
         {
             get { object o = ViewState["FieldMaxLength"]; return o == null ? 0 : (int)o; }
+        }
+
+        /// <summary>
+        /// A value chosen in the popup page is added to the list in the browser, so the list may lack the posted value: it is
+        /// added (shown by its value until the list is bound again) and selected. The site's event validation checks only
+        /// the list types that declare it themselves, which this one does not.
+        /// </summary>
+        protected override bool LoadPostData(string postDataKey, NameValueCollection postCollection)
+        {
+            string v = postCollection[postDataKey];
+            if (v != null && Items.FindByValue(v) == null) Items.Add(new ListItem(v));
+            return base.LoadPostData(postDataKey, postCollection);
         }
 
         protected override void RenderContents(HtmlTextWriter writer)
