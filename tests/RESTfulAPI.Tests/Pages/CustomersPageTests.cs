@@ -56,21 +56,29 @@ namespace RESTfulAPI.Tests.Pages
         /// <summary>The text the selector of the row's column shows.</summary>
         private static string Selected(Browser b, string suffix)
         {
-            return Regex.Match(b.Html, @"name=""[^""]*\$" + suffix + @"""[^>]*>\s*<option selected=""selected"" value=""[^""]*"">([^<]*)<").Groups[1].Value;
+            return Regex.Match(b.Html, @"name=""[^""]*\$" + Regex.Escape(suffix) + @"""[^>]*>\s*<option selected=""selected"" value=""[^""]*"">([^<]*)<").Groups[1].Value;
+        }
+
+        /// <summary>Stores a record through the REST API; its key.</summary>
+        private string Insert(string table, string fields, string key)
+        {
+            using (HttpClient api = new HttpClient())
+            {
+                HttpContent record = new StringContent("<rootnode>" + fields + "</rootnode>", Encoding.UTF8, "application/xml");
+                string saved = api.PostAsync(_site.BaseUrl + "api/" + table + "/PostEditRecord", record).Result.Content.ReadAsStringAsync().Result;
+                return Regex.Match(saved, "<" + key + ">(\\d+)<").Groups[1].Value;
+            }
         }
 
         [Fact]
         public void AddingACustomerWithAnOrderShowsItAndItsOrderOnEditCustomers()
         {
-            string shipper;
-            using (HttpClient api = new HttpClient())
-                shipper = Regex.Match(api.PostAsync(_site.BaseUrl + "api/Shippers/PostEditRecord", new StringContent(
-                    "<rootnode><CompanyName>Speedy Express</CompanyName></rootnode>", Encoding.UTF8, "application/xml")).Result
-                    .Content.ReadAsStringAsync().Result, "<ShipperID>(\\d+)</ShipperID>").Groups[1].Value;
+            string shipper = Insert("Shippers", "<CompanyName>Speedy Express</CompanyName>", "ShipperID");
+            string rep = Insert("SalesRep", "<LastName>Davolio</LastName><FirstName>Nancy</FirstName>", "SalesRepID");
             Browser b = Table().Click("AddButton");
             Assert.EndsWith("/Customers/Add-Customers.aspx", b.Url.AbsolutePath);
             b.Click("AddButton", Values("CustomerID", "ALFKI", "CompanyName", "Alfreds"));
-            b.Click("SaveButton", Values("ctl00$ShipCity", "Hamburg", "ctl00$Freight", "$12.50", "ctl00$ShipVia", shipper));
+            b.Click("SaveButton", Values("ctl00$ShipCity", "Hamburg", "ctl00$Freight", "$12.50", "ctl00$ShipVia", shipper, "ctl00$SalesRepID", rep));
 
             Assert.Equal("/Customers/Show-Customers-Table.aspx", b.RedirectedTo);
             Assert.Contains("ALFKI", Keys(b));
@@ -80,7 +88,8 @@ namespace RESTfulAPI.Tests.Pages
             Assert.Equal("Alfreds", b.Value("CompanyName"));
             Assert.Equal("Hamburg", b.Value("ctl00$ShipCity"));
             Assert.Equal("$12.50", b.Value("ctl00$Freight"));
-            Assert.Equal("Speedy Express", Selected(b, "ctl00\\$ShipVia"));
+            Assert.Equal("Speedy Express", Selected(b, "ctl00$ShipVia"));
+            Assert.Equal("Davolio, Nancy", Selected(b, "ctl00$SalesRepID"));
         }
 
         [Fact]
