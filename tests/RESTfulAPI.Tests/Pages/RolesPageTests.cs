@@ -60,9 +60,9 @@ namespace RESTfulAPI.Tests.Pages
         [Fact]
         public void AddingARoleStoresItsSalesRepsButTheRemovedOneAndShowsItOnEditRoles()
         {
-            string a = Rep("Ames"), b2 = Rep("Bell"), c = Rep("Cole");
+            string ames = Rep("Ames"), bell = Rep("Bell"), cole = Rep("Cole");
             Browser b = AddRows(3);
-            b.Click("DeleteButton", Values("RoleName", "Auditor", "ctl00$SalesRepId", a, "ctl01$SalesRepId", b2, "ctl02$SalesRepId", c, "ctl02$SelectRow1", "on"));
+            b.Click("DeleteButton", Values("RoleName", "Auditor", "ctl00$SalesRepId", ames, "ctl01$SalesRepId", bell, "ctl02$SalesRepId", cole, "ctl02$SelectRow1", "on"));
             b.Click("SaveButton");
 
             Assert.StartsWith("/Roles/Edit-Roles.aspx?Roles1=", b.RedirectedTo);
@@ -103,9 +103,9 @@ namespace RESTfulAPI.Tests.Pages
         [Fact]
         public void AssigningASalesRepTwiceShowsTheErrorAndSavesNoRole()
         {
-            string a = Rep("Dunn");
+            string dunn = Rep("Dunn");
             Browser b = AddRows(2);
-            b.Click("SaveButton", Values("RoleName", "Twice", "ctl00$SalesRepId", a, "ctl01$SalesRepId", a));
+            b.Click("SaveButton", Values("RoleName", "Twice", "ctl00$SalesRepId", dunn, "ctl01$SalesRepId", dunn));
             Assert.Null(b.RedirectedTo);
             Assert.Contains(b.Alerts, m => m.Contains("UNIQUE constraint failed"));
             Assert.Equal("0", Count("Twice"));
