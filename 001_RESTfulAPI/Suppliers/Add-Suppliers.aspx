@@ -48,7 +48,7 @@
         </tr>
         <tr>
             <th>Home Page</th>
-            <td><asp:TextBox ID="HomePage" runat="server" TextMode="MultiLine" Rows="3" Columns="40" /></td>
+            <td><asp:TextBox ID="HomePage" runat="server" Columns="40" /></td>
         </tr>
     </table>
 </Suppliers:SuppliersRecordControl>

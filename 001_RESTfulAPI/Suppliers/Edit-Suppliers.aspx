@@ -50,7 +50,7 @@
         </tr>
         <tr>
             <th>Home Page</th>
-            <td><asp:TextBox ID="HomePage" runat="server" TextMode="MultiLine" Rows="3" Columns="40" /></td>
+            <td><asp:TextBox ID="HomePage" runat="server" Columns="40" /></td>
         </tr>
     </table>
     </asp:Panel>
