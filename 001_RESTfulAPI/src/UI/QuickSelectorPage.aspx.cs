@@ -3,18 +3,20 @@ using System.Collections.Generic;
 using System.Web;
 using System.Web.UI.WebControls;
 using BaseClasses.Data;
+using RESTfulAPI.Data;
 
 
 
 namespace RESTfulAPI.UI
 {
 /// <summary>
-/// The quick selector popups, one class for the four pages [Folder]/[Folder]-QuickSelector.aspx (Categories, Orders,
-/// Products, Suppliers) that a foreign key's selector opens with ?Target=[the selector's client id]&amp;DFKA=..
-/// &amp;IndexField=..&amp;EmptyValue=..&amp;EmptyDisplayText=..&amp;Mode=..&amp;RedirectStyle=.. (all but Target
-/// encrypted). It lists the records of the table of the page's folder, each shown by its DFKA column with its
-/// IndexField column as the value, after the empty choice; choosing one sets the opener's selector to it and closes
-/// the popup. A parameter missing or not decryptable shows "Err:UrlParamMissing" instead of the list.
+/// The quick selector popups, one class for the pages [Folder]/[Folder]-QuickSelector.aspx (Categories, Customers,
+/// Orders, Products, SalesRep, Shippers, Suppliers) that a foreign key's selector opens with ?Target=[the selector's
+/// client id]&amp;DFKA=..&amp;IndexField=..&amp;EmptyValue=..&amp;EmptyDisplayText=..&amp;Mode=..&amp;RedirectStyle=..
+/// (all but Target encrypted). It lists the records of the table of the page's folder, each shown by its DFKA column
+/// (or DFKA's formula) with its IndexField column as the value, after the empty choice; choosing one sets the
+/// opener's selector to it and closes the popup. A parameter missing or not decryptable shows "Err:UrlParamMissing"
+/// instead of the list.
 /// </summary>
 public class QuickSelectorPage : BaseApplicationPage
 {
@@ -53,11 +55,13 @@ public class QuickSelectorPage : BaseApplicationPage
 		// the table of the page's folder ("~/Suppliers/Suppliers-QuickSelector.aspx": Suppliers) and its two columns
 		PrimaryKeyTable table = DatabaseObjects.GetTableObject(AppRelativeVirtualPath.Split('/')[1]) as PrimaryKeyTable;
 		BaseColumn display = null, index = null;
+		// a DFKA that starts with "=" is a formula of the record's columns (= LastName + ", " + FirstName)
+		bool formula = missing == null && p["DFKA"].Trim().StartsWith("=");
 		if (missing == null)
 		{
 			display = table.TableDefinition.ColumnList.GetByUniqueName(p["DFKA"]);
 			index = table.TableDefinition.ColumnList.GetByUniqueName(p["IndexField"]);
-			missing = display == null ? "DFKA" : index == null ? "IndexField" : null;
+			missing = display == null && !formula ? "DFKA" : index == null ? "IndexField" : null;
 		}
 		if (missing != null)
 		{
@@ -69,12 +73,12 @@ public class QuickSelectorPage : BaseApplicationPage
 		List<ListItem> items = new List<ListItem>();
 		items.Add(new ListItem(p["EmptyDisplayText"], p["EmptyValue"]));
 		OrderBy orderBy = new OrderBy(false, false);
-		orderBy.Add(display, OrderByItem.OrderDir.Asc);
+		orderBy.Add(display ?? index, OrderByItem.OrderDir.Asc);
 		foreach (PrimaryKeyRecord rec in table.GetRecordList(null, null, null, orderBy, 0, 0))
 		{
 			string value = rec.GetValue(index).ToString();
 			// a record shows by its display column, or by its value when that is empty
-			string text = rec.Format(display);
+			string text = formula ? Convert.ToString(new BaseFormulaEvaluator { DataSource = rec }.Evaluate(p["DFKA"])) : rec.Format(display);
 			items.Add(new ListItem(string.IsNullOrEmpty(text) || text.Trim() == "" ? value : text, value));
 		}
 		Choices.DataSource = items;

@@ -66,6 +66,15 @@ namespace RESTfulAPI.Tests.Pages
         }
 
         [Fact]
+        public void PopupWhoseDisplayIsAFormulaShowsItsValue()
+        {
+            Post("api/SalesRep/PostEditRecord", "<rootnode><LastName>Formula</LastName><FirstName>Fay</FirstName></rootnode>", "application/xml");
+            Browser b = new Browser(_site.BaseUrl).Get("Customers/Add-Customers.aspx").Click("AddButton");
+            string url = Regex.Match(b.Html, @"initializePopupPage\(this, &#39;(\.\./SalesRep/.*?)&#39;").Groups[1].Value;
+            Assert.Contains("Formula, Fay", Choices(new Browser(_site.BaseUrl).Get(new System.Uri(b.Url, HttpUtility.HtmlDecode(url)).ToString())).Keys);
+        }
+
+        [Fact]
         public void PopupWithAParameterMissingOrNotEncryptedShowsTheMessage()
         {
             string popupUrl;
