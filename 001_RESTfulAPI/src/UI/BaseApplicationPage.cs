@@ -300,6 +300,14 @@ namespace RESTfulAPI.UI
             if (history.Count > 20) history.RemoveAt(0);
         }
 
+        /// <summary>The page the user came to this one from (the history's entry before this page's), or the start page.</summary>
+        public string PreviousPageUrl()
+        {
+            List<string> history = SessionState == null ? null : SessionState["NavigationHistory"] as List<string>;
+            int i = history == null ? -1 : history.LastIndexOf(Request.RawUrl);
+            return i > 0 ? history[i - 1] : ResolveUrl("~/Default.aspx");
+        }
+
         // ---- life cycle ----
 
         protected override void OnLoad(EventArgs e)

@@ -180,6 +180,34 @@ namespace BaseClasses.Data
         }
     }
 
+    /// <summary>
+    /// A join through a second table: the rows whose column equals the join column of a row of that table whose filter
+    /// column holds the value (e.g. the orders whose OrderID is on an order line of product 5). No XML form.
+    /// </summary>
+    public class JoinFilter : BaseFilter
+    {
+        public JoinFilter(BaseColumn col, BaseColumn joinCol, BaseColumn filterCol, string value)
+        {
+            ColumnName = col.Name;
+            JoinColumn = joinCol;
+            FilterColumn = filterCol;
+            Value = value;
+        }
+
+        public string ColumnName { get; private set; }
+        public BaseColumn JoinColumn { get; private set; }
+        public BaseColumn FilterColumn { get; private set; }
+        public string Value { get; private set; }
+
+        internal override string ToSql(SqlContext ctx)
+        {
+            object v = FilterColumn.ParseText(Value);
+            return ctx.ColumnSql(ColumnName) + " IN (SELECT " + SqlContext.Quote(JoinColumn.Name) + " FROM "
+                + SqlContext.Quote(JoinColumn.TableDefinition.TableName) + " WHERE " + SqlContext.Quote(FilterColumn.Name)
+                + (v == null ? " IS NULL" : " = " + ctx.AddParameter(v)) + ")";
+        }
+    }
+
     /// <summary>Several filters that all must hold.</summary>
     public class CompoundFilter : BaseFilter
     {
