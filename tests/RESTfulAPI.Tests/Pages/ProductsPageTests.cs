@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net.Http;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -40,10 +41,10 @@ namespace RESTfulAPI.Tests.Pages
         }
 
         /// <summary>
-        /// Adds a product of a new category and supplier on Add-Products, started from their ids, with a line of the
-        /// order and a photo when given; gives the category's id.
+        /// Adds a product of a new category and supplier on Add-Products, started from their ids, with the photo when
+        /// given and a line of each order; gives the category's id.
         /// </summary>
-        private string AddProduct(Browser b, string name, string price, string order = null, byte[] photo = null)
+        private string AddProduct(Browser b, string name, string price, byte[] photo = null, params string[] orders)
         {
             string category = Store("Categories", "CategoryID", "<CategoryName>" + name + "s</CategoryName>");
             string supplier = Store("Suppliers", "SupplierID", "<CompanyName>" + name + " Ltd</CompanyName>");
@@ -51,11 +52,10 @@ namespace RESTfulAPI.Tests.Pages
             Assert.Equal(category, b.Value("CategoryID"));
             Assert.Equal(supplier, b.Value("SupplierID"));
             Dictionary<string, string> values = Values("ProductName", name, "PageContent$UnitPrice", price);
-            if (order != null)
+            for (int i = 0; i < orders.Length; i++)
             {
                 b.Click("AddButton", values);
-                values["ctl00$OrderID"] = order;
-                values["ctl00$Quantity"] = "3";
+                values["ctl0" + i + "$OrderID"] = orders[i];
             }
             b.Click("SaveButton", values, photo == null ? null : new Dictionary<string, KeyValuePair<string, byte[]>> { { "Photo", new KeyValuePair<string, byte[]>("photo.png", photo) } });
             Assert.NotNull(b.RedirectedTo);
@@ -77,7 +77,7 @@ namespace RESTfulAPI.Tests.Pages
             string order = Store("Orders", "OrderID", "<ShipName>Tea order</ShipName><ShipCity>Leeds</ShipCity>");
             Store("Orders", "OrderID", "<ShipName>Other order</ShipName>");
             Browser b = new Browser(_site.BaseUrl);
-            string category = AddProduct(b, "Green Tea", "$4.50", order, photo);
+            string category = AddProduct(b, "Green Tea", "$4.50", photo, order);
 
             OpenFromCategory(b, category);
             Assert.Equal("Green Tea", b.Value("ProductName"));
@@ -89,6 +89,20 @@ namespace RESTfulAPI.Tests.Pages
             Assert.Contains("<td>Tea order</td>", b.Html);
             Assert.Contains("<td>Leeds</td>", b.Html);
             Assert.DoesNotContain("Other order", b.Html);
+        }
+
+        [Fact]
+        public void TheOrdersOfAProductSortAndPage()
+        {
+            string bravo = Store("Orders", "OrderID", "<ShipName>Bravo</ShipName>");
+            string alpha = Store("Orders", "OrderID", "<ShipName>Alpha</ShipName>");
+            Browser b = new Browser(_site.BaseUrl);
+            OpenFromCategory(b, AddProduct(b, "Cocoa", "$1.00", null, bravo, alpha));
+
+            b.Click("OrderSort1", Values("OrderSort1", "ShipName Desc"), postBack: true);
+            Assert.Equal(new[] { "Bravo", "Alpha" }, Regex.Matches(b.Html, "<td>(Alpha|Bravo)</td>").Cast<Match>().Select(m => m.Groups[1].Value));
+            b.Click("_PageSizeButton", Values("_PageSize", "1", "_CurrentPage", "2"), postBack: true);
+            Assert.Equal(new[] { "Alpha" }, Regex.Matches(b.Html, "<td>(Alpha|Bravo)</td>").Cast<Match>().Select(m => m.Groups[1].Value));
         }
 
         [Fact]

@@ -80,8 +80,9 @@ public class BaseOrdersTableControl : BaseApplicationTableControl
     OrdersTable.Instance.InnerFilter = null;
     WhereClause wc = new WhereClause();
     ProductsRecordControl parentCtl = MiscUtils.FindControlRecursively(Page, "ProductsRecordControl") as ProductsRecordControl;
-    if (parentCtl != null && parentCtl.DataSource != null && parentCtl.DataSource.IsCreated)
-      wc.AddFilter(new JoinFilter(OrdersTable.OrderID, Order_DetailsTable.OrderID, Order_DetailsTable.ProductID, parentCtl.DataSource.ProductID.ToString()), CompoundFilter.CompoundingOperators.And);
+    ProductsRecord product = parentCtl == null ? null : parentCtl.GetRecord();
+    if (product != null && product.IsCreated)
+      wc.AddFilter(new JoinFilter(OrdersTable.OrderID, Order_DetailsTable.OrderID, Order_DetailsTable.ProductID, product.ProductID.ToString()), CompoundFilter.CompoundingOperators.And);
     else
       wc.RunQuery = false;
     return wc;
