@@ -41,11 +41,11 @@ namespace RESTfulAPI.Tests.Pages
             return new Browser(_site.BaseUrl).Get("Order-Details/Show-Order-Details-Table.aspx");
         }
 
-        /// <summary>The lines of the order on the table page: the row ("ctl03") by product, with quantity and unit price.</summary>
-        private static Dictionary<string, string> LinesOf(Browser b, string order)
+        /// <summary>The line of the product on the table page: its row ("ctl03"), order, unit price and quantity; null if none.</summary>
+        private static string[] Line(Browser b, string product)
         {
-            return Regex.Matches(b.Html, @"\$(ctl\d+)\$DeleteRowButton""[^>]*/></td>\s*<td>" + order + @"</td>\s*<td>(\d+)</td>\s*<td>([^<]*)</td>\s*<td>([^<]*)</td>")
-                .Cast<Match>().ToDictionary(m => m.Groups[2].Value, m => m.Groups[1].Value + " " + m.Groups[4].Value + " " + m.Groups[3].Value);
+            Match m = Regex.Match(b.Html, @"\$(ctl\d+)\$DeleteRowButton""[^>]*/></td>\s*<td>(\d+)</td>\s*<td>" + product + @"</td>\s*<td>([^<]*)</td>\s*<td>([^<]*)</td>");
+            return m.Success ? new[] { m.Groups[1].Value, m.Groups[2].Value, m.Groups[3].Value, m.Groups[4].Value } : null;
         }
 
         [Fact]
@@ -55,17 +55,35 @@ namespace RESTfulAPI.Tests.Pages
             string order = Store("Orders", "OrderID", "<ShipName>Lines</ShipName>");
             Store("Order_Details", "OrderID", "<OrderID>" + order + "</OrderID><ProductID>" + tea + "</ProductID><UnitPrice>4</UnitPrice><Quantity>2</Quantity><Discount>0</Discount>");
             Browser b = Lines();
-            b.Click(LinesOf(b, order)[tea].Split(' ')[0] + "$EditRowButton");
+            b.Click(Line(b, tea)[0] + "$EditRowButton");
             Assert.EndsWith("/Order-Details/Edit-Order-Details.aspx", b.Url.AbsolutePath);
             Assert.Equal("2", b.Value("Quantity"));
 
             b.Click("SaveButton", Values("Quantity", "5", "UnitPrice", "$3.25"));
             Assert.Equal("/Order-Details/Show-Order-Details-Table.aspx", b.RedirectedTo);
-            Assert.EndsWith(" 5 $3.25", LinesOf(b, order)[tea]);
+            Assert.Equal(new[] { order, "$3.25", "5" }, Line(b, tea).Skip(1));
 
-            b.Click(LinesOf(b, order)[tea].Split(' ')[0] + "$DeleteRowButton");
-            Assert.Empty(LinesOf(b, order));
-            Assert.Empty(LinesOf(Lines(), order));
+            b.Click(Line(b, tea)[0] + "$DeleteRowButton");
+            Assert.Null(Line(b, tea));
+            Assert.Null(Line(Lines(), tea));
+        }
+
+        [Fact]
+        public void AnOrderIsAddedWithTwoLines()
+        {
+            string bread = Store("Products", "ProductID", "<ProductName>Bread</ProductName>");
+            string butter = Store("Products", "ProductID", "<ProductName>Butter</ProductName>");
+            Store("Customers", "CustomerID", "<CustomerID>BAKER</CustomerID><CompanyName>Baker's</CompanyName>");
+            Browser b = new Browser(_site.BaseUrl).Get("Orders/Add-Orders.aspx");
+            Assert.Contains(">Baker&#39;s</option>", b.Html);
+            b.Click("AddButton", Values("ShipName", "Breakfast"));
+            b.Click("AddButton");
+            b.Click("SaveButton", Values("CustomerID", "BAKER", "ctl00$ProductID", bread, "ctl00$Quantity", "2", "ctl01$ProductID", butter, "ctl01$UnitPrice", "$1.50"));
+
+            Assert.Equal("/Order-Details/Show-Order-Details-Table.aspx", b.RedirectedTo);
+            string order = Line(b, bread)[1];
+            Assert.Equal(new[] { order, "$0.00", "2" }, Line(b, bread).Skip(1));
+            Assert.Equal(new[] { order, "$1.50", "1" }, Line(b, butter).Skip(1));
         }
 
         [Fact]

@@ -19,6 +19,15 @@ namespace BaseClasses.Web.UI.WebControls
             get { object o = ViewState["FieldMaxLength"]; return o == null ? 0 : (int)o; }
         }
 
+        /// <summary>A value that the popup chose and the list did not hold joins the list, so that it is the selected item.</summary>
+        protected override bool LoadPostData(string postDataKey, System.Collections.Specialized.NameValueCollection postCollection)
+        {
+            string v = postCollection[postDataKey];
+            if (v != null && Items.FindByValue(v) == null)
+                Items.Add(new ListItem(v, v));
+            return base.LoadPostData(postDataKey, postCollection);
+        }
+
         protected override void RenderContents(HtmlTextWriter writer)
         {
             int max = FieldMaxLength;
