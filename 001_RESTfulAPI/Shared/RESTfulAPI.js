@@ -64,3 +64,17 @@ var PageMethods = {
         callPageMethod("GetRecordFieldValue", ["key", "tableClassName", "record", "field", "displayField", "title", "closeText", "persist", "height", "width", "scrollBars"], arguments);
     }
 };
+
+// A many-to-many picker's tick box (checkBoxId) was clicked: its row's value ("row key;master key") goes, URL-encoded,
+// into the comma-separated list of the hidden field addId when ticked, of removeId when unticked, and out of the other.
+function AddRemoveValuesForMTM(checkBoxId, addId, removeId, value) {
+    var v = encodeURIComponent(value);
+    var add = document.getElementById(addId), remove = document.getElementById(removeId);
+    function without(field) {
+        return field.value.split(",").filter(function (x) { return x != "" && x != v; });
+    }
+    var a = without(add), r = without(remove);
+    if (document.getElementById(checkBoxId).checked) a.push(v); else r.push(v);
+    add.value = a.join(",");
+    remove.value = r.join(",");
+}

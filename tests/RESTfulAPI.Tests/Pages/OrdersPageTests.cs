@@ -86,6 +86,33 @@ namespace RESTfulAPI.Tests.Pages
             Assert.Equal(new[] { order, "$1.50", "1" }, Line(b, butter).Skip(1));
         }
 
+        /// <summary>The product's row on Edit-Orders: its repeater item ("ctl03"), whether it is ticked, and what a click on the tick box records.</summary>
+        private static string[] Pick(Browser b, string product)
+        {
+            Match m = Regex.Match(b.Html, @"name=""[^""]*\$(ctl\d+)\$SelectRow1""([^>]*)onclick=""AddRemoveValuesForMTM\([^)]*, &#39;([^)]*)&#39;\);"" /></td>\s*<td>" + product + "</td>");
+            return new[] { m.Groups[1].Value, m.Groups[2].Value.Contains("checked") ? "ticked" : "", System.Uri.EscapeDataString(System.Web.HttpUtility.HtmlDecode(m.Groups[3].Value)) };
+        }
+
+        [Fact]
+        public void TickingAndUntickingProductsOnEditOrdersAddsAndDeletesTheOrdersLines()
+        {
+            string jam = Store("Products", "ProductID", "<ProductName>Jam</ProductName>");
+            string honey = Store("Products", "ProductID", "<ProductName>Honey</ProductName>");
+            string order = Store("Orders", "OrderID", "<ShipName>Picker</ShipName>");
+            Store("Order_Details", "OrderID", "<OrderID>" + order + "</OrderID><ProductID>" + jam + "</ProductID><UnitPrice>2</UnitPrice><Quantity>1</Quantity><Discount>0</Discount>");
+            Browser b = new Browser(_site.BaseUrl).Get("Orders/Edit-Orders.aspx?Orders=" + new TestPage().Encrypt(order));
+            Assert.Equal("Picker", b.Value("ShipName"));
+            string[] jamRow = Pick(b, "Jam"), honeyRow = Pick(b, "Honey");
+            Assert.Equal("ticked", jamRow[1]);
+            Assert.Equal("", honeyRow[1]);
+
+            b.Click("SaveButton", Values(jamRow[0] + "$SelectRow1", null, honeyRow[0] + "$SelectRow1", "on",
+                "_RemoveValuesProductsTableControl", jamRow[2], "_AddValuesProductsTableControl", honeyRow[2]));
+            Assert.Equal("/Order-Details/Show-Order-Details-Table.aspx", b.RedirectedTo);
+            Assert.Null(Line(b, jam));
+            Assert.Equal(new[] { order, "$0.00", "1" }, Line(b, honey).Skip(1));
+        }
+
         [Fact]
         public void EditOrderDetailsWithoutItsKeyShowsTheParameterMissingMessage()
         {
