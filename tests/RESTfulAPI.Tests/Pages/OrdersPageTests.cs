@@ -19,14 +19,18 @@ namespace RESTfulAPI.Tests.Pages
             _site = site;
         }
 
+        /// <summary>What the REST API answers to the body posted to the action ("Orders/PostGetCount").</summary>
+        private string Api(string action, string body, string type)
+        {
+            using (HttpClient c = new HttpClient())
+                return c.PostAsync(_site.BaseUrl + "api/" + action, new StringContent(body, Encoding.UTF8, type)).Result.Content.ReadAsStringAsync().Result;
+        }
+
         /// <summary>Stores a record through the REST API; the key column's value that came back.</summary>
         private string Store(string table, string key, string xml)
         {
-            using (HttpClient c = new HttpClient())
-            {
-                string saved = c.PostAsync(_site.BaseUrl + "api/" + table + "/PostEditRecord", new StringContent("<rootnode>" + xml + "</rootnode>", Encoding.UTF8, "application/xml")).Result.Content.ReadAsStringAsync().Result;
-                return Regex.Match(saved, "<" + key + ">([^<]*)<").Groups[1].Value;
-            }
+            string saved = Api(table + "/PostEditRecord", "<rootnode>" + xml + "</rootnode>", "application/xml");
+            return Regex.Match(saved, "<" + key + ">([^<]*)<").Groups[1].Value;
         }
 
         private static Dictionary<string, string> Values(params string[] suffixesAndValues)
@@ -84,6 +88,20 @@ namespace RESTfulAPI.Tests.Pages
             string order = Line(b, bread)[1];
             Assert.Equal(new[] { order, "$0.00", "2" }, Line(b, bread).Skip(1));
             Assert.Equal(new[] { order, "$1.50", "1" }, Line(b, butter).Skip(1));
+            b.Get("Orders/Edit-Orders.aspx?Orders=" + new TestPage().Encrypt(order));
+            Assert.Equal("BAKER", b.Value("CustomerID"));
+            Assert.Equal("Breakfast", b.Value("ShipName"));
+        }
+
+        [Fact]
+        public void SavingAnOrderWithALineWithoutProductShowsTheMessageAndSavesNothing()
+        {
+            Browser b = new Browser(_site.BaseUrl).Get("Orders/Add-Orders.aspx");
+            b.Click("AddButton", Values("ShipName", "Nothing"));
+            b.Click("SaveButton", Values("ctl00$Quantity", "3"));
+            Assert.Null(b.RedirectedTo);
+            Assert.Contains("Product is required.", b.Html);
+            Assert.Equal("0", Api("Orders/PostGetCount", "{\"filter\": \"<ColumnValueFilter Column=\\\"ShipName\\\" Value=\\\"Nothing\\\"/>\"}", "application/json").Trim('"'));
         }
 
         /// <summary>The product's row on Edit-Orders: its repeater item ("ctl03"), whether it is ticked, and what a click on the tick box records.</summary>
@@ -106,18 +124,23 @@ namespace RESTfulAPI.Tests.Pages
             Assert.Equal("ticked", jamRow[1]);
             Assert.Equal("", honeyRow[1]);
 
-            b.Click("SaveButton", Values(jamRow[0] + "$SelectRow1", null, honeyRow[0] + "$SelectRow1", "on",
+            b.Click("SaveButton", Values("ShipName", "Picked", jamRow[0] + "$SelectRow1", null, honeyRow[0] + "$SelectRow1", "on",
                 "_RemoveValuesProductsTableControl", jamRow[2], "_AddValuesProductsTableControl", honeyRow[2]));
             Assert.Equal("/Order-Details/Show-Order-Details-Table.aspx", b.RedirectedTo);
             Assert.Null(Line(b, jam));
             Assert.Equal(new[] { order, "$0.00", "1" }, Line(b, honey).Skip(1));
+            b.Get("Orders/Edit-Orders.aspx?Orders=" + new TestPage().Encrypt(order));
+            Assert.Equal("Picked", b.Value("ShipName"));
+            Assert.Equal(new[] { "", "ticked" }, new[] { Pick(b, "Jam")[1], Pick(b, "Honey")[1] });
         }
 
         [Fact]
-        public void EditOrderDetailsWithoutItsKeyShowsTheParameterMissingMessage()
+        public void EditPagesWithoutTheirKeyShowTheParameterMissingMessage()
         {
             Browser b = new Browser(_site.BaseUrl).Get("Order-Details/Edit-Order-Details.aspx");
             Assert.Contains("The address of this page lacks the parameter Order_Details.", b.Alerts);
+            b.Get("Orders/Edit-Orders.aspx");
+            Assert.Contains("The address of this page lacks the parameter Orders.", b.Alerts);
         }
     }
 }
