@@ -3,8 +3,9 @@
 <asp:Content ContentPlaceHolderID="PageContent" runat="server">
 <SalesRep:SalesRepRecordControl ID="SalesRepRecordControl" runat="server">
     <h1><asp:Literal ID="Title0" runat="server" Text="Edit Sales Rep" /></h1>
-    <%-- Hidden when the address names no stored sales rep. --%>
-    <asp:Panel ID="SalesRepRecordControlPanel" runat="server">
+    <%-- Hidden when the address names no stored sales rep. A place holder, not a panel: within a panel's div Mono
+         indents the notes' text, and each postback would add a tab to them. --%>
+    <asp:PlaceHolder ID="SalesRepRecordControlPanel" runat="server">
     <table class="record">
             <tr>
                 <th>Last Name</th>
@@ -86,7 +87,7 @@
                     <asp:FileUpload ID="Photo" runat="server" /></td>
             </tr>
     </table>
-    </asp:Panel>
+    </asp:PlaceHolder>
 </SalesRep:SalesRepRecordControl>
 
 <SalesRep:OrdersTableControl ID="OrdersTableControl" runat="server">

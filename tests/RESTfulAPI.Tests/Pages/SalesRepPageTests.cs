@@ -30,19 +30,11 @@ namespace RESTfulAPI.Tests.Pages
             return v;
         }
 
-        /// <summary>Adds a rep (last name, first name) with one report per name given, on Add-SalesRep, and saves it.</summary>
-        private Browser Add(string lastName, params string[] reports)
+        /// <summary>Adds a rep with a rep who reports to it (their last names), on Add-SalesRep, and saves them.</summary>
+        private Browser Add(string lastName, string report)
         {
-            Browser b = new Browser(_site.BaseUrl).Get("SalesRep/Add-SalesRep.aspx");
-            foreach (string r in reports)
-                b.Click("AddButton1");
-            Dictionary<string, string> values = Values("LastName", lastName, "FirstName", "Ann");
-            for (int i = 0; i < reports.Length; i++)
-            {
-                values["ctl0" + i + "$LastName1"] = reports[i];
-                values["ctl0" + i + "$FirstName1"] = "Bob";
-            }
-            return b.Click("SaveButton", values);
+            Browser b = new Browser(_site.BaseUrl).Get("SalesRep/Add-SalesRep.aspx").Click("AddButton1");
+            return b.Click("SaveButton", Values("LastName", lastName, "FirstName", "Ann", "ctl00$LastName1", report, "ctl00$FirstName1", "Bob"));
         }
 
         /// <summary>The table page's cells (last name, first name, title, e-mail, city, country, phone, reports to) of the rep.</summary>
@@ -110,6 +102,23 @@ namespace RESTfulAPI.Tests.Pages
             Assert.Equal("/SalesRep/Show-SalesRep-Table.aspx", b.RedirectedTo);
             Assert.Equal("Sales Manager", Row(b, "Buchanan")[2]);
             Assert.Contains("\"ShipCity\": \"Rio\"", Post("PostGetRecordListForTable", "{\"TableName\": \"Orders\", \"Filter\": {\"SalesRepID\": \"" + id + "\"}}"));
+        }
+
+        [Fact]
+        public void SavingARepOnEditSalesRepKeepsThePasswordThatItsBoxDoesNotShow()
+        {
+            Browser b = new Browser(_site.BaseUrl).Get("SalesRep/Add-SalesRep.aspx");
+            b.Click("SaveButton", Values("LastName", "Callahan", "FirstName", "Laura", "Password", "s3cret"));
+            b.Click(Item(b, "Callahan") + "$EditRowButton");
+            b.Click("SaveButton", Values("City", "Seattle"));
+            Assert.Contains("\"Password\": \"s3cret\"", Post("PostGetRecordListForTable", "{\"TableName\": \"SalesRep\", \"Filter\": {\"City\": \"Seattle\"}}"));
+        }
+
+        [Fact]
+        public void EditSalesRepWithoutARepInItsAddressShowsTheMessage()
+        {
+            Browser b = new Browser(_site.BaseUrl).Get("SalesRep/Edit-SalesRep.aspx");
+            Assert.Contains("The address of this page lacks the parameter SalesRep.", b.Alerts);
         }
 
         [Fact]

@@ -42,7 +42,7 @@ public class BaseSalesRepRecordControl : BaseApplicationRecordControl
     // throws when the URL lacks the "SalesRep" parameter
     WhereClause wc = CreateWhereClause();
     SalesRepRecord[] recordList = SalesRepTable.GetRecords(wc, null, 0, 2);
-    Panel panel = SalesRepRecordControlPanel;
+    System.Web.UI.Control panel = SalesRepRecordControlPanel;
     if (panel != null)
       panel.Visible = recordList.Length > 0;
     DataSource = recordList.Length > 0 ? SalesRepTable.GetRecord(recordList[0].GetID().ToXmlString(), true) : new SalesRepRecord();
@@ -283,9 +283,10 @@ public class BaseSalesRepRecordControl : BaseApplicationRecordControl
     get { return (QuickSelector)MiscUtils.FindControlRecursively(this, "ReportsTo"); }
   }
 
-  public Panel SalesRepRecordControlPanel
+  /// <summary>What holds the form's fields (a place holder: a panel would indent the notes' text box).</summary>
+  public System.Web.UI.Control SalesRepRecordControlPanel
   {
-    get { return (Panel)MiscUtils.FindControlRecursively(this, "SalesRepRecordControlPanel"); }
+    get { return MiscUtils.FindControlRecursively(this, "SalesRepRecordControlPanel"); }
   }
 
   public Literal Title0
