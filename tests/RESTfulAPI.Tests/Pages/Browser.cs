@@ -69,6 +69,12 @@ namespace RESTfulAPI.Tests.Pages
             return Fields().Where(f => f.Key == name).Select(f => f.Value).FirstOrDefault();
         }
 
+        /// <summary>A table page's rows all on one page (the page tests share one database, so a row may be past page 1).</summary>
+        public Browser AllRows()
+        {
+            return Click("_PageSizeButton", new Dictionary<string, string> { { "_PageSize", "1000" }, { "_CurrentPage", "1" } }, postBack: true);
+        }
+
         /// <summary>
         /// Clicks a submit or image button (by name suffix), or with postBack raises the postback of a control (as its
         /// script does), posting the form with the changed values ("suffix", "value"; a null value leaves a check box
@@ -135,7 +141,8 @@ namespace RESTfulAPI.Tests.Pages
             foreach (Match m in TextArea.Matches(Html))
             {
                 Dictionary<string, string> a = Attributes(m.Groups[1].Value);
-                if (a.ContainsKey("name")) fields.Add(new KeyValuePair<string, string>(a["name"], HttpUtility.HtmlDecode(m.Groups[2].Value)));
+                // as a browser does, the newline that follows the start tag is not part of the text
+                if (a.ContainsKey("name")) fields.Add(new KeyValuePair<string, string>(a["name"], Regex.Replace(HttpUtility.HtmlDecode(m.Groups[2].Value), @"^\r?\n", "")));
             }
             return fields;
         }

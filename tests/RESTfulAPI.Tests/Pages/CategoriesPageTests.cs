@@ -22,7 +22,7 @@ namespace RESTfulAPI.Tests.Pages
 
         private Browser Table()
         {
-            return new Browser(_site.BaseUrl).Get("Categories/Show-Categories-Table.aspx");
+            return new Browser(_site.BaseUrl).Get("Categories/Show-Categories-Table.aspx").AllRows();
         }
 
         private static Dictionary<string, string> Values(params string[] suffixesAndValues)
@@ -77,6 +77,8 @@ namespace RESTfulAPI.Tests.Pages
                 });
 
             Assert.Equal("/Categories/Show-Categories-Table.aspx", b.RedirectedTo);
+
+            b.AllRows();
             string row = Row(b, "Drinks");
             Assert.Contains("<b>Tea</b>", b.Html);
             string image = Regex.Match(b.Html, @"_" + row + @"_Picture_\d+""[^>]* src=""([^""]*)""").Groups[1].Value;
@@ -119,6 +121,8 @@ namespace RESTfulAPI.Tests.Pages
             b.Click("SaveButton", Values("CategoryName", "Savouries", "ctl00$ProductName", "Crackers"));
 
             Assert.Equal("/Categories/Show-Categories-Table.aspx", b.RedirectedTo);
+
+            b.AllRows();
             Assert.DoesNotContain("Snacks", Names(b));
             b.Click(Row(b, "Savouries") + "$EditRowButton");
             Assert.Equal(new[] { "Nuts", "Crackers" }, Products(b));

@@ -20,7 +20,7 @@ namespace RESTfulAPI.Tests.Pages
 
         private Browser Table()
         {
-            return new Browser(_site.BaseUrl).Get("Customers/Show-Customers-Table.aspx");
+            return new Browser(_site.BaseUrl).Get("Customers/Show-Customers-Table.aspx").AllRows();
         }
 
         private static Dictionary<string, string> Values(params string[] suffixesAndValues)
@@ -81,6 +81,8 @@ namespace RESTfulAPI.Tests.Pages
             b.Click("SaveButton", Values("ctl00$ShipCity", "Hamburg", "ctl00$Freight", "$12.50", "ctl00$ShipVia", shipper, "ctl00$SalesRepID", rep));
 
             Assert.Equal("/Customers/Show-Customers-Table.aspx", b.RedirectedTo);
+
+            b.AllRows();
             Assert.Contains("ALFKI", Keys(b));
             Assert.Contains("<td>Alfreds</td>", b.Html);
             b.Click(Row(b, "ALFKI") + "$EditRowButton");
@@ -100,6 +102,8 @@ namespace RESTfulAPI.Tests.Pages
             b.Click("SaveButton", Values("City", "Munich", "ctl00$ShipCity", "Stuttgart"));
 
             Assert.Equal("/Customers/Show-Customers-Table.aspx", b.RedirectedTo);
+
+            b.AllRows();
             Assert.Contains("<td>Munich</td>", b.Html);
             b.Click(Row(b, "BLAUS") + "$EditRowButton");
             Assert.Equal("Munich", b.Value("City"));

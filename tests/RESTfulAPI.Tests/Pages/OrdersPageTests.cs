@@ -42,7 +42,7 @@ namespace RESTfulAPI.Tests.Pages
 
         private Browser Lines()
         {
-            return new Browser(_site.BaseUrl).Get("Order-Details/Show-Order-Details-Table.aspx");
+            return new Browser(_site.BaseUrl).Get("Order-Details/Show-Order-Details-Table.aspx").AllRows();
         }
 
         /// <summary>The line of the product on the table page: its row ("ctl03"), order, unit price and quantity; null if none.</summary>
@@ -65,6 +65,7 @@ namespace RESTfulAPI.Tests.Pages
 
             b.Click("SaveButton", Values("Quantity", "5", "UnitPrice", "$3.25"));
             Assert.Equal("/Order-Details/Show-Order-Details-Table.aspx", b.RedirectedTo);
+            b.AllRows();
             Assert.Equal(new[] { order, "$3.25", "5" }, Line(b, tea).Skip(1));
 
             b.Click(Line(b, tea)[0] + "$DeleteRowButton");
@@ -85,6 +86,8 @@ namespace RESTfulAPI.Tests.Pages
             b.Click("SaveButton", Values("CustomerID", "BAKER", "ctl00$ProductID", bread, "ctl00$Quantity", "2", "ctl01$ProductID", butter, "ctl01$UnitPrice", "$1.50"));
 
             Assert.Equal("/Order-Details/Show-Order-Details-Table.aspx", b.RedirectedTo);
+
+            b.AllRows();
             string order = Line(b, bread)[1];
             Assert.Equal(new[] { order, "$0.00", "2" }, Line(b, bread).Skip(1));
             Assert.Equal(new[] { order, "$1.50", "1" }, Line(b, butter).Skip(1));
@@ -127,6 +130,7 @@ namespace RESTfulAPI.Tests.Pages
             b.Click("SaveButton", Values("ShipName", "Picked", jamRow[0] + "$SelectRow1", null, honeyRow[0] + "$SelectRow1", "on",
                 "_RemoveValuesProductsTableControl", jamRow[2], "_AddValuesProductsTableControl", honeyRow[2]));
             Assert.Equal("/Order-Details/Show-Order-Details-Table.aspx", b.RedirectedTo);
+            b.AllRows();
             Assert.Null(Line(b, jam));
             Assert.Equal(new[] { order, "$0.00", "1" }, Line(b, honey).Skip(1));
             b.Get("Orders/Edit-Orders.aspx?Orders=" + new TestPage().Encrypt(order));

@@ -20,7 +20,7 @@ namespace RESTfulAPI.Tests.Pages
 
         private Browser Table()
         {
-            return new Browser(_site.BaseUrl).Get("SalesRep/Show-SalesRep-Table.aspx");
+            return new Browser(_site.BaseUrl).Get("SalesRep/Show-SalesRep-Table.aspx").AllRows();
         }
 
         private static Dictionary<string, string> Values(params string[] suffixesAndValues)
@@ -67,6 +67,8 @@ namespace RESTfulAPI.Tests.Pages
                 "ctl00$LastName1", "Leverling", "ctl00$FirstName1", "Janet", "ctl00$Title3", "Rep"));
 
             Assert.Equal("/SalesRep/Show-SalesRep-Table.aspx", b.RedirectedTo);
+
+            b.AllRows();
             Assert.Equal(new[] { "Fuller", "Andrew", "VP Sales", "&nbsp;", "Tacoma", "&nbsp;", "&nbsp;", "&nbsp;" }, Row(b, "Fuller"));
             Assert.Equal(new[] { "Leverling", "Janet", "Rep", "&nbsp;", "&nbsp;", "&nbsp;", "&nbsp;", "Fuller, Andrew" }, Row(b, "Leverling"));
             b.Click(Item(b, "Fuller") + "$EditRowButton");
@@ -100,6 +102,7 @@ namespace RESTfulAPI.Tests.Pages
 
             b.Click("SaveButton", Values("Title1", "Sales Manager", "ctl00$ShipCity", "Rio"));
             Assert.Equal("/SalesRep/Show-SalesRep-Table.aspx", b.RedirectedTo);
+            b.AllRows();
             Assert.Equal("Sales Manager", Row(b, "Buchanan")[2]);
             Assert.Contains("\"ShipCity\": \"Rio\"", Post("PostGetRecordListForTable", "{\"TableName\": \"Orders\", \"Filter\": {\"SalesRepID\": \"" + id + "\"}}"));
         }
@@ -109,6 +112,7 @@ namespace RESTfulAPI.Tests.Pages
         {
             Browser b = new Browser(_site.BaseUrl).Get("SalesRep/Add-SalesRep.aspx");
             b.Click("SaveButton", Values("LastName", "Callahan", "FirstName", "Laura", "Password", "s3cret"));
+            b.AllRows();
             b.Click(Item(b, "Callahan") + "$EditRowButton");
             b.Click("SaveButton", Values("City", "Seattle"));
             Assert.Contains("\"Password\": \"s3cret\"", Post("PostGetRecordListForTable", "{\"TableName\": \"SalesRep\", \"Filter\": {\"City\": \"Seattle\"}}"));

@@ -19,7 +19,7 @@ namespace RESTfulAPI.Tests.Pages
 
         private Browser Table()
         {
-            return new Browser(_site.BaseUrl).Get("Suppliers/Show-Suppliers-Table.aspx");
+            return new Browser(_site.BaseUrl).Get("Suppliers/Show-Suppliers-Table.aspx").AllRows();
         }
 
         private static Dictionary<string, string> Values(params string[] suffixesAndValues)
@@ -74,6 +74,8 @@ namespace RESTfulAPI.Tests.Pages
             b.Click("SaveButton", Values("City", "London", "ctl00$ProductName", "Chai", "ctl00$UnitPrice", "$18.00", "ctl01$ProductName", "Chang"));
 
             Assert.Equal("/Suppliers/Show-Suppliers-Table.aspx", b.RedirectedTo);
+
+            b.AllRows();
             Assert.Matches(@"<td>Exotic Liquids</td>\s*<td>&nbsp;</td>\s*<td>&nbsp;</td>\s*<td>&nbsp;</td>\s*<td>London</td>", b.Html);
             b.Click(Row(b, "Exotic Liquids") + "$EditRowButton");
             Assert.EndsWith("/Suppliers/Edit-Suppliers.aspx", b.Url.AbsolutePath);
@@ -108,6 +110,8 @@ namespace RESTfulAPI.Tests.Pages
             b.Click("SaveButton", Values("CompanyName", "Tokyo Traders Ltd", "ctl00$ProductName", "Washers"));
 
             Assert.Equal("/Suppliers/Show-Suppliers-Table.aspx", b.RedirectedTo);
+
+            b.AllRows();
             Assert.DoesNotContain("Tokyo Traders", Names(b));
             Assert.Equal(new[] { "Screws", "Washers" }, Products(Edit("Tokyo Traders Ltd")));
         }
