@@ -129,7 +129,7 @@ public class BaseSalesRepRecordControl : BaseApplicationRecordControl
     ReportsTo.SetFieldMaxLength(50);
 
     // Every parameter but Target (the selector's client id, which the popup fills) is encrypted.
-    string url = "../SalesRep/SalesRep-QuickSelector.aspx?Target=" + ReportsTo.ClientID + "&DFKA=" + Page.Encrypt("LastName") + "&IndexField=" + Page.Encrypt("SalesRepID") + "&EmptyValue=" + Page.Encrypt("--PLEASE_SELECT--") + "&EmptyDisplayText=" + Page.Encrypt(Page.GetResourceValue("Txt:PleaseSelect")) + "&Mode=" + Page.Encrypt("FieldValueSingleSelection") + "&RedirectStyle=" + Page.Encrypt("Popup");
+    string url = "../SalesRep/SalesRep-QuickSelector.aspx?Target=" + ReportsTo.ClientID + "&DFKA=" + Page.Encrypt(SalesRepTable.Instance.TableDefinition.GetExpandableNonCompositeForeignKey(SalesRepTable.ReportsTo).PrimaryKeyDisplayColumns) + "&IndexField=" + Page.Encrypt("SalesRepID") + "&EmptyValue=" + Page.Encrypt("--PLEASE_SELECT--") + "&EmptyDisplayText=" + Page.Encrypt(Page.GetResourceValue("Txt:PleaseSelect")) + "&Mode=" + Page.Encrypt("FieldValueSingleSelection") + "&RedirectStyle=" + Page.Encrypt("Popup");
     ReportsTo.Attributes["onClick"] = "initializePopupPage(this, '" + url + "', " + ReportsTo.AutoPostBack.ToString().ToLower() + ", event); return false;";
   }
 

@@ -53,11 +53,13 @@ public class BaseOrdersTableControlRow : BaseApplicationRecordControl
   /// </summary>
   protected virtual object[] Selectors()
   {
+    // a sales representative shows as the foreign key's display formula gives it ("LastName, FirstName")
+    string salesRep = OrdersTable.Instance.TableDefinition.GetExpandableNonCompositeForeignKey(OrdersTable.CreatedBy).PrimaryKeyDisplayColumns;
     return new object[] {
       CustomerID, OrdersTable.CustomerID, "../Customers/Customers-QuickSelector.aspx", "CompanyName", "CustomerID",
       ShipVia, OrdersTable.ShipVia, "../Shippers/Shippers-QuickSelector.aspx", "CompanyName", "ShipperID",
-      CreatedBy, OrdersTable.CreatedBy, "../SalesRep/SalesRep-QuickSelector.aspx", "LastName", "SalesRepID",
-      UpdatedBy, OrdersTable.UpdatedBy, "../SalesRep/SalesRep-QuickSelector.aspx", "LastName", "SalesRepID" };
+      CreatedBy, OrdersTable.CreatedBy, "../SalesRep/SalesRep-QuickSelector.aspx", salesRep, "SalesRepID",
+      UpdatedBy, OrdersTable.UpdatedBy, "../SalesRep/SalesRep-QuickSelector.aspx", salesRep, "SalesRepID" };
   }
 
   public override void DataBind()

@@ -205,7 +205,7 @@ public class BaseOrdersTableControlRow : BaseApplicationRecordControl
       if (found != null && found.Length == 1)
         text = found[0].Format(SalesRepTable.LastName) + ", " + found[0].Format(SalesRepTable.FirstName);
     }
-    SetSelector(qs, value, text, "../SalesRep/SalesRep-QuickSelector.aspx", "LastName", "SalesRepID");
+    SetSelector(qs, value, text, "../SalesRep/SalesRep-QuickSelector.aspx", OrdersTable.Instance.TableDefinition.GetExpandableNonCompositeForeignKey(col).PrimaryKeyDisplayColumns, "SalesRepID");
   }
 
   /// <summary>
