@@ -110,8 +110,10 @@ namespace RESTfulAPI.Tests.Pages
         [Fact]
         public void SavingARepOnEditSalesRepKeepsThePasswordThatItsBoxDoesNotShow()
         {
+            // the password typed goes through another postback (the grid's page size) before the save
             Browser b = new Browser(_site.BaseUrl).Get("SalesRep/Add-SalesRep.aspx");
-            b.Click("SaveButton", Values("LastName", "Callahan", "FirstName", "Laura", "Password", "s3cret"));
+            b.Click("_PageSizeButton", Values("Password", "s3cret", "_PageSize", "5", "_CurrentPage", "1"), postBack: true);
+            b.Click("SaveButton", Values("LastName", "Callahan", "FirstName", "Laura"));
             b.AllRows();
             b.Click(Item(b, "Callahan") + "$EditRowButton");
             b.Click("SaveButton", Values("City", "Seattle"));

@@ -122,7 +122,21 @@ public class BaseOrdersTableControlRow : BaseApplicationRecordControl
     }
     else
     {
-      string text = OrdersTable.GetDFKA(value, col, null);
+      string text = null;
+      try
+      {
+        // a display that is a formula is evaluated by the table; a display that names a column gives its value
+        text = OrdersTable.GetDFKA(value, col, null);
+        if (text == null)
+        {
+          ForeignKey fk = OrdersTable.Instance.TableDefinition.GetExpandableNonCompositeForeignKey(col);
+          text = fk.PrimaryKeyTable.GetRecordData(value, false).Format(fk.PrimaryKeyTableDefinition.ColumnList.GetByUniqueName(fk.PrimaryKeyDisplayColumns));
+        }
+      }
+      catch
+      {
+        // a key that names no record shows as it is
+      }
       MiscUtils.ResetSelectedItem(selector, new ListItem(string.IsNullOrEmpty(text) ? value : text, value));
     }
     selector.SetFieldMaxLength(50);

@@ -93,8 +93,6 @@ public class BaseSalesRepRecordControl : BaseApplicationRecordControl
       BaseColumn col = (BaseColumn)fields[i + 1];
       ((TextBox)fields[i]).Text = DataSource.GetValue(col).IsNull ? col.Format(col.DefaultValue) : DataSource.Format(col);
     }
-    // a password box shows no text of its own: its value goes in the attribute, so that a save keeps it
-    Password.Attributes["value"] = Password.Text;
     SetReportsTo();
     SetPhotoImage();
 
@@ -206,6 +204,9 @@ public class BaseSalesRepRecordControl : BaseApplicationRecordControl
     {
       DbUtils.EndTransaction();
     }
+    // a password box shows no text of its own: its value (as bound, or as typed before this postback) goes in the
+    // attribute, so that a save keeps it
+    Password.Attributes["value"] = Password.Text;
   }
 
   protected override void LoadViewState(object savedState)
