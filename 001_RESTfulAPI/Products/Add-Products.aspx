@@ -65,7 +65,8 @@
                     <tr>
                         <td><asp:CheckBox ID="SelectRow1" runat="server" /></td>
                         <td><asp:ImageButton ID="DeleteRowButton" runat="server" ImageUrl="~/Images/ButtonDelete.png" AlternateText="Delete" ToolTip="Delete this order line" CausesValidation="false" /></td>
-                        <td><BaseClasses:QuickSelector ID="OrderID" runat="server" /></td>
+                        <td><BaseClasses:QuickSelector ID="OrderID" runat="server" />
+                            <asp:RequiredFieldValidator ID="OrderIDRequired" runat="server" ControlToValidate="OrderID" InitialValue="--PLEASE_SELECT--" Display="Dynamic" ErrorMessage="Order is required." /></td>
                         <td><asp:TextBox ID="Quantity" runat="server" Columns="5" /></td>
                         <td><asp:TextBox ID="UnitPrice" runat="server" Columns="8" /></td>
                         <td><asp:TextBox ID="Discount" runat="server" Columns="5" /></td>

@@ -129,13 +129,13 @@ namespace RESTfulAPI.Tests.Pages
         }
 
         [Fact]
-        public void AnOrderLineWithoutItsOrderShowsTheErrorAndSavesNeitherLineNorProduct()
+        public void AnOrderLineOfAnUnknownOrderShowsTheErrorAndSavesNeitherLineNorProduct()
         {
             Browser b = new Browser(_site.BaseUrl).Get("Products/Add-Products.aspx");
             b.Click("AddButton", Values("ProductName", "Orphan"));
-            b.Click("SaveButton");
+            b.Click("SaveButton", Values("ctl00$OrderID", "99999"));
             Assert.Null(b.RedirectedTo);
-            Assert.Contains(b.Alerts, m => m.Contains("NOT NULL constraint failed: Order Details.OrderID"));
+            Assert.Contains(b.Alerts, m => m.Contains("FOREIGN KEY constraint failed"));
             Assert.Equal("0", Post("Products/PostGetCount", "{\"filter\": \"<ColumnValueFilter Column=\\\"ProductName\\\" Value=\\\"Orphan\\\"/>\"}", "application/json"));
         }
     }
