@@ -28,7 +28,8 @@ start() {
   dotnet build "$root/001_RESTfulAPI/RESTfulAPI.csproj" -nologo -v q >"$run/build.log" 2>&1 || { cat "$run/build.log"; exit 1; }
   sed -e "s|@RUN@|$run|g" -e "s|@SITE@|$site|g" -e "s|@SITE_PORT@|$SITE_PORT|g" -e "s|@FASTCGI_PORT@|$FASTCGI_PORT|g" \
     "$here/nginx.conf.in" >"$run/nginx.conf"
-  MONO_IOMAP=all nohup fastcgi-mono-server4 /applications=/:"$site" /socket=tcp:127.0.0.1:"$FASTCGI_PORT" \
+  # its own temporary folder: the pages compiled there are not shared with another site started from this folder
+  MONO_IOMAP=all TMPDIR="$run/tmp" nohup fastcgi-mono-server4 /applications=/:"$site" /socket=tcp:127.0.0.1:"$FASTCGI_PORT" \
     /logfile="$run/fastcgi.log" /loglevels=Standard >"$run/fastcgi.out" 2>&1 &
   echo $! >"$run/fastcgi.pid"
   nohup nginx -c "$run/nginx.conf" -p "$run" >"$run/nginx.out" 2>&1 &
