@@ -54,12 +54,13 @@ namespace BaseClasses.Data
             return rows;
         }
 
-        /// <summary>Reads a value as SQLite stored it; the column turns it into its own type.</summary>
+        /// <summary>Reads a value as SQLite stored it (a REAL as the double it is, not narrowed to float); the column turns it into its own type.</summary>
         private static object ReadValue(SqliteDataReader r, int i)
         {
             try
             {
-                return r.GetValue(i);
+                object v = r.GetValue(i);
+                return v is float ? r.GetDouble(i) : v;
             }
             catch (FormatException)
             {

@@ -143,6 +143,20 @@ namespace RESTfulAPI.Tests.Api
         }
 
         [Fact]
+        public void RealColumnReadsBackTheStoredFraction()
+        {
+            OrdersRecord order = new OrdersRecord();
+            order.Save();
+            NewProduct("Tea", NewCategory("Drinks"));
+
+            string saved = _api.Post("Order_Details/PostEditRecord", "<rootnode><OrderID>" + order.OrderID +
+                "</OrderID><ProductID>1</ProductID><UnitPrice>2</UnitPrice><Discount>0.1</Discount></rootnode>").Ok();
+            Assert.Contains("<Discount>0.1</Discount>", saved);
+            int total;
+            Assert.Equal("0.1", (string)Rows(_api.Post("Order_Details/PostGetRecordList", "{}").Ok(), out total)[0]["Discount"]);
+        }
+
+        [Fact]
         public void DataSourceAnswersTheDistinctValuesOfItsColumns()
         {
             int fruit = NewCategory("Fruit");
