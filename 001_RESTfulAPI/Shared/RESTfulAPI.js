@@ -42,7 +42,8 @@ function initializePopupPage(ctl, url, autoPostBack, e) {
 }
 
 // Run in that page (the popup): selects value, shown as text, in the opener's selector whose client id is target
-// (adding the item when the list lacks it), raises its change (an AutoPostBack selector posts back) and closes.
+// (adding the item, and a hidden field with its text for the server, when the list lacks it), raises its change (an
+// AutoPostBack selector posts back) and closes.
 function setQuickSelectorValue(target, value, text) {
     var w = window.opener, s = w && !w.closed ? w.document.getElementById(target) : null;
     if (s) {
@@ -53,6 +54,12 @@ function setQuickSelectorValue(target, value, text) {
             o.value = value;
             o.text = text;
             s.appendChild(o);
+            // the browser posts only the value: a hidden field named after the list and the value carries the text
+            var h = w.document.createElement("input");
+            h.type = "hidden";
+            h.name = s.name + ".text." + value;
+            h.value = text;
+            s.form.appendChild(h);
         }
         s.value = value;
         var ev = w.document.createEvent("HTMLEvents");

@@ -85,7 +85,8 @@ namespace RESTfulAPI.Tests.Pages
             List<KeyValuePair<string, string>> fields = Fields();
             foreach (KeyValuePair<string, string> v in values ?? new Dictionary<string, string>())
             {
-                string name = Name(v.Key);
+                // a whole name is posted as it is: also a field that the page's script adds
+                string name = v.Key.StartsWith("ctl00$PageContent$") ? v.Key : Name(v.Key);
                 fields.RemoveAll(f => f.Key == name);
                 if (v.Value != null) fields.Add(new KeyValuePair<string, string>(name, v.Value));
             }

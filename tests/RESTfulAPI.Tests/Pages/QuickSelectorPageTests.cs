@@ -66,6 +66,17 @@ namespace RESTfulAPI.Tests.Pages
         }
 
         [Fact]
+        public void RecordChosenInThePopupKeepsItsNameAfterAGridPostback()
+        {
+            string id = Regex.Match(Post("api/Suppliers/PostEditRecord", "<rootnode><CompanyName>Kept Name Traders</CompanyName></rootnode>", "application/xml"),
+                @"<SupplierID>(\d+)<").Groups[1].Value;
+            Browser b = new Browser(_site.BaseUrl).Get("Products/Add-Products.aspx");
+            // what the popup's script posts: the value, and the hidden field it adds with the text
+            b.Click("AddButton", new Dictionary<string, string> { { "PageContent$SupplierID", id }, { b.Name("PageContent$SupplierID") + ".text." + id, "Kept Name Traders" } });
+            Assert.Contains("<option selected=\"selected\" value=\"" + id + "\">Kept Name Traders<", b.Html);
+        }
+
+        [Fact]
         public void PopupWhoseDisplayIsAFormulaShowsItsValue()
         {
             Post("api/SalesRep/PostEditRecord", "<rootnode><LastName>Formula</LastName><FirstName>Fay</FirstName></rootnode>", "application/xml");

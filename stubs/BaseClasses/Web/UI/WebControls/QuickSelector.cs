@@ -22,13 +22,14 @@ namespace BaseClasses.Web.UI.WebControls
 
         /// <summary>
         /// A value chosen in the popup page is added to the list in the browser, so the list may lack the posted value: it is
-        /// added (shown by its value until the list is bound again) and selected. The site's event validation checks only
-        /// the list types that declare it themselves, which this one does not.
+        /// added, shown by the text that the popup's script posts beside it ("[name].text.[value]", else by its value, until
+        /// the list is bound again), and selected. The site's event validation checks only the list types that declare it
+        /// themselves, which this one does not.
         /// </summary>
         protected override bool LoadPostData(string postDataKey, NameValueCollection postCollection)
         {
             string v = postCollection[postDataKey];
-            if (v != null && Items.FindByValue(v) == null) Items.Add(new ListItem(v));
+            if (v != null && Items.FindByValue(v) == null) Items.Add(new ListItem(postCollection[postDataKey + ".text." + v] ?? v, v));
             return base.LoadPostData(postDataKey, postCollection);
         }
 
