@@ -544,7 +544,7 @@ public class BaseCategoriesRecordControl : BaseApplicationRecordControl
     {
       // AutoTypeAheadWordSeparators is joined into a regex pattern, so it must be a valid pattern
       // fragment.
-      Regex r = new Regex(AutoTypeAheadWordSeparators + prefixText, RegexOptions.IgnoreCase);
+      Regex r = new Regex(AutoTypeAheadWordSeparators + Regex.Escape(prefixText), RegexOptions.IgnoreCase);
       if (r.IsMatch(resultItem))
       {
         loc = r.Match(resultItem).Index;  // Highlight the first word from where it started
@@ -555,7 +555,7 @@ public class BaseCategoriesRecordControl : BaseApplicationRecordControl
       if (resultItem[loc].ToString() != " ")
       {
         // There must be string before space. So * should be there.
-        r = new Regex(@"\S*" + AutoTypeAheadWordSeparators + prefixText, RegexOptions.IgnoreCase);
+        r = new Regex(@"\S*" + AutoTypeAheadWordSeparators + Regex.Escape(prefixText), RegexOptions.IgnoreCase);
         if (r.IsMatch(resultItem))
         {
           loc = r.Match(resultItem).Index;        
@@ -575,7 +575,7 @@ public class BaseCategoriesRecordControl : BaseApplicationRecordControl
       {
         // If anywherinstring is selected, we get rest of the string till next 
         // whitespaces.
-        Regex r = new Regex(@"\S*" + prefixText, RegexOptions.IgnoreCase);
+        Regex r = new Regex(@"\S*" + Regex.Escape(prefixText), RegexOptions.IgnoreCase);
         if (StringUtils.InvariantLCase(autoTypeAheadSearch) ==
         StringUtils.InvariantLCase("AnywhereInString") &&
         r.IsMatch(resultItem))
