@@ -3,6 +3,7 @@ using System.Linq;
 using System.Net.Http;
 using System.Text;
 using System.Text.RegularExpressions;
+using RESTfulAPI.Tests.UI;
 using Xunit;
 
 namespace RESTfulAPI.Tests.Pages
@@ -138,6 +139,15 @@ namespace RESTfulAPI.Tests.Pages
             Assert.Contains("Customer ID is required.", b.Html);
             Assert.DoesNotContain("DRACD", Keys(Table()));
             Assert.DoesNotContain("Drachenblut", Table().Html);
+        }
+
+        [Fact]
+        public void AddCustomersOpenedWithTheKeyOfNoCustomerSavesANewOne()
+        {
+            Browser b = new Browser(_site.BaseUrl).Get("Customers/Add-Customers.aspx?Customers=" + new TestPage().Encrypt("NONE1"));
+            b.Click("SaveButton", Values("CustomerID", "ERNSH", "CompanyName", "Ernst Handel"));
+            Assert.Equal("/Customers/Show-Customers-Table.aspx", b.RedirectedTo);
+            Assert.Contains("ERNSH", Keys(Table()));
         }
 
         [Fact]

@@ -215,11 +215,12 @@ public class BaseCustomersRecordControl : BaseApplicationRecordControl
         
 					// Retrieve the record from the database.
 					CustomersRecord[] recList = CustomersTable.GetRecords(wc, null, 0, 2);
-					// If no record matches, DataSource is left unassigned, and DataBind then
-					// returns early when it is null.
-					if (recList.Length == 0)
+					// If no record matches, a new blank record is used as the data source.
+					if (recList.Length == 0) {
 						// Set default values for a new record.
 						wc.RunQuery = false;
+						this.DataSource = new CustomersRecord();
+					}
 					else this.DataSource = (CustomersRecord)CustomersRecord.Copy(recList[0], false);
 				}
       }
