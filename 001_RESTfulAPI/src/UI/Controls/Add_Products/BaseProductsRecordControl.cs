@@ -708,7 +708,7 @@ namespace RESTfulAPI.UI.Controls.Add_Products
       // In word-start mode, a match that is not at position 0 is searched again after a word
       // separator. Failing that, it is searched at the start of a run of non-space characters.
       if (StringUtils.InvariantLCase(autoTypeAheadSearch).Equals("wordsstartingwithsearchstring") && foundSearchMatch != 0) {
-        System.Text.RegularExpressions.Regex re = new System.Text.RegularExpressions.Regex(AutoTypeAheadWordSeparators + prefixText, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+        System.Text.RegularExpressions.Regex re = new System.Text.RegularExpressions.Regex(AutoTypeAheadWordSeparators + System.Text.RegularExpressions.Regex.Escape(prefixText), System.Text.RegularExpressions.RegexOptions.IgnoreCase);
         if ( re.IsMatch(resultItem) ) {
           foundSearchMatch = re.Match(resultItem).Index;
           foundSearchMatchAtWordBeginning = true;
@@ -716,7 +716,7 @@ namespace RESTfulAPI.UI.Controls.Add_Products
         // Treat camel-case words as one word i.e. salesComm
         if (resultItem[foundSearchMatch].ToString() != " " ) {
           
-          re = new System.Text.RegularExpressions.Regex(@"\S*" + AutoTypeAheadWordSeparators + prefixText, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+          re = new System.Text.RegularExpressions.Regex(@"\S*" + AutoTypeAheadWordSeparators + System.Text.RegularExpressions.Regex.Escape(prefixText), System.Text.RegularExpressions.RegexOptions.IgnoreCase);
           if (re.IsMatch(resultItem)) {
             foundSearchMatch = re.Match(resultItem).Index;
             foundSearchMatchAtWordBeginning = true;
@@ -732,7 +732,7 @@ namespace RESTfulAPI.UI.Controls.Add_Products
         if (StringUtils.InvariantLCase(AutoTypeAheadDisplayFoundText).Equals("atbeginningofmatchedstring")) {
           // In anywhere mode, the shown text starts at the beginning of the word that holds the
           // match, not in the middle of it.
-          System.Text.RegularExpressions.Regex searchTerm = new System.Text.RegularExpressions.Regex(@"\S*" + prefixText, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+          System.Text.RegularExpressions.Regex searchTerm = new System.Text.RegularExpressions.Regex(@"\S*" + System.Text.RegularExpressions.Regex.Escape(prefixText), System.Text.RegularExpressions.RegexOptions.IgnoreCase);
           if (StringUtils.InvariantLCase(autoTypeAheadSearch).Equals("anywhereinstring") && searchTerm.IsMatch(resultItem) ) {
             foundSearchMatch = searchTerm.Match(resultItem).Index;
             foundSearchMatchAtWordBeginning = true;
