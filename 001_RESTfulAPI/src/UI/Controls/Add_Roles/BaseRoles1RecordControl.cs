@@ -370,7 +370,7 @@ namespace RESTfulAPI.UI.Controls.Add_Roles
 			// after a word separator. The separators argument is used as a regex fragment.
 			if (BaseClasses.Utils.StringUtils.InvariantLCase(autoTypeAheadSearch).Equals(("wordsstartingwithsearchstring")) && pos != 0)
 			{
-				System.Text.RegularExpressions.Regex re = new System.Text.RegularExpressions.Regex(AutoTypeAheadWordSeparators + prefixText,System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+				System.Text.RegularExpressions.Regex re = new System.Text.RegularExpressions.Regex(AutoTypeAheadWordSeparators + System.Text.RegularExpressions.Regex.Escape(prefixText),System.Text.RegularExpressions.RegexOptions.IgnoreCase);
 				if (re.IsMatch(resultItem))
 				{
 					pos = re.Match(resultItem).Index;
@@ -380,7 +380,7 @@ namespace RESTfulAPI.UI.Controls.Add_Roles
 				// start of that word, so the suggestion begins on a whole word.
 				if (pos >= 0 && resultItem[pos].ToString() != " ")
 				{
-					System.Text.RegularExpressions.Regex re1 = new System.Text.RegularExpressions.Regex(@"\S*" + AutoTypeAheadWordSeparators + prefixText,System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+					System.Text.RegularExpressions.Regex re1 = new System.Text.RegularExpressions.Regex(@"\S*" + AutoTypeAheadWordSeparators + System.Text.RegularExpressions.Regex.Escape(prefixText),System.Text.RegularExpressions.RegexOptions.IgnoreCase);
 					if (re1.IsMatch(resultItem))
 					{
 						pos = re1.Match(resultItem).Index;
@@ -395,7 +395,7 @@ namespace RESTfulAPI.UI.Controls.Add_Roles
 			{
                 if (BaseClasses.Utils.StringUtils.InvariantLCase(AutoTypeAheadDisplayFoundText).Equals(("atbeginningofmatchedstring")))
 				{
-					System.Text.RegularExpressions.Regex re = new System.Text.RegularExpressions.Regex(@"\S*" + prefixText,System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+					System.Text.RegularExpressions.Regex re = new System.Text.RegularExpressions.Regex(@"\S*" + System.Text.RegularExpressions.Regex.Escape(prefixText),System.Text.RegularExpressions.RegexOptions.IgnoreCase);
 					if (BaseClasses.Utils.StringUtils.InvariantLCase(autoTypeAheadSearch).Equals(("anywhereinstring")) && re.IsMatch(resultItem))
 					{
 						pos = re.Match(resultItem).Index;
