@@ -512,9 +512,9 @@ isAdvSearch = false;
     
 	if (StringUtils.InvariantLCase(autoTypeAheadSearch).Equals("wordsstartingwithsearchstring") && indexFirstMatch != 0)
 	{
-		// The separators and prefix are joined into a regex unescaped, so regex metacharacters in
-		// either change how the match behaves.
-		Regex wordFinder = new Regex(AutoTypeAheadWordSeparators + prefixText, System.Text.RegularExpressions.RegexOptions.IgnoreCase);			
+		// The separators are used as a regex pattern and the prefix is matched literally, so regex
+		// metacharacters in the separators change how the match behaves.
+		Regex wordFinder = new Regex(AutoTypeAheadWordSeparators + Regex.Escape(prefixText), System.Text.RegularExpressions.RegexOptions.IgnoreCase);			
 		if (wordFinder.IsMatch(resultItem))
 		{
 			Match match = wordFinder.Match(resultItem);
@@ -525,7 +525,7 @@ isAdvSearch = false;
 		// nor the word regex matched.
 		if (resultItem[indexFirstMatch].ToString() != " ")
 		{
-			Regex trueWordFinder = new Regex(@"\S*" + AutoTypeAheadWordSeparators + prefixText, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+			Regex trueWordFinder = new Regex(@"\S*" + AutoTypeAheadWordSeparators + Regex.Escape(prefixText), System.Text.RegularExpressions.RegexOptions.IgnoreCase);
 			if (trueWordFinder.IsMatch(resultItem))
 			{
 				Match match = trueWordFinder.Match(resultItem);
@@ -538,7 +538,7 @@ isAdvSearch = false;
 	{
 		if (StringUtils.InvariantLCase(AutoTypeAheadDisplayFoundText).Equals("atbeginningofmatchedstring"))
 		{
-			Regex wordStarter = new Regex(@"\S*" + prefixText, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+			Regex wordStarter = new Regex(@"\S*" + Regex.Escape(prefixText), System.Text.RegularExpressions.RegexOptions.IgnoreCase);
 			if(StringUtils.InvariantLCase(autoTypeAheadSearch).Equals("anywhereinstring") && wordStarter.IsMatch(resultItem))
 			{
 				Match match = wordStarter.Match(resultItem);
