@@ -1043,10 +1043,10 @@ namespace RESTfulAPI.UI.Controls.Edit_Customers {
       // Case: 'Words Starting With Search String'
       if ((((string)(StringUtils.InvariantLCase(autoTypeAheadSearch))).Equals(((string)("WordsStartingWithSearchString").ToLower(System.Globalization.CultureInfo.InvariantCulture))) && locationOfSearchString != 0)) {
         // If the resultItem matches the search criteria given in 'AutoTypeAheadWordSeparators' 
-        Regex wordsStartingWithSearchStringPattern = new Regex(AutoTypeAheadWordSeparators + prefixText, RegexOptions.IgnoreCase);
+        Regex wordsStartingWithSearchStringPattern = new Regex(AutoTypeAheadWordSeparators + Regex.Escape(prefixText), RegexOptions.IgnoreCase);
         
-        // The separator pattern is built from the caller's separators followed by the raw typed
-        // text, so any regex characters in the typed text act as pattern syntax, not as literal
+        // The separator pattern is built from the caller's separators followed by the escaped typed
+        // text, so any regex characters in the typed text are matched as literal
         // text.
         if (wordsStartingWithSearchStringPattern.IsMatch(resultItem)) {
           locationOfSearchString = wordsStartingWithSearchStringPattern.Match(resultItem).Index;
@@ -1059,7 +1059,7 @@ namespace RESTfulAPI.UI.Controls.Edit_Customers {
           // A match of the first pattern can begin on the separator character itself; adding a
           // leading \S* moves the start back to the first character of the word that holds the
           // match.
-          Regex wordsStartingWithSearchString1Pattern = new Regex(@"\S*" + AutoTypeAheadWordSeparators + prefixText, RegexOptions.IgnoreCase);
+          Regex wordsStartingWithSearchString1Pattern = new Regex(@"\S*" + AutoTypeAheadWordSeparators + Regex.Escape(prefixText), RegexOptions.IgnoreCase);
           
           if (wordsStartingWithSearchString1Pattern.IsMatch(resultItem)) {
             locationOfSearchString = wordsStartingWithSearchString1Pattern.Match(resultItem).Index;
@@ -1075,7 +1075,7 @@ namespace RESTfulAPI.UI.Controls.Edit_Customers {
         // Case: 'At Beginning Of Matched String'
         if ((((string)(StringUtils.InvariantLCase(AutoTypeAheadDisplayFoundText))).Equals(((string)("AtBeginningOfMatchedString").ToLower(System.Globalization.CultureInfo.InvariantCulture))))) {
           // Search for word starting from searchString
-          Regex wordMatchingChars = new Regex(@"\S*" + prefixText, RegexOptions.IgnoreCase);
+          Regex wordMatchingChars = new Regex(@"\S*" + Regex.Escape(prefixText), RegexOptions.IgnoreCase);
           
           // For the case, 'AutoTypeAheadSearch' is set to 'AnywhereInString', locationOfSearchString will be calculated by 
           // finding the location of the first match to the user typed text. The logic will then only display the reminder of the
