@@ -694,14 +694,14 @@ public class BaseOrder_DetailsRecordControl : BaseApplicationRecordControl
             // In word-start mode, a match that is not at position 0 is searched for again right
             // after a word separator, so only matches at the start of a word count.
             if (BaseClasses.Utils.StringUtils.InvariantLCase(autoTypeAheadSearch).Equals("wordsstartingwithsearchstring") && foundIndex != 0 ) {
-                System.Text.RegularExpressions.Regex regex1 = new System.Text.RegularExpressions.Regex(AutoTypeAheadWordSeparators + prefixText, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                System.Text.RegularExpressions.Regex regex1 = new System.Text.RegularExpressions.Regex(AutoTypeAheadWordSeparators + System.Text.RegularExpressions.Regex.Escape(prefixText), System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                 if (regex1.IsMatch(resultItem)) {
                     foundIndex = regex1.Match(resultItem).Index;
                     foundWordMatch = true;
                 }
 
-                if (resultItem[foundIndex].ToString() != " ") {
-                    System.Text.RegularExpressions.Regex regex2 = new System.Text.RegularExpressions.Regex("\\S*" + AutoTypeAheadWordSeparators + prefixText, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                if (foundIndex >= 0 && resultItem[foundIndex].ToString() != " ") {
+                    System.Text.RegularExpressions.Regex regex2 = new System.Text.RegularExpressions.Regex("\\S*" + AutoTypeAheadWordSeparators + System.Text.RegularExpressions.Regex.Escape(prefixText), System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                     if (regex2.IsMatch(resultItem)) {
                         foundIndex = regex2.Match(resultItem).Index;
                         foundWordMatch = true;
@@ -715,7 +715,7 @@ public class BaseOrder_DetailsRecordControl : BaseApplicationRecordControl
                 if(BaseClasses.Utils.StringUtils.InvariantLCase(AutoTypeAheadDisplayFoundText).Equals("atbeginningofmatchedstring")) {
                   // In "anywhereinstring" mode the start is moved back to the start of the word
                   // that holds the match.
-                  System.Text.RegularExpressions.Regex regex3 = new System.Text.RegularExpressions.Regex("\\S*" + prefixText, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                  System.Text.RegularExpressions.Regex regex3 = new System.Text.RegularExpressions.Regex("\\S*" + System.Text.RegularExpressions.Regex.Escape(prefixText), System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                     if (BaseClasses.Utils.StringUtils.InvariantLCase(autoTypeAheadSearch).Equals("anywhereinstring") && regex3.IsMatch(resultItem)) {
                         foundIndex = regex3.Match(resultItem).Index;
                         foundWordMatch = true;
