@@ -449,7 +449,7 @@ namespace RESTfulAPI.UI.Controls.Edit_Roles
                 // The separator setting is pasted into the pattern as raw regex text ahead of the
                 // prefix, so the match index lands on the separator, not on the prefix's first
                 // letter.
-                Regex wordsStartingWithPrefixRegex = new Regex(AutoTypeAheadWordSeparators + prefixText, RegexOptions.IgnoreCase);
+                Regex wordsStartingWithPrefixRegex = new Regex(AutoTypeAheadWordSeparators + Regex.Escape(prefixText), RegexOptions.IgnoreCase);
                 if (wordsStartingWithPrefixRegex.IsMatch(resultItem))
                 {
                     matchedIndex = wordsStartingWithPrefixRegex.Match(resultItem).Index;
@@ -461,7 +461,7 @@ namespace RESTfulAPI.UI.Controls.Edit_Roles
                 {
                     // A second try allows any run of non-space characters before the separator, so
                     // the index moves back to the start of the word that holds the prefix.
-                    Regex wordsContainingPrefixRegex = new Regex(@"\S*" + AutoTypeAheadWordSeparators + prefixText, RegexOptions.IgnoreCase);
+                    Regex wordsContainingPrefixRegex = new Regex(@"\S*" + AutoTypeAheadWordSeparators + Regex.Escape(prefixText), RegexOptions.IgnoreCase);
                     if (wordsContainingPrefixRegex.IsMatch(resultItem))
                     {
                         matchedIndex = wordsContainingPrefixRegex.Match(resultItem).Index;
@@ -476,7 +476,7 @@ namespace RESTfulAPI.UI.Controls.Edit_Roles
             {
                 if (StringUtils.InvariantLCase(AutoTypeAheadDisplayFoundText).Equals("atbeginningofmatchedstring"))
                 {
-                    Regex containsPrefixRegex = new Regex(@"\S*" + prefixText, RegexOptions.IgnoreCase);
+                    Regex containsPrefixRegex = new Regex(@"\S*" + Regex.Escape(prefixText), RegexOptions.IgnoreCase);
                     if (StringUtils.InvariantLCase(autoTypeAheadSearch).Equals("anywhereinstring") && containsPrefixRegex.IsMatch(resultItem))
                     {
                         matchedIndex = containsPrefixRegex.Match(resultItem).Index;
