@@ -580,7 +580,7 @@ public class BaseOrdersTableControl
           {
             // Looks for the prefix right after a word separator, so that it starts a word and not
             // just any substring.
-            Regex wordsStartingWithSearchString = new Regex(AutoTypeAheadWordSeparators + prefixText, RegexOptions.IgnoreCase);
+            Regex wordsStartingWithSearchString = new Regex(AutoTypeAheadWordSeparators + Regex.Escape(prefixText), RegexOptions.IgnoreCase);
             if (wordsStartingWithSearchString.IsMatch(resultItem))
             {
               index = wordsStartingWithSearchString.Match(resultItem).Index;
@@ -588,7 +588,7 @@ public class BaseOrdersTableControl
             }
             if (resultItem[index].ToString() != " ") // reqd to bypass space char that may have been included in Regex pattern
             {
-              Regex wordsThatEndWithSearchString = new Regex(@"\S*" + AutoTypeAheadWordSeparators + prefixText, RegexOptions.IgnoreCase);
+              Regex wordsThatEndWithSearchString = new Regex(@"\S*" + AutoTypeAheadWordSeparators + Regex.Escape(prefixText), RegexOptions.IgnoreCase);
               if (wordsThatEndWithSearchString.IsMatch(resultItem))
               {
                 index = wordsThatEndWithSearchString.Match(resultItem).Index;
@@ -601,7 +601,7 @@ public class BaseOrdersTableControl
           {
             if (StringUtils.InvariantLCase(AutoTypeAheadDisplayFoundText).Equals("atbeginningofmatchedstring"))
             {
-              Regex pattern = new Regex(@"\S*" + prefixText, RegexOptions.IgnoreCase);
+              Regex pattern = new Regex(@"\S*" + Regex.Escape(prefixText), RegexOptions.IgnoreCase);
               if (StringUtils.InvariantLCase(autoTypeAheadSearch).Equals("anywhereinstring") && pattern.IsMatch(resultItem))
               { // reqd bcoz index will reset to 0 even though the anywhereinstring condition demands not to
                 index = pattern.Match(resultItem).Index;
