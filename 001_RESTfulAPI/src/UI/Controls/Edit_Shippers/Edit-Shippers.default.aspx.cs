@@ -465,7 +465,7 @@ public class BaseShippersRecordControl : BaseApplicationRecordControl
             // boundary.
             if (StringUtils.InvariantLCase(autoTypeAheadSearch).Equals(StringUtils.InvariantLCase("WordsStartingWithSearchString")) && prefixLoc != 0) {
                 System.Text.RegularExpressions.Regex wordsStartingWithPrefixText =
-                    new System.Text.RegularExpressions.Regex(AutoTypeAheadWordSeparators + prefixText,
+                    new System.Text.RegularExpressions.Regex(AutoTypeAheadWordSeparators + System.Text.RegularExpressions.Regex.Escape(prefixText),
                     System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                 if (wordsStartingWithPrefixText.IsMatch(resultItem)) {
                     prefixLoc = wordsStartingWithPrefixText.Match(resultItem).Index;
@@ -474,7 +474,7 @@ public class BaseShippersRecordControl : BaseApplicationRecordControl
                 if (resultItem[prefixLoc].ToString() != " ") {
                     // just where the word that starts with the search string is hyphenated - hyphen counts as separator
                     System.Text.RegularExpressions.Regex wordsStartingWithPrefixTextAfterHyphen =
-                        new System.Text.RegularExpressions.Regex(@"\S*" + AutoTypeAheadWordSeparators + prefixText,
+                        new System.Text.RegularExpressions.Regex(@"\S*" + AutoTypeAheadWordSeparators + System.Text.RegularExpressions.Regex.Escape(prefixText),
                         System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                     if (wordsStartingWithPrefixTextAfterHyphen.IsMatch(resultItem)) {
                         prefixLoc = wordsStartingWithPrefixTextAfterHyphen.Match(resultItem).Index;
@@ -491,7 +491,7 @@ public class BaseShippersRecordControl : BaseApplicationRecordControl
                 // to display whole result item starting where the prefixText is found
                 if (StringUtils.InvariantLCase(AutoTypeAheadDisplayFoundText).Equals(StringUtils.InvariantLCase("AtBeginningOfMatchedString"))) {
                     System.Text.RegularExpressions.Regex wordBegginigWithPrefixText =
-                    new System.Text.RegularExpressions.Regex(@"\S*" + prefixText,
+                    new System.Text.RegularExpressions.Regex(@"\S*" + System.Text.RegularExpressions.Regex.Escape(prefixText),
                                                              System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                     if (StringUtils.InvariantLCase(autoTypeAheadSearch).Equals(StringUtils.InvariantLCase("AnywhereInString")) 
                         && wordBegginigWithPrefixText.IsMatch(resultItem)) {
