@@ -73,7 +73,7 @@ namespace RESTfulAPI.Tests.Pages
                 new Dictionary<string, KeyValuePair<string, byte[]>>
                 {
                     { "Picture", new KeyValuePair<string, byte[]>("drinks.png", picture) },
-                    { "Article", new KeyValuePair<string, byte[]>("drinks.txt", Encoding.UTF8.GetBytes("All about drinks")) },
+                    { "Article", new KeyValuePair<string, byte[]>("tea & coffee #1.txt", Encoding.UTF8.GetBytes("All about drinks")) },
                 });
 
             Assert.Equal("/Categories/Show-Categories-Table.aspx", b.RedirectedTo);
@@ -86,9 +86,9 @@ namespace RESTfulAPI.Tests.Pages
             HttpResponseMessage shown = b.Download(image, out bytes);
             Assert.Equal("image/png", shown.Content.Headers.ContentType.MediaType);
             Assert.Equal(picture, bytes);
-            string article = Regex.Match(b.Html, @"window.open\(&#39;([^&]*(?:&amp;[^&]*)*?&amp;Filename=drinks.txt)").Groups[1].Value;
+            string article = Regex.Match(b.Html, @"window.open\(&#39;([^&]*(?:&amp;[^&]*)*?&amp;Filename=tea[^&]*)").Groups[1].Value;
             HttpResponseMessage file = b.Download(article, out bytes);
-            Assert.Equal("attachment; filename=\"drinks.txt\"", file.Content.Headers.ContentDisposition.ToString());
+            Assert.Equal("attachment; filename=\"tea & coffee #1.txt\"", file.Content.Headers.ContentDisposition.ToString());
             Assert.Equal("All about drinks", Encoding.UTF8.GetString(bytes));
 
             b.Click(row + "$EditRowButton");

@@ -116,8 +116,8 @@ public class BaseCategoriesTableControlRow
       }
       
       // The table, field and record id are passed through Page.Encrypt, and the record id is
-      // URL-encoded before encryption. The file name is appended as it stands.
-      this.Article.OnClientClick = "window.open('../Shared/ExportFieldValue.aspx?Table=" + Page.Encrypt("Categories") + "&Field=" + Page.Encrypt("Article") + "&Record=" + Page.Encrypt(System.Web.HttpUtility.UrlEncode(this.DataSource.GetID().ToString())) + "&Filename=" + this.DataSource.ArticlePath + "','','left=100,top=50,width=400,height=300,resizable, scrollbars=1');return false;"; 
+      // URL-encoded before encryption. The file name is URL-encoded.
+      this.Article.OnClientClick = "window.open('../Shared/ExportFieldValue.aspx?Table=" + Page.Encrypt("Categories") + "&Field=" + Page.Encrypt("Article") + "&Record=" + Page.Encrypt(System.Web.HttpUtility.UrlEncode(this.DataSource.GetID().ToString())) + "&Filename=" + System.Web.HttpUtility.UrlEncode(this.DataSource.ArticlePath).Replace("'", "%27") + "','','left=100,top=50,width=400,height=300,resizable, scrollbars=1');return false;"; 
           
       this.Article.Visible = true;
     }
