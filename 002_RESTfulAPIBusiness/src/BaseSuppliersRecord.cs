@@ -1774,7 +1774,12 @@ namespace RESTfulAPI.Business
       }
       else
       {
-        // The format argument is not applied; the result is turned into text with plain ToString.
+        // A non-empty format is applied through the formula utilities; otherwise plain
+        // ToString is used.
+        if (!String.IsNullOrEmpty(format))
+        {
+          return BaseFormulaUtilsGEN.Format(result, format);
+        }
         return result.ToString();
       }
     }
