@@ -552,13 +552,13 @@ CompoundFilter joinFilter = this.CreateCompoundJoinFilter();
         // In word-start mode, a match that is not at the very start is searched again as the
         // separator pattern followed by the prefix.
         if (StringUtils.InvariantLCase(autoTypeAheadSearch).Equals("wordsstartingwithsearchstring") && startIndex != 0) {
-          System.Text.RegularExpressions.Regex wordsStartRegex = new System.Text.RegularExpressions.Regex(AutoTypeAheadWordSeparators + prefixText,System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+          System.Text.RegularExpressions.Regex wordsStartRegex = new System.Text.RegularExpressions.Regex(AutoTypeAheadWordSeparators + System.Text.RegularExpressions.Regex.Escape(prefixText),System.Text.RegularExpressions.RegexOptions.IgnoreCase);
           if (wordsStartRegex.IsMatch(resultItem)) {
             startIndex = wordsStartRegex.Match(resultItem).Index;
             MatchPrefixTextFound = true;
           }
           if (resultItem[startIndex].ToString() != " ") {
-            System.Text.RegularExpressions.Regex wordsStartRegex2 = new System.Text.RegularExpressions.Regex(@"\S*" + AutoTypeAheadWordSeparators + prefixText, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            System.Text.RegularExpressions.Regex wordsStartRegex2 = new System.Text.RegularExpressions.Regex(@"\S*" + AutoTypeAheadWordSeparators + System.Text.RegularExpressions.Regex.Escape(prefixText), System.Text.RegularExpressions.RegexOptions.IgnoreCase);
             if (wordsStartRegex2.IsMatch(resultItem)) {
               startIndex = wordsStartRegex2.Match(resultItem).Index;
               MatchPrefixTextFound = true;
@@ -569,7 +569,7 @@ CompoundFilter joinFilter = this.CreateCompoundJoinFilter();
         // anywhere-in-string mode.
         if (startIndex == 0 || MatchPrefixTextFound || StringUtils.InvariantLCase(autoTypeAheadSearch).Equals("anywhereinstring")) {
           if (StringUtils.InvariantLCase(AutoTypeAheadDisplayFoundText).Equals("atbeginningofmatchedstring")) {
-            System.Text.RegularExpressions.Regex anywhereRegex = new System.Text.RegularExpressions.Regex(@"\S*" + prefixText, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            System.Text.RegularExpressions.Regex anywhereRegex = new System.Text.RegularExpressions.Regex(@"\S*" + System.Text.RegularExpressions.Regex.Escape(prefixText), System.Text.RegularExpressions.RegexOptions.IgnoreCase);
             if (StringUtils.InvariantLCase(autoTypeAheadSearch).Equals("anywhereinstring") && anywhereRegex.IsMatch(resultItem)) {
               startIndex = anywhereRegex.Match(resultItem).Index;
               MatchPrefixTextFound = true;

@@ -887,9 +887,9 @@ public class BaseCustomersRecordControl : BaseApplicationRecordControl
             if (BaseClasses.Utils.StringUtils.InvariantLCase(autoTypeAheadSearch).Equals("wordsstartingwithsearchstring") && probeIndex != 0)
             {
                 // AutoTypeAheadWordSeparators is joined in front of prefixText as a regular
-                // expression, so it must be a valid regex fragment. Regex metacharacters in
-                // prefixText are not escaped and act as pattern syntax.
-                System.Text.RegularExpressions.Regex startingOfTheWordCheckin = new System.Text.RegularExpressions.Regex(AutoTypeAheadWordSeparators + prefixText, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                // expression, so it must be a valid regex fragment. prefixText is escaped and
+                // matched as literal text.
+                System.Text.RegularExpressions.Regex startingOfTheWordCheckin = new System.Text.RegularExpressions.Regex(AutoTypeAheadWordSeparators + System.Text.RegularExpressions.Regex.Escape(prefixText), System.Text.RegularExpressions.RegexOptions.IgnoreCase);
 
                 if (startingOfTheWordCheckin.IsMatch(resultItem))
                 {
@@ -904,7 +904,7 @@ public class BaseCustomersRecordControl : BaseApplicationRecordControl
                     // Reinspect resultItem for Start of the word and AutoTypeAheadWordSeparators
                     // This code relaxes the earlier inspection by accepting autoTypeAheadWordSeparators FOR example "\S*\s\S*\so" 
                     //  finds the next element which ends with "o". This will be the first word with its separator in above example. 
-                    System.Text.RegularExpressions.Regex reinspectingStartingOfTheWord = new System.Text.RegularExpressions.Regex(@"\S*" + AutoTypeAheadWordSeparators + prefixText, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                    System.Text.RegularExpressions.Regex reinspectingStartingOfTheWord = new System.Text.RegularExpressions.Regex(@"\S*" + AutoTypeAheadWordSeparators + System.Text.RegularExpressions.Regex.Escape(prefixText), System.Text.RegularExpressions.RegexOptions.IgnoreCase);
 
                     if (reinspectingStartingOfTheWord.IsMatch(resultItem))
                     {
@@ -921,7 +921,7 @@ public class BaseCustomersRecordControl : BaseApplicationRecordControl
             {
                 if (BaseClasses.Utils.StringUtils.InvariantLCase(AutoTypeAheadDisplayFoundText).Equals("atbeginningofmatchedstring"))
                 {
-                    System.Text.RegularExpressions.Regex startingOfthewordCheckin = new System.Text.RegularExpressions.Regex(@"\S*" + prefixText, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                    System.Text.RegularExpressions.Regex startingOfthewordCheckin = new System.Text.RegularExpressions.Regex(@"\S*" + System.Text.RegularExpressions.Regex.Escape(prefixText), System.Text.RegularExpressions.RegexOptions.IgnoreCase);
 
                     if (BaseClasses.Utils.StringUtils.InvariantLCase(autoTypeAheadSearch).Equals("anywhereinstring") && startingOfthewordCheckin.IsMatch(resultItem))
                     {

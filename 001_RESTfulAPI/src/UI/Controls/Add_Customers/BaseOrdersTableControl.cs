@@ -849,7 +849,7 @@ namespace RESTfulAPI.UI.Controls.Add_Customers
             if (StringUtils.InvariantLCase(autoTypeAheadSearch).Equals("wordsstartingwithsearchstring") && found != 0)
             {
 
-                Regex r1 = new Regex(AutoTypeAheadWordSeparators + prefixText,RegexOptions.IgnoreCase);
+                Regex r1 = new Regex(AutoTypeAheadWordSeparators + Regex.Escape(prefixText),RegexOptions.IgnoreCase);
 
                 if (r1.IsMatch(resultItem))
                 {
@@ -863,7 +863,7 @@ namespace RESTfulAPI.UI.Controls.Add_Customers
                 if (resultItem[found].ToString() != " ")
                 {
 
-                    Regex r2 = new Regex("\\S*" + AutoTypeAheadWordSeparators + prefixText, RegexOptions.IgnoreCase);
+                    Regex r2 = new Regex("\\S*" + AutoTypeAheadWordSeparators + Regex.Escape(prefixText), RegexOptions.IgnoreCase);
 
                     if (r2.IsMatch(resultItem))
                     {
@@ -880,7 +880,7 @@ namespace RESTfulAPI.UI.Controls.Add_Customers
                 if (StringUtils.InvariantLCase(AutoTypeAheadDisplayFoundText).Equals("atbeginningofmatchedstring"))
                 {
 
-                    Regex r3 = new Regex("\\S*" + prefixText, RegexOptions.IgnoreCase);
+                    Regex r3 = new Regex("\\S*" + Regex.Escape(prefixText), RegexOptions.IgnoreCase);
 
                     if (StringUtils.InvariantLCase(autoTypeAheadSearch).Equals("anywhereinstring") && r3.IsMatch(resultItem))
                     {

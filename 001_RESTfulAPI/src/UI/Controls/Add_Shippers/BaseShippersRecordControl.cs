@@ -367,14 +367,14 @@ namespace RESTfulAPI.UI.Controls.Add_Shippers {
       if (BaseClasses.Utils.StringUtils.InvariantLCase(autoTypeAheadSearch).Equals("wordsstartingwithsearchstring")) {
         // we need to check that there is a separator before this occurence xor it is the start of the string
         if (indx != 0) {
-          Regex re = new Regex(AutoTypeAheadWordSeparators + prefixText, RegexOptions.IgnoreCase);
+          Regex re = new Regex(AutoTypeAheadWordSeparators + Regex.Escape(prefixText), RegexOptions.IgnoreCase);
           if (re.IsMatch(resultItem)) {
             indx = re.Match(resultItem).Index;
             startsWithSearchStr = true;
           }
 
           if (resultItem[indx].ToString() != " ") {
-            Regex re1 = new Regex("\\S*" + AutoTypeAheadWordSeparators + prefixText, RegexOptions.IgnoreCase);
+            Regex re1 = new Regex("\\S*" + AutoTypeAheadWordSeparators + Regex.Escape(prefixText), RegexOptions.IgnoreCase);
             if (re1.IsMatch(resultItem)) {
               indx = re1.Match(resultItem).Index;
               startsWithSearchStr = true;
@@ -385,7 +385,7 @@ namespace RESTfulAPI.UI.Controls.Add_Shippers {
 
       if (indx == 0 || startsWithSearchStr || BaseClasses.Utils.StringUtils.InvariantLCase(autoTypeAheadSearch).Equals("anywhereinstring")) {
         if (BaseClasses.Utils.StringUtils.InvariantLCase(AutoTypeAheadDisplayFoundText).Equals("atbeginningofmatchedstring")) {
-          Regex re = new Regex("\\S*" + prefixText, RegexOptions.IgnoreCase);
+          Regex re = new Regex("\\S*" + Regex.Escape(prefixText), RegexOptions.IgnoreCase);
           if (BaseClasses.Utils.StringUtils.InvariantLCase(autoTypeAheadSearch).Equals("anywhereinstring") && re.IsMatch(resultItem)) {
             indx = re.Match(resultItem).Index;
             startsWithSearchStr = true;

@@ -634,7 +634,7 @@ public class BaseProductsTableControl : BaseApplicationTableControl
         if (StringUtils.InvariantLCase(autoTypeAheadSearch).Equals("wordsstartingwithsearchstring") &&
             prefixIndex != 0)
         {
-            Regex firstRegEx = new Regex(AutoTypeAheadWordSeparators + prefixText, RegexOptions.IgnoreCase);
+            Regex firstRegEx = new Regex(AutoTypeAheadWordSeparators + Regex.Escape(prefixText), RegexOptions.IgnoreCase);
             if (firstRegEx.IsMatch(resultItem))
             {
                 prefixIndex = firstRegEx.Match(resultItem).Index;
@@ -643,7 +643,7 @@ public class BaseProductsTableControl : BaseApplicationTableControl
 
             if (resultItem[prefixIndex].ToString() != " ")
             {
-                Regex secondRegEx = new Regex(@"\S*" + AutoTypeAheadWordSeparators + prefixText, RegexOptions.IgnoreCase);
+                Regex secondRegEx = new Regex(@"\S*" + AutoTypeAheadWordSeparators + Regex.Escape(prefixText), RegexOptions.IgnoreCase);
                 if (secondRegEx.IsMatch(resultItem))
                 {
                     prefixIndex = secondRegEx.Match(resultItem).Index;
@@ -663,7 +663,7 @@ public class BaseProductsTableControl : BaseApplicationTableControl
             // Return founded word from the beginning of the string
             if (StringUtils.InvariantLCase(AutoTypeAheadDisplayFoundText).Equals("atbeginningofmatchedstring"))
             {
-                Regex regEx = new Regex(@"\S*" + prefixText, RegexOptions.IgnoreCase);
+                Regex regEx = new Regex(@"\S*" + Regex.Escape(prefixText), RegexOptions.IgnoreCase);
 
                 if (StringUtils.InvariantLCase(autoTypeAheadSearch).Equals("anywhereinstring") && regEx.IsMatch(resultItem))
                 {

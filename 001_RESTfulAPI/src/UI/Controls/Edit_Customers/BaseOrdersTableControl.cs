@@ -648,7 +648,7 @@ namespace RESTfulAPI.UI.Controls.Edit_Customers
             if (StringUtils.InvariantLCase(autoTypeAheadSearch).Equals("wordsstartingwithsearchstring") && index != 0)
             {
                 // Look for the search text at the beginning of a word.
-                Regex wordStartRegex = new Regex(AutoTypeAheadWordSeparators + prefixText, RegexOptions.IgnoreCase);
+                Regex wordStartRegex = new Regex(AutoTypeAheadWordSeparators + Regex.Escape(prefixText), RegexOptions.IgnoreCase);
                 if (wordStartRegex.IsMatch(resultItem))
                 {
                     index = wordStartRegex.Match(resultItem).Index;
@@ -656,7 +656,7 @@ namespace RESTfulAPI.UI.Controls.Edit_Customers
                 }
                 if (resultItem[index].ToString() != " ")
                 {
-                    Regex wordRegex = new Regex("\\S*" + AutoTypeAheadWordSeparators + prefixText, RegexOptions.IgnoreCase);
+                    Regex wordRegex = new Regex("\\S*" + AutoTypeAheadWordSeparators + Regex.Escape(prefixText), RegexOptions.IgnoreCase);
                     if (wordRegex.IsMatch(resultItem))
                     {
                         index = wordRegex.Match(resultItem).Index;
@@ -672,7 +672,7 @@ namespace RESTfulAPI.UI.Controls.Edit_Customers
                 if (StringUtils.InvariantLCase(AutoTypeAheadDisplayFoundText).Equals("atbeginningofmatchedstring"))
                 {
                     // Display the suggestion starting at the matched word.
-                    Regex matchRegex = new Regex("\\S*" + prefixText, RegexOptions.IgnoreCase);
+                    Regex matchRegex = new Regex("\\S*" + Regex.Escape(prefixText), RegexOptions.IgnoreCase);
                     if (StringUtils.InvariantLCase(autoTypeAheadSearch).Equals("anywhereinstring") && matchRegex.IsMatch(resultItem))
                     {
                         index = matchRegex.Match(resultItem).Index;

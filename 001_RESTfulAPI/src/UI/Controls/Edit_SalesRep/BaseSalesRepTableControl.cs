@@ -642,7 +642,7 @@ public class BaseSalesRepTableControl : BaseApplicationTableControl
 		if (StringUtils.InvariantLCase(autoTypeAheadSearch).Equals("wordsstartingwithsearchstring") && pos != 0)
 		{
 			var regexp = new System.Text.RegularExpressions.Regex(
-			    AutoTypeAheadWordSeparators + prefixText,
+			    AutoTypeAheadWordSeparators + System.Text.RegularExpressions.Regex.Escape(prefixText),
 			    System.Text.RegularExpressions.RegexOptions.IgnoreCase);
 
 			if (regexp.IsMatch(resultItem))
@@ -655,7 +655,7 @@ public class BaseSalesRepTableControl : BaseApplicationTableControl
 			if (resultItem[pos].ToString() != " ")
 			{
 				var regexp2 = new System.Text.RegularExpressions.Regex(
-				    @"\S*" + AutoTypeAheadWordSeparators + prefixText,
+				    @"\S*" + AutoTypeAheadWordSeparators + System.Text.RegularExpressions.Regex.Escape(prefixText),
 				    System.Text.RegularExpressions.RegexOptions.IgnoreCase);
 
 				if (regexp2.IsMatch(resultItem))
@@ -673,7 +673,7 @@ public class BaseSalesRepTableControl : BaseApplicationTableControl
 			{
 				// find first space and even parantheses
 				var regex = new System.Text.RegularExpressions.Regex(
-				    @"\S*" + prefixText,
+				    @"\S*" + System.Text.RegularExpressions.Regex.Escape(prefixText),
 				    System.Text.RegularExpressions.RegexOptions.IgnoreCase);
 
 				if (StringUtils.InvariantLCase(autoTypeAheadSearch).Equals("anywhereinstring") &&

@@ -556,13 +556,13 @@ public class BaseOrdersTableControl : BaseApplicationTableControl
         // In words-starting mode, a match that is not at position 0 counts only if one of the
         // separators comes just before the prefix.
         if ((StringUtils.InvariantLCase(autoTypeAheadSearch).Equals("wordsstartingwithsearchstring")) && (startIndex != 0) ) {
-            Regex r = new Regex(AutoTypeAheadWordSeparators + prefixText, RegexOptions.IgnoreCase);
+            Regex r = new Regex(AutoTypeAheadWordSeparators + Regex.Escape(prefixText), RegexOptions.IgnoreCase);
             if (r.IsMatch(resultItem)) {
                 startIndex = r.Match(resultItem).Index;
                 wordStartingMatchFound = true;
             }
             if (resultItem[startIndex].ToString() != " ") {
-                Regex r2 = new Regex("\\S*" + AutoTypeAheadWordSeparators + prefixText, RegexOptions.IgnoreCase);
+                Regex r2 = new Regex("\\S*" + AutoTypeAheadWordSeparators + Regex.Escape(prefixText), RegexOptions.IgnoreCase);
                 if (r2.IsMatch(resultItem)) {
                     startIndex = r2.Match(resultItem).Index;
                     wordStartingMatchFound = true;
@@ -572,7 +572,7 @@ public class BaseOrdersTableControl : BaseApplicationTableControl
         
         if ((startIndex == 0) || wordStartingMatchFound || (StringUtils.InvariantLCase(autoTypeAheadSearch).Equals("anywhereinstring"))) {
             if ((StringUtils.InvariantLCase(AutoTypeAheadDisplayFoundText).Equals("atbeginningofmatchedstring"))) {
-                Regex regEx = new Regex("\\S*" + prefixText, RegexOptions.IgnoreCase);
+                Regex regEx = new Regex("\\S*" + Regex.Escape(prefixText), RegexOptions.IgnoreCase);
                 
                 if((StringUtils.InvariantLCase(autoTypeAheadSearch).Equals("anywhereinstring")) && regEx.IsMatch(resultItem)) {
                     startIndex = regEx.Match(resultItem).Index;
