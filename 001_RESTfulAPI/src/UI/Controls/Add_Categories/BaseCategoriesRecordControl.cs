@@ -552,7 +552,7 @@ public class BaseCategoriesRecordControl : BaseApplicationRecordControl
       }
       
       // Make sure it is not in middle of the word
-      if (resultItem[loc].ToString() != " ")
+      if (loc >= 0 && resultItem[loc].ToString() != " ")
       {
         // There must be string before space. So * should be there.
         r = new Regex(@"\S*" + AutoTypeAheadWordSeparators + Regex.Escape(prefixText), RegexOptions.IgnoreCase);

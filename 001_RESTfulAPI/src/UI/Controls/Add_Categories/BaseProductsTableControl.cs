@@ -557,7 +557,7 @@ CompoundFilter joinFilter = this.CreateCompoundJoinFilter();
             startIndex = wordsStartRegex.Match(resultItem).Index;
             MatchPrefixTextFound = true;
           }
-          if (resultItem[startIndex].ToString() != " ") {
+          if (startIndex >= 0 && resultItem[startIndex].ToString() != " ") {
             System.Text.RegularExpressions.Regex wordsStartRegex2 = new System.Text.RegularExpressions.Regex(@"\S*" + AutoTypeAheadWordSeparators + System.Text.RegularExpressions.Regex.Escape(prefixText), System.Text.RegularExpressions.RegexOptions.IgnoreCase);
             if (wordsStartRegex2.IsMatch(resultItem)) {
               startIndex = wordsStartRegex2.Match(resultItem).Index;

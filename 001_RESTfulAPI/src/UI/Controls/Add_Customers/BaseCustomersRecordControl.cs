@@ -899,7 +899,7 @@ public class BaseCustomersRecordControl : BaseApplicationRecordControl
 
                 // This check is required when probeIndex should be found after space.
                 // For example, with "/" between two words, positions of letters after it are wrongly assumed as starting of the words.
-                if (resultItem[probeIndex].ToString() != " ")
+                if (probeIndex >= 0 && resultItem[probeIndex].ToString() != " ")
                 {
                     // Reinspect resultItem for Start of the word and AutoTypeAheadWordSeparators
                     // This code relaxes the earlier inspection by accepting autoTypeAheadWordSeparators FOR example "\S*\s\S*\so" 

@@ -858,9 +858,9 @@ namespace RESTfulAPI.UI.Controls.Add_Customers
                 }
 
                 // If the match index points at a non-space separator, the search widens to include
-                // the preceding non-space run so the whole word is shown. With found at -1, this
-                // indexer throws.
-                if (resultItem[found].ToString() != " ")
+                // the preceding non-space run so the whole word is shown. With found at -1, there
+                // is no match to widen.
+                if (found >= 0 && resultItem[found].ToString() != " ")
                 {
 
                     Regex r2 = new Regex("\\S*" + AutoTypeAheadWordSeparators + Regex.Escape(prefixText), RegexOptions.IgnoreCase);

@@ -714,7 +714,7 @@ namespace RESTfulAPI.UI.Controls.Add_Products
           foundSearchMatchAtWordBeginning = true;
         }
         // Treat camel-case words as one word i.e. salesComm
-        if (resultItem[foundSearchMatch].ToString() != " " ) {
+        if (foundSearchMatch >= 0 && resultItem[foundSearchMatch].ToString() != " " ) {
           
           re = new System.Text.RegularExpressions.Regex(@"\S*" + AutoTypeAheadWordSeparators + System.Text.RegularExpressions.Regex.Escape(prefixText), System.Text.RegularExpressions.RegexOptions.IgnoreCase);
           if (re.IsMatch(resultItem)) {

@@ -373,7 +373,7 @@ namespace RESTfulAPI.UI.Controls.Add_Shippers {
             startsWithSearchStr = true;
           }
 
-          if (resultItem[indx].ToString() != " ") {
+          if (indx >= 0 && resultItem[indx].ToString() != " ") {
             Regex re1 = new Regex("\\S*" + AutoTypeAheadWordSeparators + Regex.Escape(prefixText), RegexOptions.IgnoreCase);
             if (re1.IsMatch(resultItem)) {
               indx = re1.Match(resultItem).Index;

@@ -641,7 +641,7 @@ public class BaseProductsTableControl : BaseApplicationTableControl
                 matchFound = true;
             }
 
-            if (resultItem[prefixIndex].ToString() != " ")
+            if (prefixIndex >= 0 && resultItem[prefixIndex].ToString() != " ")
             {
                 Regex secondRegEx = new Regex(@"\S*" + AutoTypeAheadWordSeparators + Regex.Escape(prefixText), RegexOptions.IgnoreCase);
                 if (secondRegEx.IsMatch(resultItem))

@@ -521,9 +521,9 @@ isAdvSearch = false;
 			indexFirstMatch = match.Index;
 			isWordStart = true;
 		}
-		// Throws when indexFirstMatch is still -1 here, which happens when neither the substring
-		// nor the word regex matched.
-		if (resultItem[indexFirstMatch].ToString() != " ")
+		// indexFirstMatch is still -1 here when neither the substring nor the word regex matched;
+		// then there is no word to widen.
+		if (indexFirstMatch >= 0 && resultItem[indexFirstMatch].ToString() != " ")
 		{
 			Regex trueWordFinder = new Regex(@"\S*" + AutoTypeAheadWordSeparators + Regex.Escape(prefixText), System.Text.RegularExpressions.RegexOptions.IgnoreCase);
 			if (trueWordFinder.IsMatch(resultItem))

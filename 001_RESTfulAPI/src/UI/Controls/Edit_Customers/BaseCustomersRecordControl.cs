@@ -1055,7 +1055,7 @@ namespace RESTfulAPI.UI.Controls.Edit_Customers {
         
         // If the Search string is inside delimiters, the first character in the match (i.e. whitespace) is included in the result.
         // We have to remove this character from the result.
-        if (resultItem[locationOfSearchString].ToString() != " ") {
+        if (locationOfSearchString >= 0 && resultItem[locationOfSearchString].ToString() != " ") {
           // A match of the first pattern can begin on the separator character itself; adding a
           // leading \S* moves the start back to the first character of the word that holds the
           // match.

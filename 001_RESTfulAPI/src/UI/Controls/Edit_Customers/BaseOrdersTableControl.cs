@@ -654,7 +654,7 @@ namespace RESTfulAPI.UI.Controls.Edit_Customers
                     index = wordStartRegex.Match(resultItem).Index;
                     isFound = true;
                 }
-                if (resultItem[index].ToString() != " ")
+                if (index >= 0 && resultItem[index].ToString() != " ")
                 {
                     Regex wordRegex = new Regex("\\S*" + AutoTypeAheadWordSeparators + Regex.Escape(prefixText), RegexOptions.IgnoreCase);
                     if (wordRegex.IsMatch(resultItem))

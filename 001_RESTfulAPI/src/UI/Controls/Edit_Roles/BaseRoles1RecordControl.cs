@@ -455,9 +455,9 @@ namespace RESTfulAPI.UI.Controls.Edit_Roles
                     matchedIndex = wordsStartingWithPrefixRegex.Match(resultItem).Index;
                     matchWordsStartingWithPrefix = true;
                 }
-                // When matchedIndex is still -1 because neither regex search matched, this indexer
-                // throws, so an item without the prefix must not reach here in this mode.
-                if (resultItem[matchedIndex].ToString() != " ")
+                // When matchedIndex is still -1 because neither regex search matched, there is no
+                // match to widen.
+                if (matchedIndex >= 0 && resultItem[matchedIndex].ToString() != " ")
                 {
                     // A second try allows any run of non-space characters before the separator, so
                     // the index moves back to the start of the word that holds the prefix.

@@ -586,7 +586,7 @@ public class BaseOrdersTableControl
               index = wordsStartingWithSearchString.Match(resultItem).Index;
               searchStringFound = true;
             }
-            if (resultItem[index].ToString() != " ") // reqd to bypass space char that may have been included in Regex pattern
+            if (index >= 0 && resultItem[index].ToString() != " ") // reqd to bypass space char that may have been included in Regex pattern
             {
               Regex wordsThatEndWithSearchString = new Regex(@"\S*" + AutoTypeAheadWordSeparators + Regex.Escape(prefixText), RegexOptions.IgnoreCase);
               if (wordsThatEndWithSearchString.IsMatch(resultItem))

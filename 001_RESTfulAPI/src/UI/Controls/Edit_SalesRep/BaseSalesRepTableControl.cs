@@ -652,7 +652,7 @@ public class BaseSalesRepTableControl : BaseApplicationTableControl
 			}
 			
 			// last condition handles searching for "xx")"
-			if (resultItem[pos].ToString() != " ")
+			if (pos >= 0 && resultItem[pos].ToString() != " ")
 			{
 				var regexp2 = new System.Text.RegularExpressions.Regex(
 				    @"\S*" + AutoTypeAheadWordSeparators + System.Text.RegularExpressions.Regex.Escape(prefixText),

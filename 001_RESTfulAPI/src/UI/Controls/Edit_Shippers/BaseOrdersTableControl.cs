@@ -561,7 +561,7 @@ public class BaseOrdersTableControl : BaseApplicationTableControl
                 startIndex = r.Match(resultItem).Index;
                 wordStartingMatchFound = true;
             }
-            if (resultItem[startIndex].ToString() != " ") {
+            if (startIndex >= 0 && resultItem[startIndex].ToString() != " ") {
                 Regex r2 = new Regex("\\S*" + AutoTypeAheadWordSeparators + Regex.Escape(prefixText), RegexOptions.IgnoreCase);
                 if (r2.IsMatch(resultItem)) {
                     startIndex = r2.Match(resultItem).Index;

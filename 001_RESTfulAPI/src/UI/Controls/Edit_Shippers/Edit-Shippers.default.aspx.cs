@@ -471,7 +471,7 @@ public class BaseShippersRecordControl : BaseApplicationRecordControl
                     prefixLoc = wordsStartingWithPrefixText.Match(resultItem).Index;
                     isTempSetForWordStartingWithSearchString = true;
                 }
-                if (resultItem[prefixLoc].ToString() != " ") {
+                if (prefixLoc >= 0 && resultItem[prefixLoc].ToString() != " ") {
                     // just where the word that starts with the search string is hyphenated - hyphen counts as separator
                     System.Text.RegularExpressions.Regex wordsStartingWithPrefixTextAfterHyphen =
                         new System.Text.RegularExpressions.Regex(@"\S*" + AutoTypeAheadWordSeparators + System.Text.RegularExpressions.Regex.Escape(prefixText),
