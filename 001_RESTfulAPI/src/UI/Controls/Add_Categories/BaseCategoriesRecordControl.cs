@@ -162,11 +162,11 @@ public class BaseCategoriesRecordControl : BaseApplicationRecordControl
     // data source and control expectations with the where filter
     CategoriesRecord[] recordList = CategoriesTable.GetRecords(wc, null, 0, 2);
 
-    // With no match, RunQuery is turned off and DataSource is left as it was, possibly null.
-    // DataBind then binds nothing.
+    // With no match, RunQuery is turned off and a new empty record is bound.
     if (recordList.Length == 0)
     {
       wc.RunQuery = false;
+      DataSource = new CategoriesRecord();
       return;
     }
 

@@ -55,6 +55,7 @@ public class BaseOrdersRecordControl : BaseApplicationRecordControl
     if (recordList.Length == 0)
     {
       wc.RunQuery = false;
+      DataSource = new OrdersRecord();
       return;
     }
     DataSource = (OrdersRecord)OrdersRecord.Copy(recordList[0], false);

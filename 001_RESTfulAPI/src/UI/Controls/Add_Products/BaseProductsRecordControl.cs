@@ -73,9 +73,9 @@ namespace RESTfulAPI.UI.Controls.Add_Products
       // Retrieve the record based upon the criteria
       RESTfulAPI.Business.ProductsRecord[] recList = RESTfulAPI.Business.BaseProductsTable.GetRecords(wc, null, 0, 2);
       if (recList.Length == 0) {
-        // With no match, DataSource keeps whatever it held before, and the clause is marked as not
-        // run.
+        // With no match, a new empty record is bound, and the clause is marked as not run.
         wc.RunQuery = false;
+        this.DataSource = new RESTfulAPI.Business.ProductsRecord();
       }
       else this.DataSource = (RESTfulAPI.Business.ProductsRecord)(BaseClasses.Data.BaseRecord.Copy(recList[0], false));
     }

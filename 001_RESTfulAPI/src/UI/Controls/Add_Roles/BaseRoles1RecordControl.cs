@@ -72,9 +72,9 @@ namespace RESTfulAPI.UI.Controls.Add_Roles
                     RESTfulAPI.Business.Roles1Record[] records = RESTfulAPI.Business.BaseRoles1Table.GetRecords(qParams, null, 0, 2);
                     if (records.Length == 0)
                     {
-                        // When nothing matches, the query is switched off and DataSource keeps its
-                        // previous value, which may be null.
+                        // When nothing matches, the query is switched off and a blank record is bound.
                         qParams.RunQuery = false;
+                        this.DataSource = new RESTfulAPI.Business.Roles1Record();
                     }
                     else
                         this.DataSource = (RESTfulAPI.Business.Roles1Record)BaseClasses.Data.BaseRecord.Copy(records[0], false);

@@ -73,14 +73,13 @@ namespace RESTfulAPI.UI.Controls.Add_Shippers {
       
       // Load the data from the database
       RESTfulAPI.Business.ShippersRecord[] recList = RESTfulAPI.Business.BaseShippersTable.GetRecords(wc, null, 0, 2);
-      // With no match, DataSource keeps its previous value; if that is null, DataBind fills no
-      // fields.
+      // With no match, an empty record is bound.
       if (recList.Length == 0)  {
         // No record was found in the database.   
         if (wc != null)  {
           wc.RunQuery = false;
         }
-
+        this.DataSource = new RESTfulAPI.Business.ShippersRecord();
       } else this.DataSource = (ShippersRecord) BaseRecord.Copy(recList[0], false);
     }
 

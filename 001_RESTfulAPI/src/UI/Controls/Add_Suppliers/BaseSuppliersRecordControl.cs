@@ -51,6 +51,7 @@ public class BaseSuppliersRecordControl : BaseApplicationRecordControl
     if (recordList.Length == 0)
     {
       wc.RunQuery = false;
+      DataSource = new SuppliersRecord();
       return;
     }
     DataSource = (SuppliersRecord)SuppliersRecord.Copy(recordList[0], false);
