@@ -150,6 +150,8 @@ namespace RESTfulAPI.Business
       // that yields "".
       if (o == null)
         return "";
+      else if (!String.IsNullOrEmpty(format))
+        return RESTfulAPI.Data.BaseFormulaUtilsGEN.Format(o, format);
       else
         return o.ToString();
     }

@@ -138,6 +138,8 @@ namespace RESTfulAPI.Business
 
             // A null result is turned into an empty string, so callers never receive null from
             // this method.
+            if(result != null && !String.IsNullOrEmpty(format))
+                return RESTfulAPI.Data.BaseFormulaUtilsGEN.Format(result, format);
             if(result != null)
                 return result.ToString();
             else

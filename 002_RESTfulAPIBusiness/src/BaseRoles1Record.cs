@@ -136,6 +136,7 @@ public static readonly Roles1Table TableUtils = Roles1Table.Instance;
       object value = eval.Evaluate(formula);
       // A formula that evaluates to null gives an empty string rather than null.
       if(value == null) return "";
+      if(!String.IsNullOrEmpty(format)) return RESTfulAPI.Data.BaseFormulaUtilsGEN.Format(value, format);
       return value.ToString();
     }
     

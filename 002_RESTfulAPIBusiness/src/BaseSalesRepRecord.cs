@@ -152,6 +152,8 @@ namespace RESTfulAPI.Business {
       object result = fe.Evaluate(formula);
       if (result == null)
         return "";
+      else if (!String.IsNullOrEmpty(format))
+        return RESTfulAPI.Data.BaseFormulaUtilsGEN.Format(result, format);
       else
         return result.ToString();
       

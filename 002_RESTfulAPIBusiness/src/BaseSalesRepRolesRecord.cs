@@ -138,8 +138,8 @@ namespace RESTfulAPI.Business
 		}
 		
 		/// <summary>
-		/// The format argument is accepted but never applied; the result is the raw ToString of the
-		/// evaluated value.
+		/// A non-empty format is applied through the formula utilities; else the result is the raw
+		/// ToString of the evaluated value.
 		/// </summary>
 		public virtual string EvaluateFormula(string formula
 				, BaseClasses.Data.BaseRecord dataSourceForEvaluate
@@ -151,6 +151,8 @@ namespace RESTfulAPI.Business
 			// A null evaluation result becomes an empty string, so callers never receive null.
 			if (evalResult == null)
 				return "";
+			if (!String.IsNullOrEmpty(format))
+				return RESTfulAPI.Data.BaseFormulaUtilsGEN.Format(evalResult, format);
 			return evalResult.ToString();
 		}
 		

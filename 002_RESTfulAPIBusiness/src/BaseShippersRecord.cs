@@ -152,8 +152,8 @@ namespace RESTfulAPI.Business
       #region DB Functions      
       
         /// <summary>
-        /// A fresh evaluator per call, so no state carries between formulas; the format argument is
-        /// not applied. A null result becomes an empty string.
+        /// A fresh evaluator per call, so no state carries between formulas; a non-empty format is
+        /// applied. A null result becomes an empty string.
         /// </summary>
         public virtual string EvaluateFormula(string formula, BaseRecord dataSourceForEvaluate, string format)
         {
@@ -165,6 +165,8 @@ namespace RESTfulAPI.Business
           
           if (result == null)
             return "";
+          else if (!String.IsNullOrEmpty(format))
+            return RESTfulAPI.Data.BaseFormulaUtilsGEN.Format(result, format);
           else
             return result.ToString();
         }

@@ -102,7 +102,7 @@ namespace RESTfulAPI.Business
 
     /// <summary>
     /// Returns an empty string, not null, when the formula evaluates to null; otherwise the
-    /// result's ToString is returned and format is not applied.
+    /// result is formatted with a non-empty format, else its ToString is returned.
     /// </summary>
     public virtual string EvaluateFormula(string formula, BaseRecord dataSourceForEvaluate, string format)
     {
@@ -113,6 +113,8 @@ namespace RESTfulAPI.Business
       object result = aBaseFormulaEvaluator.Evaluate(formula);
       if ((result == null)) {
         return "";
+      } else if (!String.IsNullOrEmpty(format)) {
+        return RESTfulAPI.Data.BaseFormulaUtilsGEN.Format(result, format);
       } else {
         return result.ToString();
       }

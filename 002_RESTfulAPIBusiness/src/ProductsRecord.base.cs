@@ -119,7 +119,7 @@ namespace RESTfulAPI.Business {
 		
 		
         /// <summary>
-        /// The format argument is not used; the result is the plain ToString of whatever the
+        /// A non-empty format is applied; else the result is the plain ToString of whatever the
         /// evaluator returns.
         /// </summary>
         public virtual string EvaluateFormula(string formula, BaseRecord dataSourceForEvaluate, string format) {
@@ -133,6 +133,7 @@ namespace RESTfulAPI.Business {
             // A null result is returned as an empty string, so callers cannot tell a null result
             // from an empty one.
             if (value == null) return "";
+            if (!String.IsNullOrEmpty(format)) return RESTfulAPI.Data.BaseFormulaUtilsGEN.Format(value, format);
             return value.ToString();
         }
         

@@ -203,6 +203,8 @@ public class BaseOrder_DetailsRecord: PrimaryKeyRecord
     // A null result maps to an empty string so callers never receive null.
     if (result == null)
       return "";
+    else if (!String.IsNullOrEmpty(format))
+      return RESTfulAPI.Data.BaseFormulaUtilsGEN.Format(result, format);
     else
       return result.ToString();
   }
