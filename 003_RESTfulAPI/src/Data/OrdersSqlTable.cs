@@ -1,42 +1,24 @@
 using System;
-using BaseClasses;
-using BaseClasses.Data;
+using System.Web;
 
 using RESTfulAPI.Business;
+using BaseClasses.Data.SqlProvider;
+using BaseClasses.Resources;
+
 
 namespace RESTfulAPI.Data
 {
 /// <summary>
-/// The base class for <see cref="OrdersSqlTable"/> that
-/// represents the Domain Object 'Orders'.
-/// This class is an implementation of the 'One Class per Domain Object' pattern.
-/// </summary>
-/// <remarks>
+/// Represents the concrete 'SQL Server' based object 'OrdersSqlTable'.
 /// <para>
-/// This SQLServer specific class extends
-/// the <see cref="BaseClasses.Data.SqlProvider.DynamicSQLServerAdapter"/> class.
+/// Although BaseOrdersSqlTable is generated once, this class you may edit to
+/// customize your Business Object.
 /// </para>
-/// </remarks>
-/// <seealso cref="BaseClasses.Data.SqlProvider.DynamicSQLServerAdapter"/>
-
-public class BaseOrdersSqlTable : BaseClasses.Data.SqlProvider.DynamicSQLServerAdapter
+/// This object strictly corresponds to the table 'Orders'.
+/// </summary>
+public class OrdersSqlTable : BaseOrdersSqlTable
 {
-
-	
-		// Constructor
-		public BaseOrdersSqlTable()
-		{
-		}
-	
-	/// <summary>
-	/// Passes the connection name through to the base adapter unchanged; the no-argument
-	/// constructor leaves the connection choice to the base class instead.
-	/// </summary>
-	public BaseOrdersSqlTable(string connectionName) : base(connectionName) 
-	{ 
-	}
-	
-	
+				
 }
 
 } // End of namespace

@@ -1,42 +1,24 @@
 using System;
-using BaseClasses;
-using BaseClasses.Data;
+using System.Web;
 
 using RESTfulAPI.Business;
+using BaseClasses.Data.SqlProvider;
+using BaseClasses.Resources;
+
 
 namespace RESTfulAPI.Data
 {
 /// <summary>
-/// The base class for <see cref="ProductsSqlTable"/> that
-/// represents the Domain Object 'Products'.
-/// This class is an implementation of the 'One Class per Domain Object' pattern.
-/// </summary>
-/// <remarks>
+/// Represents the concrete 'SQL Server' based object 'ProductsSqlTable'.
 /// <para>
-/// This SQLServer specific class extends
-/// the <see cref="BaseClasses.Data.SqlProvider.DynamicSQLServerAdapter"/> class.
+/// Although BaseProductsSqlTable is generated once, this class you may edit to
+/// customize your Business Object.
 /// </para>
-/// </remarks>
-/// <seealso cref="BaseClasses.Data.SqlProvider.DynamicSQLServerAdapter"/>
-
-public class BaseProductsSqlTable : BaseClasses.Data.SqlProvider.DynamicSQLServerAdapter
+/// This object strictly corresponds to the table 'Products'.
+/// </summary>
+public class ProductsSqlTable : BaseProductsSqlTable
 {
-
-	
-		// Constructor
-		public BaseProductsSqlTable()
-		{
-		}
-	
-	/// <summary>
-	/// Passes the connection name straight through to the base adapter; the no-argument constructor
-	/// leaves connection selection to the base class.
-	/// </summary>
-	public BaseProductsSqlTable(string connectionName) : base(connectionName) 
-	{ 
-	}
-	
-	
+				
 }
 
 } // End of namespace

@@ -1,42 +1,24 @@
 using System;
-using BaseClasses;
-using BaseClasses.Data;
+using System.Web;
 
 using RESTfulAPI.Business;
+using BaseClasses.Data.SqlProvider;
+using BaseClasses.Resources;
+
 
 namespace RESTfulAPI.Data
 {
 /// <summary>
-/// The base class for <see cref="Roles1SqlTable"/> that
-/// represents the Domain Object 'Roles'.
-/// This class is an implementation of the 'One Class per Domain Object' pattern.
-/// </summary>
-/// <remarks>
+/// Represents the concrete 'SQL Server' based object 'Roles1SqlTable'.
 /// <para>
-/// This SQLServer specific class extends
-/// the <see cref="BaseClasses.Data.SqlProvider.DynamicSQLServerAdapter"/> class.
+/// Although BaseRoles1SqlTable is generated once, this class you may edit to
+/// customize your Business Object.
 /// </para>
-/// </remarks>
-/// <seealso cref="BaseClasses.Data.SqlProvider.DynamicSQLServerAdapter"/>
-
-public class BaseRoles1SqlTable : BaseClasses.Data.SqlProvider.DynamicSQLServerAdapter
+/// This object strictly corresponds to the table 'Roles'.
+/// </summary>
+public class Roles1SqlTable : BaseRoles1SqlTable
 {
-
-	
-		// Constructor
-		public BaseRoles1SqlTable()
-		{
-		}
-	
-	/// <summary>
-	/// Passes the connection name straight through to the base adapter, which handles all of the
-	/// data access.
-	/// </summary>
-	public BaseRoles1SqlTable(string connectionName) : base(connectionName) 
-	{ 
-	}
-	
-	
+				
 }
 
 } // End of namespace
