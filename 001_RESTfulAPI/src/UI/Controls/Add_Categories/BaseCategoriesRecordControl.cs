@@ -694,11 +694,11 @@ public class BaseCategoriesRecordControl : BaseApplicationRecordControl
         return false;
 
       // Get the characters before first new line coming up
-      Regex foo = new Regex(@"(\r\n|\n)", RegexOptions.IgnoreCase);
+      Regex lineBreakAfter = new Regex(@"(\r\n|\n)", RegexOptions.IgnoreCase);
       int location2 = -1;
-      if (foo.IsMatch(str, indexOfFoundText))
+      if (lineBreakAfter.IsMatch(str, indexOfFoundText))
       {
-        location2 = foo.Match(str, indexOfFoundText).Index;
+        location2 = lineBreakAfter.Match(str, indexOfFoundText).Index;
       }
 
       if (location2 > -1)
@@ -708,17 +708,17 @@ public class BaseCategoriesRecordControl : BaseApplicationRecordControl
       }
 
       // Get the characters before first new line from the end         
-      Regex foo2 = new Regex(@"(\r\n|\n)", RegexOptions.IgnoreCase | RegexOptions.RightToLeft);
+      Regex lineBreakBefore = new Regex(@"(\r\n|\n)", RegexOptions.IgnoreCase | RegexOptions.RightToLeft);
       int location3 = -1;
-      if (foo2.IsMatch(str, indexOfFoundText))
+      if (lineBreakBefore.IsMatch(str, indexOfFoundText))
       {
-        location3 = foo2.Match(str, indexOfFoundText).Index;
+        location3 = lineBreakBefore.Match(str, indexOfFoundText).Index;
       }
 
       if (location3 > -1)
       {
         // Cut off the string
-        str = str.Substring(location3 + foo2.Match(str, indexOfFoundText).Length);
+        str = str.Substring(location3 + lineBreakBefore.Match(str, indexOfFoundText).Length);
       }
 
       // Add result 
