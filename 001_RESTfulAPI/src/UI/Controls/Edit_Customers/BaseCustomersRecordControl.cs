@@ -1041,7 +1041,7 @@ namespace RESTfulAPI.UI.Controls.Edit_Customers {
       bool isMatched = false;
       
       // Case: 'Words Starting With Search String'
-      if ((((string)(StringUtils.InvariantLCase(autoTypeAheadSearch))).Equals(((string)("WordsStartingWithSearchString").ToLower(System.Globalization.CultureInfo.InvariantCulture))) && locationOfSearchString != 0)) {
+      if (StringUtils.InvariantLCase(autoTypeAheadSearch).Equals("WordsStartingWithSearchString".ToLower(System.Globalization.CultureInfo.InvariantCulture)) && locationOfSearchString != 0) {
         // If the resultItem matches the search criteria given in 'AutoTypeAheadWordSeparators' 
         Regex wordsStartingWithSearchStringPattern = new Regex(AutoTypeAheadWordSeparators + Regex.Escape(prefixText), RegexOptions.IgnoreCase);
         
@@ -1073,7 +1073,7 @@ namespace RESTfulAPI.UI.Controls.Edit_Customers {
       // false and leaves resultList unchanged.
       if (locationOfSearchString == 0 || wordsStartingWithSearchStringPatternMatch || (StringUtils.InvariantLCase(autoTypeAheadSearch).Equals("anywhereinstring"))) {
         // Case: 'At Beginning Of Matched String'
-        if ((((string)(StringUtils.InvariantLCase(AutoTypeAheadDisplayFoundText))).Equals(((string)("AtBeginningOfMatchedString").ToLower(System.Globalization.CultureInfo.InvariantCulture))))) {
+        if (StringUtils.InvariantLCase(AutoTypeAheadDisplayFoundText).Equals("AtBeginningOfMatchedString".ToLower(System.Globalization.CultureInfo.InvariantCulture))) {
           // Search for word starting from searchString
           Regex wordMatchingChars = new Regex(@"\S*" + Regex.Escape(prefixText), RegexOptions.IgnoreCase);
           
@@ -1081,7 +1081,7 @@ namespace RESTfulAPI.UI.Controls.Edit_Customers {
           // finding the location of the first match to the user typed text. The logic will then only display the reminder of the
           // word. For example:  if the text contained "The search is over" and the user typed "is", then this case would result in
           // "is over".
-          if ((((string)(StringUtils.InvariantLCase(autoTypeAheadSearch))).Equals(((string)("AnywhereInString").ToLower(System.Globalization.CultureInfo.InvariantCulture)))) && wordMatchingChars.IsMatch(resultItem)) {
+          if (StringUtils.InvariantLCase(autoTypeAheadSearch).Equals("AnywhereInString".ToLower(System.Globalization.CultureInfo.InvariantCulture)) && wordMatchingChars.IsMatch(resultItem)) {
             // This moves the start to the beginning of the word that holds the match, so the
             // suggestion begins on a whole word.
             locationOfSearchString = wordMatchingChars.Match(resultItem).Index;
@@ -1109,7 +1109,7 @@ namespace RESTfulAPI.UI.Controls.Edit_Customers {
           }
         }
         // Case: 'At Middle Of Matched String'
-        else if ((((string)(StringUtils.InvariantLCase(AutoTypeAheadDisplayFoundText))).Equals(((string)("InMiddleOfMatchedString").ToLower(System.Globalization.CultureInfo.InvariantCulture))))) {
+        else if (StringUtils.InvariantLCase(AutoTypeAheadDisplayFoundText).Equals("InMiddleOfMatchedString".ToLower(System.Globalization.CultureInfo.InvariantCulture))) {
           // Half of ColumnLength
           int hColumnLength = (columnLength / 2);
           
@@ -1142,7 +1142,7 @@ namespace RESTfulAPI.UI.Controls.Edit_Customers {
           }
         }
         // Case: 'At End Of Matched String'
-        else if ((((string)(StringUtils.InvariantLCase(AutoTypeAheadDisplayFoundText))).Equals(((string)("AtEndOfMatchedString").ToLower(System.Globalization.CultureInfo.InvariantCulture))))) {
+        else if (StringUtils.InvariantLCase(AutoTypeAheadDisplayFoundText).Equals("AtEndOfMatchedString".ToLower(System.Globalization.CultureInfo.InvariantCulture))) {
           Regex nonRelevantCharactersRight = new Regex(@"\s", RegexOptions.IgnoreCase);
           
           // The suggestion ends at the first whitespace after the match start, or at the end of
