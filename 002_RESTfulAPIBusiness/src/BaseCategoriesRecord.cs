@@ -5,7 +5,7 @@ using System.Data.Common;
 using System.Xml.Serialization;
 using System.ComponentModel;
 using BaseClasses.Data;
-using BaseClasses.Data.NorthwindSQLProvider;
+using BaseClasses.Data.SqlProvider;
 using BaseClasses.Resources;
 
 

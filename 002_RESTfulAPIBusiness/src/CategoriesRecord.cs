@@ -2,7 +2,7 @@ using System;
 using System.Xml.Serialization;
 using BaseClasses;
 using BaseClasses.Data;
-using BaseClasses.Data.NorthwindSQLProvider;
+using BaseClasses.Data.SqlProvider;
 
 namespace RESTfulAPI.Business
 {

@@ -40,7 +40,6 @@ namespace BaseClasses
 namespace BaseClasses.Collections { public static class NamespaceMarker { } }
 namespace BaseClasses.Error { public static class NamespaceMarker { } }
 namespace BaseClasses.Data.Validator { public static class NamespaceMarker { } }
-namespace BaseClasses.Data.NorthwindSQLProvider { public static class NamespaceMarker { } }
 namespace BaseClasses.Data.NumberAlgorithm { public static class NamespaceMarker { } }
 namespace BaseClasses.Web.UI.WebControlsPro { public static class NamespaceMarker { } }
 namespace BaseClasses.Utils.NetCustom { public static class NamespaceMarker { } }
