@@ -46,7 +46,7 @@ namespace RESTfulAPI.Business
 			// The adapter is created after ConnectionName is read from the definition, because the
 			// next line copies that name onto it.
 			DataAdapter = new CategoriesSqlTable();
-			((MicrosoftDynamicSQLAdapter)((CategoriesSqlTable)DataAdapter)).ConnectionName = ConnectionName;
+			((CategoriesSqlTable)DataAdapter).ConnectionName = ConnectionName;
 			// Adapter metadata is attached to the table definition only after the adapter has its
 			// connection name.
 			TableDefinition.AdapterMetaData = DataAdapter.AdapterMetaData;
@@ -878,7 +878,7 @@ namespace RESTfulAPI.Business
 		public static ColumnList GetPrimaryKeyColumns()
 		{
 			if (CategoriesTable.Instance.TableDefinition.PrimaryKey != null)
-				return ((BaseKey)CategoriesTable.Instance.TableDefinition.PrimaryKey).Columns;
+				return CategoriesTable.Instance.TableDefinition.PrimaryKey.Columns;
 			else
 				return null;
 		}
@@ -896,7 +896,7 @@ namespace RESTfulAPI.Business
 			if (CategoriesTable.Instance.TableDefinition.PrimaryKey != null)
 			{
 				bool compositeKey = false;
-				compositeKey =  ((BaseKey)CategoriesTable.Instance.TableDefinition.PrimaryKey).IsCompositeKey;
+				compositeKey =  CategoriesTable.Instance.TableDefinition.PrimaryKey.IsCompositeKey;
 
 				// The parameter can be an array only for composite key tables.
 				if (compositeKey && key.GetType().IsArray)
@@ -910,7 +910,7 @@ namespace RESTfulAPI.Business
 						// the primary key columns makes GetValue(i) throw
 						// IndexOutOfRangeException, and extra elements are ignored.
 						int nParams = a.Length;
-						ColumnList primaryKeyCols = ((BaseKey)CategoriesTable.Instance.TableDefinition.PrimaryKey).Columns;
+						ColumnList primaryKeyCols = CategoriesTable.Instance.TableDefinition.PrimaryKey.Columns;
 						int i = 0;
 						foreach(BaseColumn primaryKeyCol in primaryKeyCols)
 						{
@@ -1023,7 +1023,7 @@ namespace RESTfulAPI.Business
 					// opposed to being raised to the caller.
 					try
 					{
-						rec = (BaseRecord)tab.GetRecordData(keyValue, false);
+						rec = tab.GetRecordData(keyValue, false);
 					}
 					catch
 					{

@@ -744,7 +744,7 @@ namespace RESTfulAPI.Business
                 {
                     try
                     {
-                        rec = (BaseClasses.Data.BaseRecord)table.GetRecordData(keyValue, false);
+                        rec = table.GetRecordData(keyValue, false);
                     }
                     catch
                     {

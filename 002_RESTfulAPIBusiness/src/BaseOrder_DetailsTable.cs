@@ -59,8 +59,8 @@ namespace RESTfulAPI.Business
 			this.ConnectionName = tableDef.GetConnectionName();
 			this.RecordClassName = Assembly.CreateQualifiedName("RESTfulAPI.Business","RESTfulAPI.Business.Order_DetailsRecord");
 			this.ApplicationName = "RESTfulAPI";
-			this.DataAdapter = (IRelationalDataAdapter)new Order_DetailsSqlTable();
-			((MicrosoftDynamicSQLAdapter)((Order_DetailsSqlTable)DataAdapter)).ConnectionName = ConnectionName;
+			this.DataAdapter = new Order_DetailsSqlTable();
+			((Order_DetailsSqlTable)DataAdapter).ConnectionName = ConnectionName;
 			TableDefinition.AdapterMetaData = DataAdapter.AdapterMetaData;
 			// Code names must match the property names used in formulas and in GetDFKA's
 			// column-name comparison.
@@ -78,7 +78,7 @@ namespace RESTfulAPI.Business
 		/// <summary>
 		/// INTERNAL: Gets the OrderIDColumn which is the StaticColumnData object for the OrderID column.
 		/// </summary>
-		public NumberColumn OrderIDColumn { get { return (NumberColumn)((ArrayList)TableDefinition.ColumnList)[0]; } }
+		public NumberColumn OrderIDColumn { get { return (NumberColumn)TableDefinition.ColumnList[0]; } }
 
 		// This static property provides convenient access to the values of the column within the context of the active record in the page.
 		public static NumberColumn OrderID {
@@ -90,7 +90,7 @@ namespace RESTfulAPI.Business
 		/// <summary>
 		/// INTERNAL: Gets the ProductIDColumn which is the StaticColumnData object for the ProductID column.
 		/// </summary>
-		public NumberColumn ProductIDColumn { get { return (NumberColumn)((ArrayList)TableDefinition.ColumnList)[1]; } }
+		public NumberColumn ProductIDColumn { get { return (NumberColumn)TableDefinition.ColumnList[1]; } }
 
 		// This static property provides convenient access to the values of the column within the context of the active record in the page.
 		public static NumberColumn ProductID {
@@ -100,7 +100,7 @@ namespace RESTfulAPI.Business
 		/// <summary>
 		/// INTERNAL: Gets the UnitPriceColumn which is the StaticColumnData object for the UnitPrice column.
 		/// </summary>
-		public CurrencyColumn UnitPriceColumn { get { return (CurrencyColumn)((ArrayList)TableDefinition.ColumnList)[2]; } }
+		public CurrencyColumn UnitPriceColumn { get { return (CurrencyColumn)TableDefinition.ColumnList[2]; } }
 
 		// This static property provides convenient access to the values of the column within the context of the active record in the page.
 		public static CurrencyColumn UnitPrice {
@@ -110,7 +110,7 @@ namespace RESTfulAPI.Business
 		/// <summary>
 		/// INTERNAL: Gets the QuantityColumn which is the StaticColumnData object for the Quantity column.
 		/// </summary>
-		public NumberColumn QuantityColumn { get { return (NumberColumn)((ArrayList)TableDefinition.ColumnList)[3]; } }
+		public NumberColumn QuantityColumn { get { return (NumberColumn)TableDefinition.ColumnList[3]; } }
 
 		// This static property provides convenient access to the values of the column within the context of the active record in the page.
 		public static NumberColumn Quantity {
@@ -120,7 +120,7 @@ namespace RESTfulAPI.Business
 		/// <summary>
 		/// INTERNAL: Gets the DiscountColumn which is the StaticColumnData object for the Discount column.
 		/// </summary>
-		public NumberColumn DiscountColumn { get { return (NumberColumn)((ArrayList)TableDefinition.ColumnList)[4]; } }
+		public NumberColumn DiscountColumn { get { return (NumberColumn)TableDefinition.ColumnList[4]; } }
 
 		// This static property provides convenient access to the values of the column within the context of the active record in the page.
 		public static NumberColumn Discount {
@@ -130,7 +130,7 @@ namespace RESTfulAPI.Business
 		/// <summary>
 		/// INTERNAL: Gets the AmountColumn which is the StaticColumnData object for the Amount column.
 		/// </summary>
-		public CurrencyColumn AmountColumn { get { return (CurrencyColumn)((ArrayList)TableDefinition.ColumnList)[5]; } }
+		public CurrencyColumn AmountColumn { get { return (CurrencyColumn)TableDefinition.ColumnList[5]; } }
 
 		// This static property provides convenient access to the values of the column within the context of the active record in the page.
 		public static CurrencyColumn Amount {
@@ -969,7 +969,7 @@ namespace RESTfulAPI.Business
 		{
 			if (Order_DetailsTable.Instance.TableDefinition.PrimaryKey != null)
 			{
-				return ((BaseKey)Order_DetailsTable.Instance.TableDefinition.PrimaryKey).Columns;
+				return Order_DetailsTable.Instance.TableDefinition.PrimaryKey.Columns;
 			}
 			return null;
 		}
@@ -988,7 +988,7 @@ namespace RESTfulAPI.Business
 			{
 				// test for a compound key
 				bool isCompoundKey = false;
-				isCompoundKey = ((BaseKey)Order_DetailsTable.Instance.TableDefinition.PrimaryKey).IsCompositeKey;
+				isCompoundKey = Order_DetailsTable.Instance.TableDefinition.PrimaryKey.IsCompositeKey;
 				// An array is split into key parts only for a composite key; for a single-column
 				// key an array would go through ToString and not its elements.
 				if ((isCompoundKey) && (key.GetType().IsArray))
@@ -998,7 +998,7 @@ namespace RESTfulAPI.Business
 					if (ar != null)
 					{
 						int len = ar.Length;
-						ColumnList cols = ((BaseKey)Order_DetailsTable.Instance.TableDefinition.PrimaryKey).Columns;
+						ColumnList cols = Order_DetailsTable.Instance.TableDefinition.PrimaryKey.Columns;
 						int i = 0;
 						foreach (BaseColumn col in cols)
 						{
@@ -1125,7 +1125,7 @@ namespace RESTfulAPI.Business
 						// GetRecordData throws when the key does not exist; the catch turns a
 						// missing or unreadable parent row into an empty display value instead of
 						// an error.
-						rec = (BaseRecord)recTable.GetRecordData(keyValue, false);
+						rec = recTable.GetRecordData(keyValue, false);
 					}
 					catch
 					{

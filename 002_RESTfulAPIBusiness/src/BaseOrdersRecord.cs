@@ -35,7 +35,7 @@ namespace RESTfulAPI.Business
 
 	
 
-		protected BaseOrdersRecord() : base((BaseClasses.Data.PrimaryKeyTable)TableUtils)
+		protected BaseOrdersRecord() : base(TableUtils)
 		{
 		// These three handlers are subscribed only here. A record built through the copying
 		// constructor below does not get them from that constructor, so the validation hooks fire
@@ -49,7 +49,7 @@ namespace RESTfulAPI.Business
 		/// OrdersTable instance as the parameterless constructor.
 		/// </summary>
 		protected BaseOrdersRecord(PrimaryKeyRecord record)
-		    : base(record, (PrimaryKeyTable)TableUtils)
+		    : base(record, TableUtils)
 		{
 		 }
 

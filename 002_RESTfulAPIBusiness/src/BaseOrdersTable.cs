@@ -259,41 +259,41 @@ public class BaseOrdersTable : PrimaryKeyTable
 
 
 
-			((BaseColumn)this.OrderIDColumn).CodeName = "OrderID";
+			this.OrderIDColumn.CodeName = "OrderID";
 
-			((BaseColumn)this.CustomerIDColumn).CodeName = "CustomerID";
+			this.CustomerIDColumn.CodeName = "CustomerID";
 
-			((BaseColumn)this.SalesRepIDColumn).CodeName = "SalesRepID";
+			this.SalesRepIDColumn.CodeName = "SalesRepID";
 
-			((BaseColumn)this.OrderDateColumn).CodeName = "OrderDate";
+			this.OrderDateColumn.CodeName = "OrderDate";
 
-			((BaseColumn)this.RequiredDateColumn).CodeName = "RequiredDate";
+			this.RequiredDateColumn.CodeName = "RequiredDate";
 
-			((BaseColumn)this.ShippedDateColumn).CodeName = "ShippedDate";
+			this.ShippedDateColumn.CodeName = "ShippedDate";
 
-			((BaseColumn)this.ShipViaColumn).CodeName = "ShipVia";
+			this.ShipViaColumn.CodeName = "ShipVia";
 
-			((BaseColumn)this.FreightColumn).CodeName = "Freight";
+			this.FreightColumn.CodeName = "Freight";
 
-			((BaseColumn)this.ShipNameColumn).CodeName = "ShipName";
+			this.ShipNameColumn.CodeName = "ShipName";
 
-			((BaseColumn)this.ShipAddressColumn).CodeName = "ShipAddress";
+			this.ShipAddressColumn.CodeName = "ShipAddress";
 
-			((BaseColumn)this.ShipCityColumn).CodeName = "ShipCity";
+			this.ShipCityColumn.CodeName = "ShipCity";
 
-			((BaseColumn)this.ShipRegionColumn).CodeName = "ShipRegion";
+			this.ShipRegionColumn.CodeName = "ShipRegion";
 
-			((BaseColumn)this.ShipPostalCodeColumn).CodeName = "ShipPostalCode";
+			this.ShipPostalCodeColumn.CodeName = "ShipPostalCode";
 
-			((BaseColumn)this.ShipCountryColumn).CodeName = "ShipCountry";
+			this.ShipCountryColumn.CodeName = "ShipCountry";
 
-			((BaseColumn)this.CreatedByColumn).CodeName = "CreatedBy";
+			this.CreatedByColumn.CodeName = "CreatedBy";
 
-			((BaseColumn)this.CreatedOnColumn).CodeName = "CreatedOn";
+			this.CreatedOnColumn.CodeName = "CreatedOn";
 
-			((BaseColumn)this.UpdatedByColumn).CodeName = "UpdatedBy";
+			this.UpdatedByColumn.CodeName = "UpdatedBy";
 
-			((BaseColumn)this.UpdatedOnColumn).CodeName = "UpdatedOn";
+			this.UpdatedOnColumn.CodeName = "UpdatedOn";
 
 
 
@@ -922,7 +922,7 @@ public class BaseOrdersTable : PrimaryKeyTable
 		}
 		else if (table != null)
 		{
-			__recordList = ((KeylessVirtualTable)table).GetDataSourceResponseForPost(requestedSelection,  workingSelection, distinctSelection, join, filter, groupBy, sortOrder, startIndex, count, ref totalCount, true);
+			__recordList = table.GetDataSourceResponseForPost(requestedSelection,  workingSelection, distinctSelection, join, filter, groupBy, sortOrder, startIndex, count, ref totalCount, true);
 		}
 		return __recordList;
 		
@@ -1017,14 +1017,14 @@ public class BaseOrdersTable : PrimaryKeyTable
 		// keep them as they are when copying these calls.
 		SqlBuilderColumnSelection sbcs = new SqlBuilderColumnSelection(false, true);
 		sbcs.AddColumn(col);
-		return (string[])OrdersTable.Instance.GetColumnValues(sbcs, null, where.GetFilter() , null,orderBy, 0, maxItems);
+		return OrdersTable.Instance.GetColumnValues(sbcs, null, where.GetFilter() , null,orderBy, 0, maxItems);
 	}
 	
 	public static string[] GetValues(BaseColumn col, BaseFilter join, WhereClause where, OrderBy orderBy, int maxItems)
 	{
 		SqlBuilderColumnSelection sbcs = new SqlBuilderColumnSelection(false, true);
 		sbcs.AddColumn(col);
-		return (string[])OrdersTable.Instance.GetColumnValues(sbcs, join, where.GetFilter() , null,orderBy, 0, maxItems);
+		return OrdersTable.Instance.GetColumnValues(sbcs, join, where.GetFilter() , null,orderBy, 0, maxItems);
 	}
 
 	public static System.Data.DataTable GetDataTable(string where)
@@ -1213,25 +1213,25 @@ public class BaseOrdersTable : PrimaryKeyTable
 		// record is set or created.
 		BaseClasses.IPrimaryKeyRecord rec = (BaseClasses.IPrimaryKeyRecord)this.CreateRecord();
 
-		((BaseClasses.IRecord)rec).SetString(CustomerIDValue, CustomerIDColumn);
-		((BaseClasses.IRecord)rec).SetString(SalesRepIDValue, SalesRepIDColumn);
-		((BaseClasses.IRecord)rec).SetString(OrderDateValue, OrderDateColumn);
-		((BaseClasses.IRecord)rec).SetString(RequiredDateValue, RequiredDateColumn);
-		((BaseClasses.IRecord)rec).SetString(ShippedDateValue, ShippedDateColumn);
-		((BaseClasses.IRecord)rec).SetString(ShipViaValue, ShipViaColumn);
-		((BaseClasses.IRecord)rec).SetString(FreightValue, FreightColumn);
-		((BaseClasses.IRecord)rec).SetString(ShipNameValue, ShipNameColumn);
-		((BaseClasses.IRecord)rec).SetString(ShipAddressValue, ShipAddressColumn);
-		((BaseClasses.IRecord)rec).SetString(ShipCityValue, ShipCityColumn);
-		((BaseClasses.IRecord)rec).SetString(ShipRegionValue, ShipRegionColumn);
-		((BaseClasses.IRecord)rec).SetString(ShipPostalCodeValue, ShipPostalCodeColumn);
-		((BaseClasses.IRecord)rec).SetString(ShipCountryValue, ShipCountryColumn);
-		((BaseClasses.IRecord)rec).SetString(CreatedByValue, CreatedByColumn);
-		((BaseClasses.IRecord)rec).SetString(CreatedOnValue, CreatedOnColumn);
-		((BaseClasses.IRecord)rec).SetString(UpdatedByValue, UpdatedByColumn);
-		((BaseClasses.IRecord)rec).SetString(UpdatedOnValue, UpdatedOnColumn);
+		rec.SetString(CustomerIDValue, CustomerIDColumn);
+		rec.SetString(SalesRepIDValue, SalesRepIDColumn);
+		rec.SetString(OrderDateValue, OrderDateColumn);
+		rec.SetString(RequiredDateValue, RequiredDateColumn);
+		rec.SetString(ShippedDateValue, ShippedDateColumn);
+		rec.SetString(ShipViaValue, ShipViaColumn);
+		rec.SetString(FreightValue, FreightColumn);
+		rec.SetString(ShipNameValue, ShipNameColumn);
+		rec.SetString(ShipAddressValue, ShipAddressColumn);
+		rec.SetString(ShipCityValue, ShipCityColumn);
+		rec.SetString(ShipRegionValue, ShipRegionColumn);
+		rec.SetString(ShipPostalCodeValue, ShipPostalCodeColumn);
+		rec.SetString(ShipCountryValue, ShipCountryColumn);
+		rec.SetString(CreatedByValue, CreatedByColumn);
+		rec.SetString(CreatedOnValue, CreatedOnColumn);
+		rec.SetString(UpdatedByValue, UpdatedByColumn);
+		rec.SetString(UpdatedOnValue, UpdatedOnColumn);
 
-		((BaseClasses.IRecord)rec).Create();
+		rec.Create();
 
 		// The key is read after Create, so the identity OrderID assigned by the database is
 		// included.
@@ -1401,7 +1401,7 @@ public class BaseOrdersTable : PrimaryKeyTable
 				{
 					// Any failure while loading the referenced record is swallowed and treated as
 					// a missing record.
-					pRec = (BaseClasses.Data.BaseRecord)pTable.GetRecordData(keyValue, false);
+					pRec = pTable.GetRecordData(keyValue, false);
 				}
 				catch
 				{

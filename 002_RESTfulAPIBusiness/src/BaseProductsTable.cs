@@ -62,7 +62,7 @@ public class BaseProductsTable : BaseClasses.Data.PrimaryKeyTable
 			// Each column getter reads a fixed position in ColumnList. These positions must match
 			// the column order in the XML table definition, or the casts fail or return the wrong
 			// column.
-			return (BaseClasses.Data.NumberColumn)((System.Collections.ArrayList)this.TableDefinition.ColumnList)[0];
+			return (BaseClasses.Data.NumberColumn)this.TableDefinition.ColumnList[0];
 		}
 	}
 		
@@ -78,7 +78,7 @@ public class BaseProductsTable : BaseClasses.Data.PrimaryKeyTable
 	{
 		get
 		{
-			return (BaseClasses.Data.StringColumn)((System.Collections.ArrayList)this.TableDefinition.ColumnList)[1];
+			return (BaseClasses.Data.StringColumn)this.TableDefinition.ColumnList[1];
 		}
 	}
 		
@@ -94,7 +94,7 @@ public class BaseProductsTable : BaseClasses.Data.PrimaryKeyTable
 	{
 		get
 		{
-			return (BaseClasses.Data.NumberColumn)((System.Collections.ArrayList)this.TableDefinition.ColumnList)[2];
+			return (BaseClasses.Data.NumberColumn)this.TableDefinition.ColumnList[2];
 		}
 	}
 		
@@ -110,7 +110,7 @@ public class BaseProductsTable : BaseClasses.Data.PrimaryKeyTable
 	{
 		get
 		{
-			return (BaseClasses.Data.NumberColumn)((System.Collections.ArrayList)this.TableDefinition.ColumnList)[3];
+			return (BaseClasses.Data.NumberColumn)this.TableDefinition.ColumnList[3];
 		}
 	}
 		
@@ -126,7 +126,7 @@ public class BaseProductsTable : BaseClasses.Data.PrimaryKeyTable
 	{
 		get
 		{
-			return (BaseClasses.Data.StringColumn)((System.Collections.ArrayList)this.TableDefinition.ColumnList)[4];
+			return (BaseClasses.Data.StringColumn)this.TableDefinition.ColumnList[4];
 		}
 	}
 		
@@ -142,7 +142,7 @@ public class BaseProductsTable : BaseClasses.Data.PrimaryKeyTable
 	{
 		get
 		{
-			return (BaseClasses.Data.CurrencyColumn)((System.Collections.ArrayList)this.TableDefinition.ColumnList)[5];
+			return (BaseClasses.Data.CurrencyColumn)this.TableDefinition.ColumnList[5];
 		}
 	}
 		
@@ -158,7 +158,7 @@ public class BaseProductsTable : BaseClasses.Data.PrimaryKeyTable
 	{
 		get
 		{
-			return (BaseClasses.Data.NumberColumn)((System.Collections.ArrayList)this.TableDefinition.ColumnList)[6];
+			return (BaseClasses.Data.NumberColumn)this.TableDefinition.ColumnList[6];
 		}
 	}
 		
@@ -174,7 +174,7 @@ public class BaseProductsTable : BaseClasses.Data.PrimaryKeyTable
 	{
 		get
 		{
-			return (BaseClasses.Data.NumberColumn)((System.Collections.ArrayList)this.TableDefinition.ColumnList)[7];
+			return (BaseClasses.Data.NumberColumn)this.TableDefinition.ColumnList[7];
 		}
 	}
 		
@@ -190,7 +190,7 @@ public class BaseProductsTable : BaseClasses.Data.PrimaryKeyTable
 	{
 		get
 		{
-			return (BaseClasses.Data.NumberColumn)((System.Collections.ArrayList)this.TableDefinition.ColumnList)[8];
+			return (BaseClasses.Data.NumberColumn)this.TableDefinition.ColumnList[8];
 		}
 	}
 		
@@ -206,7 +206,7 @@ public class BaseProductsTable : BaseClasses.Data.PrimaryKeyTable
 	{
 		get
 		{
-			return (BaseClasses.Data.BooleanColumn)((System.Collections.ArrayList)this.TableDefinition.ColumnList)[9];
+			return (BaseClasses.Data.BooleanColumn)this.TableDefinition.ColumnList[9];
 		}
 	}
 		
@@ -222,7 +222,7 @@ public class BaseProductsTable : BaseClasses.Data.PrimaryKeyTable
 	{
 		get
 		{
-			return (BaseClasses.Data.ImageColumn)((System.Collections.ArrayList)this.TableDefinition.ColumnList)[10];
+			return (BaseClasses.Data.ImageColumn)this.TableDefinition.ColumnList[10];
 		}
 	}
 		
@@ -693,7 +693,7 @@ public class BaseProductsTable : BaseClasses.Data.PrimaryKeyTable
 	{
 		// Returns null when the table has no primary key.
 		if (ProductsTable.Instance.TableDefinition.PrimaryKey != null)
-			return ((BaseClasses.Data.BaseKey)(ProductsTable.Instance.TableDefinition.PrimaryKey)).Columns;
+			return ProductsTable.Instance.TableDefinition.PrimaryKey.Columns;
 		return null;
 	}
 
@@ -707,7 +707,7 @@ public class BaseProductsTable : BaseClasses.Data.PrimaryKeyTable
 		if (ProductsTable.Instance.TableDefinition.PrimaryKey != null)
 		{
 		   bool bIsKeyComposite = false;
-                    bIsKeyComposite = ((BaseClasses.Data.BaseKey)(ProductsTable.Instance.TableDefinition.PrimaryKey)).IsCompositeKey;
+                    bIsKeyComposite = ProductsTable.Instance.TableDefinition.PrimaryKey.IsCompositeKey;
                     // The array path is used only when the key is composite and an array is
                     // passed. Elements must follow the key column order, and an array shorter than
                     // the key columns throws from GetValue.
@@ -720,7 +720,7 @@ public class BaseProductsTable : BaseClasses.Data.PrimaryKeyTable
                 {
 					int keyLen = keyElements.Length;
                             BaseClasses.Data.ColumnList keyColumns =
-                                ((BaseClasses.Data.BaseKey)(ProductsTable.Instance.TableDefinition.PrimaryKey)).Columns;
+                                ProductsTable.Instance.TableDefinition.PrimaryKey.Columns;
                             int index = 0;
                             foreach (BaseClasses.Data.BaseColumn col in keyColumns)
                                 {

@@ -530,7 +530,7 @@ public class BaseRoles1Table : BaseClasses.Data.PrimaryKeyTable
     {
         if (Roles1Table.Instance.TableDefinition.PrimaryKey != null)
         {
-            return ((BaseClasses.Data.BaseKey)Roles1Table.Instance.TableDefinition.PrimaryKey).Columns;
+            return Roles1Table.Instance.TableDefinition.PrimaryKey.Columns;
         }
         
         return null;
@@ -544,7 +544,7 @@ public class BaseRoles1Table : BaseClasses.Data.PrimaryKeyTable
         {
             bool isComposite = false;
             
-            isComposite = ((BaseClasses.Data.BaseKey)Roles1Table.Instance.TableDefinition.PrimaryKey).IsCompositeKey;
+            isComposite = Roles1Table.Instance.TableDefinition.PrimaryKey.IsCompositeKey;
             
             // A composite key given as an array is matched to key columns by position: element i
             // feeds the i-th key column.
@@ -557,7 +557,7 @@ public class BaseRoles1Table : BaseClasses.Data.PrimaryKeyTable
                 if(arr != null)
                 {             
                     int arrLen = arr.Length;
-                    BaseClasses.Data.ColumnList cols = ((BaseClasses.Data.BaseKey)Roles1Table.Instance.TableDefinition.PrimaryKey).Columns;
+                    BaseClasses.Data.ColumnList cols = Roles1Table.Instance.TableDefinition.PrimaryKey.Columns;
                     
                     int i = 0;
                     foreach (BaseClasses.Data.BaseColumn col in cols)
@@ -659,7 +659,7 @@ public class BaseRoles1Table : BaseClasses.Data.PrimaryKeyTable
                 try
                 {
                     // A failed lookup is treated as no record instead of propagating.
-                    rec = (BaseClasses.Data.BaseRecord)pkTable.GetRecordData(keyValue, false);
+                    rec = pkTable.GetRecordData(keyValue, false);
                 }
                 catch
                 {

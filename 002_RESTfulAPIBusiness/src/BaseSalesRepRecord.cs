@@ -30,7 +30,7 @@ namespace RESTfulAPI.Business {
     #region Constructors
     
     
-    protected BaseSalesRepRecord() : base((PrimaryKeyTable) TableUtils)
+    protected BaseSalesRepRecord() : base(TableUtils)
     {
       // Only this constructor attaches the insert, update and read handlers. Records built through
       // the copy constructor below do not run these handlers from this class.
@@ -43,7 +43,7 @@ namespace RESTfulAPI.Business {
     /// This constructor attaches no event handlers, so the validation hooks wired in the
     /// parameterless constructor do not run for records created here.
     /// </summary>
-    protected BaseSalesRepRecord(PrimaryKeyRecord record) : base(record, (PrimaryKeyTable) TableUtils)
+    protected BaseSalesRepRecord(PrimaryKeyRecord record) : base(record, TableUtils)
     {
     }
 

@@ -841,7 +841,7 @@ namespace RESTfulAPI.Business
     {
       if (SalesRepTable.Instance.TableDefinition.PrimaryKey != null)
       {
-        return ((BaseKey)SalesRepTable.Instance.TableDefinition.PrimaryKey).Columns;
+        return SalesRepTable.Instance.TableDefinition.PrimaryKey.Columns;
       }
       else
       {
@@ -872,7 +872,7 @@ namespace RESTfulAPI.Business
       if (SalesRepTable.Instance.TableDefinition.PrimaryKey != null)
       {
         bool isCompositeKey = false;
-        isCompositeKey = ((BaseKey)SalesRepTable.Instance.TableDefinition.PrimaryKey).IsCompositeKey;
+        isCompositeKey = SalesRepTable.Instance.TableDefinition.PrimaryKey.IsCompositeKey;
         if (isCompositeKey && key.GetType().IsArray)
         {
           kv = new KeyValue();
@@ -880,7 +880,7 @@ namespace RESTfulAPI.Business
           if (a != null)
           {
             int ItemCount = a.Length;
-            ColumnList cols = ((BaseKey)SalesRepTable.Instance.TableDefinition.PrimaryKey).Columns;
+            ColumnList cols = SalesRepTable.Instance.TableDefinition.PrimaryKey.Columns;
             int i = 0;
             foreach (BaseColumn c in cols)
             {
@@ -967,7 +967,7 @@ namespace RESTfulAPI.Business
         {
           try
           {
-            rec = (BaseRecord)pkTab.GetRecordData(keyValue , false);
+            rec = pkTab.GetRecordData(keyValue , false);
           }
           catch
           {

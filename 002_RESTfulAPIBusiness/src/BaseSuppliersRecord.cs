@@ -55,8 +55,7 @@ namespace RESTfulAPI.Business
     /// <returns>A ColumnValue object that contains, among other things, the value of the field</returns>
     public BaseClasses.Data.ColumnValue GetSupplierIDValue()
     {
-      // The as cast gives null rather than throwing if the stored value is not a ColumnValue.
-      return this.GetValue(TableUtils.SupplierIDColumn) as BaseClasses.Data.ColumnValue;
+      return this.GetValue(TableUtils.SupplierIDColumn);
     }
     
 
@@ -97,7 +96,7 @@ namespace RESTfulAPI.Business
     /// <returns>A ColumnValue object that contains, among other things, the value of the field</returns>
     public BaseClasses.Data.ColumnValue GetCompanyNameValue()
     {
-      return this.GetValue(TableUtils.CompanyNameColumn) as BaseClasses.Data.ColumnValue;
+      return this.GetValue(TableUtils.CompanyNameColumn);
     }
     
 
@@ -179,7 +178,7 @@ namespace RESTfulAPI.Business
     /// <returns>A ColumnValue object that contains, among other things, the value of the field</returns>
     public BaseClasses.Data.ColumnValue GetContactNameValue()
     {
-      return this.GetValue(TableUtils.ContactNameColumn) as BaseClasses.Data.ColumnValue;
+      return this.GetValue(TableUtils.ContactNameColumn);
     }
     
 
@@ -257,7 +256,7 @@ namespace RESTfulAPI.Business
     /// <returns>A ColumnValue object that contains, among other things, the value of the field</returns>
     public BaseClasses.Data.ColumnValue GetContactTitleValue()
     {
-      return this.GetValue(TableUtils.ContactTitleColumn) as BaseClasses.Data.ColumnValue;
+      return this.GetValue(TableUtils.ContactTitleColumn);
     }
     
 
@@ -335,7 +334,7 @@ namespace RESTfulAPI.Business
     /// <returns>A ColumnValue object that contains, among other things, the value of the field</returns>
     public BaseClasses.Data.ColumnValue GetAddressValue()
     {
-      return this.GetValue(TableUtils.AddressColumn) as BaseClasses.Data.ColumnValue;
+      return this.GetValue(TableUtils.AddressColumn);
     }
     
 
@@ -413,7 +412,7 @@ namespace RESTfulAPI.Business
     /// <returns>A ColumnValue object that contains, among other things, the value of the field</returns>
     public BaseClasses.Data.ColumnValue GetCityValue()
     {
-      return this.GetValue(TableUtils.CityColumn) as BaseClasses.Data.ColumnValue;
+      return this.GetValue(TableUtils.CityColumn);
     }
     
 
@@ -491,7 +490,7 @@ namespace RESTfulAPI.Business
     /// <returns>A ColumnValue object that contains, among other things, the value of the field</returns>
     public BaseClasses.Data.ColumnValue GetRegionValue()
     {
-      return this.GetValue(TableUtils.RegionColumn) as BaseClasses.Data.ColumnValue;
+      return this.GetValue(TableUtils.RegionColumn);
     }
     
 
@@ -569,7 +568,7 @@ namespace RESTfulAPI.Business
     /// <returns>A ColumnValue object that contains, among other things, the value of the field</returns>
     public BaseClasses.Data.ColumnValue GetPostalCodeValue()
     {
-      return this.GetValue(TableUtils.PostalCodeColumn) as BaseClasses.Data.ColumnValue;
+      return this.GetValue(TableUtils.PostalCodeColumn);
     }
     
 
@@ -647,7 +646,7 @@ namespace RESTfulAPI.Business
     /// <returns>A ColumnValue object that contains, among other things, the value of the field</returns>
     public BaseClasses.Data.ColumnValue GetCountryValue()
     {
-      return this.GetValue(TableUtils.CountryColumn) as BaseClasses.Data.ColumnValue;
+      return this.GetValue(TableUtils.CountryColumn);
     }
     
 
@@ -725,7 +724,7 @@ namespace RESTfulAPI.Business
     /// <returns>A ColumnValue object that contains, among other things, the value of the field</returns>
     public BaseClasses.Data.ColumnValue GetPhoneValue()
     {
-      return this.GetValue(TableUtils.PhoneColumn) as BaseClasses.Data.ColumnValue;
+      return this.GetValue(TableUtils.PhoneColumn);
     }
     
 
@@ -803,7 +802,7 @@ namespace RESTfulAPI.Business
     /// <returns>A ColumnValue object that contains, among other things, the value of the field</returns>
     public BaseClasses.Data.ColumnValue GetFaxValue()
     {
-      return this.GetValue(TableUtils.FaxColumn) as BaseClasses.Data.ColumnValue;
+      return this.GetValue(TableUtils.FaxColumn);
     }
     
 
@@ -881,7 +880,7 @@ namespace RESTfulAPI.Business
     /// <returns>A ColumnValue object that contains, among other things, the value of the field</returns>
     public BaseClasses.Data.ColumnValue GetHomePageValue()
     {
-      return this.GetValue(TableUtils.HomePageColumn) as BaseClasses.Data.ColumnValue;
+      return this.GetValue(TableUtils.HomePageColumn);
     }
     
 
@@ -1661,7 +1660,7 @@ namespace RESTfulAPI.Business
     /// </summary>
     protected BaseSuppliersRecord(BaseClasses.Data.PrimaryKeyRecord record)
       : 
-      base((BaseClasses.Data.PrimaryKeyRecord)record, SuppliersTable.Instance)
+      base(record, SuppliersTable.Instance)
     {
     }
 

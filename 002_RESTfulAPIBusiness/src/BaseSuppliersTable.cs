@@ -846,7 +846,7 @@ public class BaseSuppliersTable : PrimaryKeyTable
 			{
 				try
 				{
-					rec = (BaseRecord)fTable.GetRecordData(keyValue, false);
+					rec = fTable.GetRecordData(keyValue, false);
 				}
 				catch { rec = null; }
 			}

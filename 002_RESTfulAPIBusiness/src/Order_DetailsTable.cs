@@ -74,7 +74,7 @@ public class BaseOrder_DetailsRecord: PrimaryKeyRecord
   /// Handlers are attached only in this constructor. Records made through the copy constructor
   /// below get no insert, update or read hooks from this class.
   /// </summary>
-  protected BaseOrder_DetailsRecord(): base((PrimaryKeyTable)TableUtils)
+  protected BaseOrder_DetailsRecord(): base(TableUtils)
   {
     // Inserting and updating receive a CancelEventArgs. The validation they run signals failure by
     // throwing, not by setting Cancel.
@@ -87,7 +87,7 @@ public class BaseOrder_DetailsRecord: PrimaryKeyRecord
   /// <summary>
   /// Unlike the default constructor, this one subscribes no event handlers.
   /// </summary>
-  protected BaseOrder_DetailsRecord(PrimaryKeyRecord record): base(record, (PrimaryKeyTable)TableUtils)
+  protected BaseOrder_DetailsRecord(PrimaryKeyRecord record): base(record, TableUtils)
   {
   }
 
@@ -103,7 +103,7 @@ public class BaseOrder_DetailsRecord: PrimaryKeyRecord
   {
     Order_DetailsRecord rec = (Order_DetailsRecord)sender;
 
-    if (rec != null && ((BaseClasses.Data.BaseRecord)rec).IsReadOnly == false)
+    if (rec != null && rec.IsReadOnly == false)
     {
     }
   }
@@ -119,7 +119,7 @@ public class BaseOrder_DetailsRecord: PrimaryKeyRecord
     // exception here propagates out of the insert and stops it.
     Validate_Inserting();
 
-    if (rec != null && ((BaseClasses.Data.BaseRecord)rec).IsReadOnly == false)
+    if (rec != null && rec.IsReadOnly == false)
     {
     }
   }
@@ -134,7 +134,7 @@ public class BaseOrder_DetailsRecord: PrimaryKeyRecord
     // the update.
     Validate_Updating();
 
-    if (rec != null && ((BaseClasses.Data.BaseRecord)rec).IsReadOnly == false)
+    if (rec != null && rec.IsReadOnly == false)
     {
     }
   }

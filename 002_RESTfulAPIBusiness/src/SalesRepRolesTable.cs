@@ -454,11 +454,11 @@ namespace RESTfulAPI.Business {
     }
 
     public static IRecord CreateNewRecord() {
-      return ((IRecord)(SalesRepRolesTable.Instance.CreateRecord()));
+      return SalesRepRolesTable.Instance.CreateRecord();
     }
 
     public static IRecord CreateNewRecord(string tempId) {
-      return ((IRecord)(SalesRepRolesTable.Instance.CreateRecord(tempId)));
+      return SalesRepRolesTable.Instance.CreateRecord(tempId);
     }
 
     /// <summary>
@@ -535,7 +535,7 @@ namespace RESTfulAPI.Business {
 
     public static ColumnList GetPrimaryKeyColumns() {
       if (SalesRepRolesTable.Instance.TableDefinition.PrimaryKey != null) {
-        return ((BaseKey)(SalesRepRolesTable.Instance.TableDefinition.PrimaryKey)).Columns;
+        return SalesRepRolesTable.Instance.TableDefinition.PrimaryKey.Columns;
       }
       return null;
     }
@@ -546,7 +546,7 @@ namespace RESTfulAPI.Business {
       // Without a primary key definition this returns null for any input.
       if (SalesRepRolesTable.Instance.TableDefinition.PrimaryKey != null) {
         bool isCompositeKey = false;
-        isCompositeKey = ((BaseKey)(SalesRepRolesTable.Instance.TableDefinition.PrimaryKey)).IsCompositeKey;
+        isCompositeKey = SalesRepRolesTable.Instance.TableDefinition.PrimaryKey.IsCompositeKey;
 
         // A null key throws here, because GetType is called on it before any check.
         if (isCompositeKey && key.GetType().IsArray ) {
@@ -555,7 +555,7 @@ namespace RESTfulAPI.Business {
           Array uniqueKeys = (Array) key;
           if (uniqueKeys != null) {
             int nIndex = uniqueKeys.Length;
-            ColumnList columns = ((BaseKey)(SalesRepRolesTable.Instance.TableDefinition.PrimaryKey)).Columns;
+            ColumnList columns = SalesRepRolesTable.Instance.TableDefinition.PrimaryKey.Columns;
             int i = 0;
             // Array elements are matched to key columns by position. An array shorter than the
             // column list throws, and extra elements are ignored.
@@ -641,7 +641,7 @@ namespace RESTfulAPI.Business {
         if (primaryKeyTable != null) {
           // Attempt to get primary table record
           try {
-            primaryKeyRec = (BaseRecord)(primaryKeyTable.GetRecordData(keyValue, false));
+            primaryKeyRec = primaryKeyTable.GetRecordData(keyValue, false);
           } catch {
             primaryKeyRec = null;
           }
