@@ -379,7 +379,7 @@ System.Collections.ArrayList results = RESTfulAPI.Data.RestfulUtils.GetRecords((
                           string retval;
 
                             JSONRecord record = Newtonsoft.Json.JsonConvert.DeserializeObject<BaseClasses.Data.JSONRecord>(parameters);
-                          retval = RESTfulAPI.Data.RestfulUtils.SaveRecord((JSONRecord)record, ref errorMessage);
+                          retval = RESTfulAPI.Data.RestfulUtils.SaveRecord(record, ref errorMessage);
             BaseClasses.Utils.MiscUtils.ResetRestEnabled(ref __rest_enabled);
                               if (!string.IsNullOrEmpty(errorMessage))
                               {
@@ -398,7 +398,7 @@ System.Collections.ArrayList results = RESTfulAPI.Data.RestfulUtils.GetRecords((
                 string parameters = BaseClasses.Utils.MiscUtils.ParseRequestToString(request);
 
                             JSONRecord record = Newtonsoft.Json.JsonConvert.DeserializeObject<BaseClasses.Data.JSONRecord>(parameters);
-                          RESTfulAPI.Data.RestfulUtils.DeleteRecord((JSONRecord)record, ref errorMessage);
+                          RESTfulAPI.Data.RestfulUtils.DeleteRecord(record, ref errorMessage);
             BaseClasses.Utils.MiscUtils.ResetRestEnabled(ref __rest_enabled);
                               if (!string.IsNullOrEmpty(errorMessage))
                               {

@@ -494,8 +494,8 @@ CompoundFilter joinFilter = this.CreateCompoundJoinFilter();
       // Products are filtered by the parent category only when a CategoriesRecordControl is found
       // and its record already exists in the database.
       if (parentRecordControl != null && parentRecordControl.GetRecord() != null && parentRecordControl.GetRecord().IsCreated) {
-        wc.iAND(ProductsTable.CategoryID, BaseFilter.ComparisonOperator.EqualsTo, ((RESTfulAPI.Business.CategoriesRecord)parentRecordControl.GetRecord()).CategoryID.ToString());
-        kv.AddElement(ProductsTable.CategoryID.InternalName, ((RESTfulAPI.Business.CategoriesRecord)parentRecordControl.GetRecord()).CategoryID.ToString());
+        wc.iAND(ProductsTable.CategoryID, BaseFilter.ComparisonOperator.EqualsTo, parentRecordControl.GetRecord().CategoryID.ToString());
+        kv.AddElement(ProductsTable.CategoryID.InternalName, parentRecordControl.GetRecord().CategoryID.ToString());
       }
                     else {
         // A missing or unsaved parent sets RunQuery to false instead of querying all products.

@@ -829,7 +829,7 @@ public class BaseCustomersRecordControl : BaseApplicationRecordControl
 			
 			// The query-string key is decrypted before use. An absent value, or one that decrypts
 			// to empty, gives null, and LoadData then starts a blank new record.
-			customersKeys = ((BaseApplicationPage)Page).Decrypt(customersKeys);
+			customersKeys = Page.Decrypt(customersKeys);
 			if (customersKeys == null || customersKeys.Length == 0)
 			return null;
 			// The decrypted key is kept in session for use by other code.

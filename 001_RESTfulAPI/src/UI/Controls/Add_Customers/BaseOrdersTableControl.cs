@@ -315,7 +315,7 @@ namespace RESTfulAPI.UI.Controls.Add_Customers
             List<OrdersTableControlRow> recList = new List<OrdersTableControlRow>();
       
             foreach (OrdersTableControlRow rc in ctls) {
-                recList.Add((OrdersTableControlRow)rc);
+                recList.Add(rc);
             }
 
             return recList.ToArray();

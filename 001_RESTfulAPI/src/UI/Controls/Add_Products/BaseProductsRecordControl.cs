@@ -648,7 +648,7 @@ namespace RESTfulAPI.UI.Controls.Add_Products
       BaseClasses.Data.WhereClause wc = new BaseClasses.Data.WhereClause();
 
       // Retrieve the record id from the URL parameter.
-      string recId = ((System.Web.UI.Page)Page).Request.QueryString["Products"];
+      string recId = Page.Request.QueryString["Products"];
 
       if (recId == null || recId.Length == 0) {
         return null;

@@ -301,7 +301,7 @@ namespace RESTfulAPI.UI.Controls.Add_Roles
             }
             else
             {
-                valueSourceURLParameter = ((BaseApplicationPage)this.Page).Decrypt(valueSourceURLParameter);
+                valueSourceURLParameter = this.Page.Decrypt(valueSourceURLParameter);
                 
                 if(valueSourceURLParameter == null || valueSourceURLParameter.Length == 0)
                 {
@@ -791,13 +791,13 @@ namespace RESTfulAPI.UI.Controls.Add_Roles
 
         public override string ModifyRedirectUrl(string url, string arg, System.Boolean bEncrypt)
         {
-            return Page.EvaluateExpressions(url, arg, bEncrypt, (Control) this);
+            return Page.EvaluateExpressions(url, arg, bEncrypt, this);
         }
 
         // ModifyRedirectUrl
         public override string ModifyRedirectUrl(string url, string arg, System.Boolean bEncrypt, bool includeSession)
         {
-            return Page.EvaluateExpressions(url, arg, bEncrypt, (Control) this, includeSession);
+            return Page.EvaluateExpressions(url, arg, bEncrypt, this, includeSession);
         }
 
         public override string EvaluateExpressions(string url, string arg, System.Boolean bEncrypt)

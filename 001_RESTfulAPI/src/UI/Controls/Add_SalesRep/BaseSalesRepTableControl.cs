@@ -1408,7 +1408,7 @@ public class BaseSalesRepTableControl : BaseApplicationTableControl
     protected virtual void OrderSort2_SelectedIndexChanged(object sender, System.EventArgs args)
 	{
       
-        string sortVal = (string)this.OrderSort2.SelectedValue.ToUpper();
+        string sortVal = this.OrderSort2.SelectedValue.ToUpper();
         string[] sort = sortVal.Split(' ');
         if (sortVal != ""){
             // Strips the last token (ASC or DESC) to leave the upper-case column name, then maps
@@ -1786,7 +1786,7 @@ public class BaseSalesRepTableControl : BaseApplicationTableControl
         List<SalesRepTableControlRow> recCtls = new List<SalesRepTableControlRow>();
         foreach (SalesRepTableControlRow recCtl in ctrls)
         {
-            recCtls.Add((SalesRepTableControlRow)recCtl);
+            recCtls.Add(recCtl);
         }
         return recCtls.ToArray();
     }

@@ -782,7 +782,7 @@ public class BaseProductsTableControlRow : BaseApplicationRecordControl
         // later through the parent. An unsaved row is simply hidden.
         if (!this.IsNewRecord)
         {
-        parentCtrl.AddToDeletedRecordIds((ProductsTableControlRow)(object)this);
+        parentCtrl.AddToDeletedRecordIds((ProductsTableControlRow)this);
         }
         this.Visible = false;
         // Formula controls on the parent are recalculated because the hidden row should no longer

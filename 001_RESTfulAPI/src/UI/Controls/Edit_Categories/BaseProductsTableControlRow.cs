@@ -379,7 +379,7 @@ public class BaseProductsTableControlRow : BaseApplicationRecordControl
                 IDictionary <string, object> variables = new Dictionary<string, object>();
 		    if (suppliersRecords != null && suppliersRecords.Length == 1)
                 {
-                    SuppliersRecord rec = (SuppliersRecord) suppliersRecords[0];
+                    SuppliersRecord rec = suppliersRecords[0];
                     string quickSelector_value = null;
                     string quickSelector_displayText = null;
                     
@@ -1190,11 +1190,11 @@ public class BaseProductsTableControlRow : BaseApplicationRecordControl
     
         public override string ModifyRedirectUrl(string url, string arg, bool bEncrypt)
         {
-          return this.Page.EvaluateExpressions(url, arg, bEncrypt, (Control)this);
+          return this.Page.EvaluateExpressions(url, arg, bEncrypt, this);
         }
         public override string ModifyRedirectUrl(string url, string arg, bool bEncrypt, bool includeSession)
         {
-          return this.Page.EvaluateExpressions(url, arg, bEncrypt, (Control)this, includeSession);
+          return this.Page.EvaluateExpressions(url, arg, bEncrypt, this, includeSession);
         }
         public override string EvaluateExpressions(string url, string arg, bool bEncrypt)
         {

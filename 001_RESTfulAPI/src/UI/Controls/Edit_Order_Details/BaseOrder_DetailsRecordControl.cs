@@ -624,7 +624,7 @@ public class BaseOrder_DetailsRecordControl : BaseApplicationRecordControl
             
 
             // Get primary key value from the Query String.
-            string pkValueStr = Page.Decrypt((string)this.Page.Request.QueryString["Order_Details"]);
+            string pkValueStr = Page.Decrypt(this.Page.Request.QueryString["Order_Details"]);
             // This page cannot work without the URL key, so a missing or empty one stops the page
             // with a localized error that names the parameter.
             if (pkValueStr == null || pkValueStr.Length == 0){

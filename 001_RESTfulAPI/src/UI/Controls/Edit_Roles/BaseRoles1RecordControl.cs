@@ -386,7 +386,7 @@ namespace RESTfulAPI.UI.Controls.Edit_Roles
             // throws a localized error naming the parameter.
             string paramValue = Page.Decrypt(Page.Request.QueryString["Roles1"]);
             if (paramValue == null || paramValue.Length == 0)
-                throw new Exception (((BaseApplicationPage)Page).GetResourceValue("Err:UrlParamMissing", "RESTfulAPI").Replace("{URL}", "Roles1"));
+                throw new Exception (Page.GetResourceValue("Err:UrlParamMissing", "RESTfulAPI").Replace("{URL}", "Roles1"));
             
             // This session entry is overwritten on every page load.
             System.Web.HttpContext.Current.Session["QueryString in Edit-Roles"] = paramValue;
@@ -754,7 +754,7 @@ namespace RESTfulAPI.UI.Controls.Edit_Roles
             catch (Exception) {}
 
             if (rec == null && url.IndexOf("{") >= 0) {
-                throw new Exception(((BaseApplicationPage)Page).GetResourceValue("Err:RecDataSrcNotInitialized", "RESTfulAPI"));
+                throw new Exception(Page.GetResourceValue("Err:RecDataSrcNotInitialized", "RESTfulAPI"));
             }
 
             return EvaluateExpressions(url, arg, rec, bEncrypt);
@@ -768,7 +768,7 @@ namespace RESTfulAPI.UI.Controls.Edit_Roles
             catch (Exception) {}
 
                 if (rec == null && url.IndexOf("{") >= 0) {
-                    throw new Exception(((BaseApplicationPage)Page).GetResourceValue("Err:RecDataSrcNotInitialized", "RESTfulAPI"));
+                    throw new Exception(Page.GetResourceValue("Err:RecDataSrcNotInitialized", "RESTfulAPI"));
                 }
 
             // The branches look reversed, but they are kept as written: includeSession true calls
@@ -791,7 +791,7 @@ namespace RESTfulAPI.UI.Controls.Edit_Roles
                 return Roles1Table.GetRecord(this.RecordUniqueId, true);
             }
             
-            throw new Exception(((BaseApplicationPage)Page).GetResourceValue("Err:RetrieveRec", "RESTfulAPI"));
+            throw new Exception(Page.GetResourceValue("Err:RetrieveRec", "RESTfulAPI"));
         }
 
         #endregion

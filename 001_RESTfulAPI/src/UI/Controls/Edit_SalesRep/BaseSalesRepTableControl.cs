@@ -1410,7 +1410,7 @@ public class BaseSalesRepTableControl : BaseApplicationTableControl
     protected virtual void OrderSort3_SelectedIndexChanged(object sender, System.EventArgs args)
 	{
       
-        string sortVal = (string)this.OrderSort3.SelectedValue.ToUpper();
+        string sortVal = this.OrderSort3.SelectedValue.ToUpper();
         string[] sort = sortVal.Split(' ');
         if (sortVal != ""){
             // Strips the last token (ASC or DESC) to leave the upper-case column name, then maps
@@ -1788,7 +1788,7 @@ public class BaseSalesRepTableControl : BaseApplicationTableControl
         List<SalesRepTableControlRow> recCtls = new List<SalesRepTableControlRow>();
         foreach (SalesRepTableControlRow recCtl in ctrls)
         {
-            recCtls.Add((SalesRepTableControlRow)recCtl);
+            recCtls.Add(recCtl);
         }
         return recCtls.ToArray();
     }

@@ -386,7 +386,7 @@ public class BaseOrdersTableControl : BaseApplicationTableControl
        // Setup the pagination controls.
        if (DbUtils.GetCreatedRecords(this.DataSource).Length > 0)
       {
-         this.Pagination.CurrentPage.Text = ((int) (this.PageIndex + 1)).ToString();
+         this.Pagination.CurrentPage.Text = (this.PageIndex + 1).ToString();
       }
       else
       {
@@ -594,10 +594,10 @@ public class BaseOrdersTableControl : BaseApplicationTableControl
                 // The window puts the match near the middle. For example, with columnLength 20
                 // there are 10 characters behind it. With length 50 and the match at 25, the
                 // window covers 15 to 35.
-                int numOfCharsBehind = (int) (columnLength / 2 );
+                int numOfCharsBehind = columnLength / 2;
                 if ((resultItem.Length) <= columnLength) {
                     output = resultItem;
-                }else if(( startIndex +(int) prefixText.Length) >= resultItem.Length -1 ||   (resultItem.Length -  startIndex) < numOfCharsBehind ){
+                }else if(( startIndex + prefixText.Length) >= resultItem.Length -1 ||   (resultItem.Length -  startIndex) < numOfCharsBehind ){
                 output = StringUtils.GetSubstringWithWholeWords(resultItem, (resultItem.Length -1 -  columnLength), (resultItem.Length -1), StringUtils.Direction.Left);
                 }
                 
@@ -883,7 +883,7 @@ public class BaseOrdersTableControl : BaseApplicationTableControl
             // The grid reloads only when no error was flagged on the page and there was a refresh,
             // a data change or a reset. Any exception is shown as a script alert instead of being
             // raised. The transaction is always ended in the finally block.
-            if (!((BaseApplicationPage)Page).ErrorOnPage && (((BaseApplicationPage)Page).IsPageRefresh || this.DataChanged || this.ResetData))
+            if (!Page.ErrorOnPage && (Page.IsPageRefresh || this.DataChanged || this.ResetData))
             {
                 // The flag is read before LoadData because AddNewRecords sets AddNewRecord back to
                 // 0.
@@ -920,7 +920,7 @@ public class BaseOrdersTableControl : BaseApplicationTableControl
                 // This is the new row.
                 foreach (System.Web.UI.Control ctrl in tableRow.Controls)
                 {
-                    if (ctrl.Visible && ((BaseApplicationPage)Page).IsControlEditable(ctrl, false))
+                    if (ctrl.Visible && Page.IsControlEditable(ctrl, false))
                     {
                         ctrl.Focus();
                         // See if this control has an UpdatePanel as a parent.
@@ -1067,7 +1067,7 @@ public class BaseOrdersTableControl : BaseApplicationTableControl
           DataChanged = true;
         }
         catch (Exception __ex__){
-            ((BaseApplicationPage)Page).ErrorOnPage = true;
+            Page.ErrorOnPage = true;
             MiscUtils.RegisterJScriptAlert(this, "BUTTON_CLICK_MESSAGE", __ex__.Message);
         }
         finally {
@@ -1082,7 +1082,7 @@ public class BaseOrdersTableControl : BaseApplicationTableControl
             DataChanged = true;
         }
         catch (Exception __ex__){
-            ((BaseApplicationPage)Page).ErrorOnPage = true;
+            Page.ErrorOnPage = true;
             MiscUtils.RegisterJScriptAlert(this, "BUTTON_CLICK_MESSAGE", __ex__.Message);
         }
         finally {
@@ -1099,7 +1099,7 @@ public class BaseOrdersTableControl : BaseApplicationTableControl
           DataChanged = true;
         }
         catch (Exception __ex__){
-            ((BaseApplicationPage)Page).ErrorOnPage = true;
+            Page.ErrorOnPage = true;
             MiscUtils.RegisterJScriptAlert(this, "BUTTON_CLICK_MESSAGE", __ex__.Message);
         }
         finally {
@@ -1115,7 +1115,7 @@ public class BaseOrdersTableControl : BaseApplicationTableControl
             this.PageIndex = Convert.ToInt32(this.Pagination.CurrentPage.Text)-1;
         }
         catch (Exception __ex__){
-            ((BaseApplicationPage)Page).ErrorOnPage = true;
+            Page.ErrorOnPage = true;
             MiscUtils.RegisterJScriptAlert(this, "BUTTON_CLICK_MESSAGE", __ex__.Message);
         }
         finally {
@@ -1135,7 +1135,7 @@ public class BaseOrdersTableControl : BaseApplicationTableControl
                 }
             }            
         catch (Exception __ex__){
-            ((BaseApplicationPage)Page).ErrorOnPage = true;
+            Page.ErrorOnPage = true;
             MiscUtils.RegisterJScriptAlert(this, "BUTTON_CLICK_MESSAGE", __ex__.Message);
         }
         finally {
@@ -1153,8 +1153,8 @@ public class BaseOrdersTableControl : BaseApplicationTableControl
             DataChanged = true;
          }
          catch (Exception __ex__){
-            ((BaseApplicationPage)Page).RollBackTransaction(sender);
-            ((BaseApplicationPage)Page).ErrorOnPage = true;
+            Page.RollBackTransaction(sender);
+            Page.ErrorOnPage = true;
             MiscUtils.RegisterJScriptAlert(this, "BUTTON_CLICK_MESSAGE", __ex__.Message);
          }
          finally {
@@ -1169,15 +1169,15 @@ public class BaseOrdersTableControl : BaseApplicationTableControl
              DbUtils.StartTransaction();
             // This skips the action when a request is resubmitted, so the same rows are not marked
             // twice.
-            if (!((BaseApplicationPage)Page).IsPageRefresh)
+            if (!Page.IsPageRefresh)
             {
                 this.DeleteSelectedRecords(true);
                 this.SetFormulaControls();
             }
         }
         catch (Exception __ex__){
-            ((BaseApplicationPage)Page).RollBackTransaction(sender);
-            ((BaseApplicationPage)Page).ErrorOnPage = true;
+            Page.RollBackTransaction(sender);
+            Page.ErrorOnPage = true;
             MiscUtils.RegisterJScriptAlert(this, "BUTTON_CLICK_MESSAGE", __ex__.Message);
         }
         finally {
@@ -1191,7 +1191,7 @@ public class BaseOrdersTableControl : BaseApplicationTableControl
         {
         }
         catch (Exception __ex__){
-            ((BaseApplicationPage)Page).ErrorOnPage = true;
+            Page.ErrorOnPage = true;
             MiscUtils.RegisterJScriptAlert(this, "BUTTON_CLICK_MESSAGE", __ex__.Message);
         }
         finally {
@@ -1205,7 +1205,7 @@ public class BaseOrdersTableControl : BaseApplicationTableControl
               
         }
         catch (Exception __ex__){
-            ((BaseApplicationPage)Page).ErrorOnPage = true;
+            Page.ErrorOnPage = true;
             MiscUtils.RegisterJScriptAlert(this, "BUTTON_CLICK_MESSAGE", __ex__.Message);
         }
         finally {
