@@ -71,8 +71,8 @@ namespace RESTfulAPI.Controllers
         public virtual HttpResponseMessage PostEditRecord(System.Net.Http.HttpRequestMessage request)
         {
             string message = string.Empty;
-            bool switchTo = false;
-            MiscUtils.ResetRestEnabled(ref switchTo);
+            bool restEnabled = false;
+            MiscUtils.ResetRestEnabled(ref restEnabled);
             BaseClasses.Configuration.ApplicationSettings.Current.RRFNIApp = false;
             string dataStr = MiscUtils.ParseRequestToString(request);
             Business.SuppliersRecord data = new Business.SuppliersRecord();
@@ -96,7 +96,7 @@ namespace RESTfulAPI.Controllers
                 DbUtils.EndTransaction();
             }
             
-            MiscUtils.ResetRestEnabled(ref switchTo);
+            MiscUtils.ResetRestEnabled(ref restEnabled);
 
             if (!string.IsNullOrEmpty(message))
             {
@@ -108,8 +108,8 @@ namespace RESTfulAPI.Controllers
         public virtual HttpResponseMessage PostDeleteOneRecord(System.Net.Http.HttpRequestMessage request)
         {
             string message = string.Empty;
-            bool switchTo = false;
-            MiscUtils.ResetRestEnabled(ref switchTo);
+            bool restEnabled = false;
+            MiscUtils.ResetRestEnabled(ref restEnabled);
             BaseClasses.Configuration.ApplicationSettings.Current.RRFNIApp = false;
        		List<KeyValuePair<string, string>> data = MiscUtils.ParseRequest(request);
 			KeyValue pk = null;
@@ -134,7 +134,7 @@ namespace RESTfulAPI.Controllers
                 DbUtils.EndTransaction();
             }
             
-            MiscUtils.ResetRestEnabled(ref switchTo);
+            MiscUtils.ResetRestEnabled(ref restEnabled);
             
             if (!string.IsNullOrEmpty(message))
             {

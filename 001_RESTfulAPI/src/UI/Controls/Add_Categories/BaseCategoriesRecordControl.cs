@@ -209,19 +209,19 @@ public class BaseCategoriesRecordControl : BaseApplicationRecordControl
         RecordUniqueId = ((BaseClasses.Data.PrimaryKeyRecord)DataSource).GetID().ToXmlString();
     }
 
-    bool isPageRefresh = false;
+    bool resetControl = false;
 
     // get the table control
   RESTfulAPI.UI.BaseApplicationPage Page = (RESTfulAPI.UI.BaseApplicationPage)this.Page;
 
-    RESTfulAPI.UI.Controls.Add_Categories.ProductsTableControl MyParentTableControlObj = 
+    RESTfulAPI.UI.Controls.Add_Categories.ProductsTableControl productsTable = 
     (RESTfulAPI.UI.Controls.Add_Categories.ProductsTableControl) 
     MiscUtils.FindControlRecursively(Page, "ProductsTableControl");
 
 
-    // isPageRefresh is always false here, so only Page.IsPageRefresh resets the products table.
-    if (isPageRefresh || Page.IsPageRefresh) {
-      MyParentTableControlObj.ResetControl();
+    // resetControl is always false here, so only Page.IsPageRefresh resets the products table.
+    if (resetControl || Page.IsPageRefresh) {
+      productsTable.ResetControl();
     }
 
     Page.SetControl("ProductsTableControl");
@@ -391,11 +391,11 @@ public class BaseCategoriesRecordControl : BaseApplicationRecordControl
 
   RESTfulAPI.UI.BaseApplicationPage Page = (RESTfulAPI.UI.BaseApplicationPage)this.Page;
 
-    RESTfulAPI.UI.Controls.Add_Categories.ProductsTableControl MyParentTableControlObj = 
+    RESTfulAPI.UI.Controls.Add_Categories.ProductsTableControl productsTable = 
     (RESTfulAPI.UI.Controls.Add_Categories.ProductsTableControl) 
     MiscUtils.FindControlRecursively(Page, "ProductsTableControl");
   // The products table is saved only after the category record has been written.
-  MyParentTableControlObj.SaveData();
+  productsTable.SaveData();
   }
   // To customize, override this method in CategoriesRecordControl.
   public virtual void GetUIData()

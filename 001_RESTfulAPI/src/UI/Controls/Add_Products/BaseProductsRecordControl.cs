@@ -122,13 +122,13 @@ namespace RESTfulAPI.UI.Controls.Add_Products
             this.RecordUniqueId = this.DataSource.GetID().ToXmlString();
       }
 
-      bool isMultiEditListEmpty = false;
+      bool resetControl = false;
 
       Order_DetailsTableControl ctlOrder_DetailsTableControl = (Order_DetailsTableControl)(MiscUtils.FindControlRecursively(Page, "Order_DetailsTableControl"));
       
-      // isMultiEditListEmpty is always false here, so the order lines control is reset only on a
+      // resetControl is always false here, so the order lines control is reset only on a
       // page refresh.
-      if (isMultiEditListEmpty || this.Page.IsPageRefresh) {
+      if (resetControl || this.Page.IsPageRefresh) {
         ctlOrder_DetailsTableControl.ResetControl();
       }
 
@@ -771,11 +771,11 @@ namespace RESTfulAPI.UI.Controls.Add_Products
             }
           }
         } else if (StringUtils.InvariantLCase(AutoTypeAheadDisplayFoundText).Equals("atendofmatchedstring")) {
-          System.Text.RegularExpressions.Regex searchTerm = new System.Text.RegularExpressions.Regex(@"\s", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+          System.Text.RegularExpressions.Regex whiteSpaceRegex = new System.Text.RegularExpressions.Regex(@"\s", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
           // The cut point is moved to the first whitespace after the match, or to the end of the
           // item, and the item's ending text is shown up to that point.
-          if (searchTerm.IsMatch(resultItem, foundSearchMatch+1) ) {
-              foundSearchMatch = searchTerm.Match(resultItem, foundSearchMatch+1).Index;
+          if (whiteSpaceRegex.IsMatch(resultItem, foundSearchMatch+1) ) {
+              foundSearchMatch = whiteSpaceRegex.Match(resultItem, foundSearchMatch+1).Index;
           } else {
               foundSearchMatch = resultItem.Length;
           }

@@ -121,13 +121,13 @@ namespace RESTfulAPI.UI.Controls.Add_Roles
 
             // This starts out false, so the child table is reset here only when the page is
             // refreshing itself.
-            bool onLoadResult = false;
+            bool resetControl = false;
 
             RESTfulAPI.UI.Controls.Add_Roles.SalesRepRolesTableControl SalesRepRolesTableControl = (RESTfulAPI.UI.Controls.Add_Roles.SalesRepRolesTableControl)BaseClasses.Utils.MiscUtils.FindControlRecursively(Page, "SalesRepRolesTableControl");
 
             // The reset makes the sales representative table query again when it renders, so it
             // shows rows for the role just bound.
-            if (onLoadResult || (this.Page.IsPageRefresh))
+            if (resetControl || (this.Page.IsPageRefresh))
             {
                 // Since this Web page is updating itself, reset the control to force a requery of the data
                 // when the child control renders.

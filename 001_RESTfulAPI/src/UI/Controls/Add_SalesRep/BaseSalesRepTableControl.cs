@@ -247,8 +247,8 @@ public class BaseSalesRepTableControl : BaseApplicationTableControl
 				// Rounds up, for example 23 records at page size 10 gives 3 pages and a last
 				// PageIndex of 2; zero records gives 0 pages and PageIndex -1, which the next
 				// check clamps to 0.
-				int modulus = System.Convert.ToInt32(System.Math.Ceiling(System.Convert.ToDouble(recCount) / System.Convert.ToDouble(this.PageSize)));
-                totalPages = modulus;
+				int pageCount = System.Convert.ToInt32(System.Math.Ceiling(System.Convert.ToDouble(recCount) / System.Convert.ToDouble(this.PageSize)));
+                totalPages = pageCount;
 				this.PageIndex = totalPages - 1;
 			}
 

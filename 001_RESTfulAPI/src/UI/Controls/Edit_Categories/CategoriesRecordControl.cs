@@ -163,11 +163,11 @@ public class BaseCategoriesRecordControl : BaseApplicationRecordControl
 	bool resetControl = false;
 
 	// Reset the related table control when requested or when the page is refreshed.
-    ProductsTableControl recInfo1 = (ProductsTableControl)MiscUtils.FindControlRecursively(this.Page, "ProductsTableControl");
-	// Throws if the page has no control named "ProductsTableControl", because recInfo1 is used
+    ProductsTableControl productsTable = (ProductsTableControl)MiscUtils.FindControlRecursively(this.Page, "ProductsTableControl");
+	// Throws if the page has no control named "ProductsTableControl", because productsTable is used
 	// without a null check.
 	if (resetControl || Page.IsPageRefresh)
-		recInfo1.ResetControl();
+		productsTable.ResetControl();
 
     Page.SetControl("ProductsTableControl");
   }
@@ -365,10 +365,10 @@ public class BaseCategoriesRecordControl : BaseApplicationRecordControl
         this.ResetData = true;
     
   //Update data in Primary Data Source.
-  ProductsTableControl ControlProductsRec = (ProductsTableControl)MiscUtils.FindControlRecursively(Page, "ProductsTableControl");
+  ProductsTableControl productsTable = (ProductsTableControl)MiscUtils.FindControlRecursively(Page, "ProductsTableControl");
   // The related products are saved after the category, and this throws if the products table
   // control is absent from the page.
-  ControlProductsRec.SaveData();
+  productsTable.SaveData();
   } 
 
   public virtual void  GetUIData() 

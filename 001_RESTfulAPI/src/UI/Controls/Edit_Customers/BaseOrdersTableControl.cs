@@ -1033,15 +1033,15 @@ namespace RESTfulAPI.UI.Controls.Edit_Customers
             {
               // if True : it means were on a "add-record" session, and Add Button has lastly been clicked., perform "add-record" operation..
               // if False : it means were still om normal session .
-              bool isnewRecordCLick = false;
+              bool isNewRecordClick = false;
               // The add flag is read before LoadData because AddNewRecords resets AddNewRecord to
               // 0.
-              isnewRecordCLick = (AddNewRecord > 0);
+              isNewRecordClick = (AddNewRecord > 0);
               LoadData();
               DataBind();
               //// after Add_Clicked (recently..) and the list is refreshed, please set the focus
               //// on first textbox of the newely added row.
-              if (isnewRecordCLick)
+              if (isNewRecordClick)
               SetFocusToAddedRow();
             }
           }

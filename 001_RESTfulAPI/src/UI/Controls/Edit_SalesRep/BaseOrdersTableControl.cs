@@ -134,8 +134,8 @@ public class BaseOrdersTableControl
               // Page count is the ceiling of count / PageSize. Example: 23 records at 10 per page
               // gives 3 pages, so PageIndex becomes 2. A count of 0 gives -1, which the clamp
               // below turns into 0.
-              int remainder = Convert.ToInt32(Math.Ceiling(Convert.ToDouble(count) / Convert.ToDouble(this.PageSize)));
-              this.PageIndex = remainder - 1;
+              int pageCount = Convert.ToInt32(Math.Ceiling(Convert.ToDouble(count) / Convert.ToDouble(this.PageSize)));
+              this.PageIndex = pageCount - 1;
             }
         
             // Keeps GetRecords arguments valid: page index at least 0 and page size at least 1.
@@ -933,12 +933,12 @@ public class BaseOrdersTableControl
           if (!this.Page.ErrorOnPage && (this.Page.IsPageRefresh || this.DataChanged || this.ResetData)) {
             // Captured before LoadData, because AddNewRecords resets AddNewRecord to 0 and the
             // focus step would otherwise never run.
-            bool temp = this.AddNewRecord > 0;
+            bool wasNewRecord = this.AddNewRecord > 0;
               this.LoadData();
             this.DataBind();
 
 
-              if (temp) this.SetFocusToAddedRow();
+              if (wasNewRecord) this.SetFocusToAddedRow();
           }
 
           } catch (Exception ex) {

@@ -124,8 +124,8 @@ public class BaseOrdersTableControl : BaseApplicationTableControl
                     // The last page index comes from the record count, rounded up. For example, 23
                     // records at 10 per page gives 3 pages, so PageIndex becomes 2. With 0 records
                     // this gives -1, which the check below turns into 0.
-                    int newPageSize = Convert.ToInt32(Math.Ceiling(Convert.ToDouble(recCount) / Convert.ToDouble(this.PageSize)));
-                    this.PageIndex = (newPageSize - 1);
+                    int pageCount = Convert.ToInt32(Math.Ceiling(Convert.ToDouble(recCount) / Convert.ToDouble(this.PageSize)));
+                    this.PageIndex = (pageCount - 1);
                 }
                 if (this.PageIndex < 0)
                     this.PageIndex = 0;
@@ -478,13 +478,13 @@ public class BaseOrdersTableControl : BaseApplicationTableControl
         WhereClause wc = new WhereClause();
         
         BaseClasses.Data.KeyValue kv = new BaseClasses.Data.KeyValue();
-        ShippersRecordControl masterPageC = MiscUtils.FindControlRecursively(Page, "ShippersRecordControl") as ShippersRecordControl;
+        ShippersRecordControl shipperControl = MiscUtils.FindControlRecursively(Page, "ShippersRecordControl") as ShippersRecordControl;
           // Orders are limited to the ShipVia of the shipper shown in ShippersRecordControl.
           // Without a created shipper record the query is turned off.
-          if(masterPageC != null && masterPageC.GetRecord() != null && masterPageC.GetRecord().IsCreated)
+          if(shipperControl != null && shipperControl.GetRecord() != null && shipperControl.GetRecord().IsCreated)
           { 
-            wc.iAND(OrdersTable.ShipVia, BaseFilter.ComparisonOperator.EqualsTo, masterPageC.GetRecord().ShipperID.ToString());
-            kv.AddElement(OrdersTable.ShipVia.InternalName, masterPageC.GetRecord().ShipperID.ToString());
+            wc.iAND(OrdersTable.ShipVia, BaseFilter.ComparisonOperator.EqualsTo, shipperControl.GetRecord().ShipperID.ToString());
+            kv.AddElement(OrdersTable.ShipVia.InternalName, shipperControl.GetRecord().ShipperID.ToString());
           }
           else
           { 
@@ -631,20 +631,20 @@ public class BaseOrdersTableControl : BaseApplicationTableControl
             // The output is narrowed to the single line that holds the match. It is cut at the
             // first newline after the match and after the last newline before it.
             Regex regEx1 = new Regex("(\r\n|\n)", RegexOptions.IgnoreCase);
-            int startIndex2 = -1;
+            int lineBreakAfterIndex = -1;
             if (regEx1.IsMatch(output, indexOfSearchString)) {
-                startIndex2 = regEx1.Match(output, indexOfSearchString).Index;
+                lineBreakAfterIndex = regEx1.Match(output, indexOfSearchString).Index;
             }
-            if (startIndex2 > -1) {
-                output = output.Substring(0, startIndex2);
+            if (lineBreakAfterIndex > -1) {
+                output = output.Substring(0, lineBreakAfterIndex);
             }
             Regex regEx2 = new Regex("(\r\n|\n)", RegexOptions.IgnoreCase | RegexOptions.RightToLeft);
-            int startIndex3 = -1;
+            int lineBreakBeforeIndex = -1;
             if (regEx2.IsMatch(output, indexOfSearchString)) {
-                startIndex3 = regEx2.Match(output, indexOfSearchString).Index;
+                lineBreakBeforeIndex = regEx2.Match(output, indexOfSearchString).Index;
             }
-            if (startIndex3 > -1) {
-                output = output.Substring(startIndex3 + regEx2.Match(output, indexOfSearchString).Length);
+            if (lineBreakBeforeIndex > -1) {
+                output = output.Substring(lineBreakBeforeIndex + regEx2.Match(output, indexOfSearchString).Length);
             }
             // Empty and duplicate suggestions are not added. The return value reports whether this
             // call added one.
@@ -996,7 +996,7 @@ public class BaseOrdersTableControl : BaseApplicationTableControl
             CurrentSortOrder = new OrderBy(true, false);
         }
         Control c = FindControl("Pagination");
-        string fixThis = "";
+        string paginationType = "";
         if (c != null)
         {
             Control c1 = c.FindControl("_Summary");
@@ -1006,11 +1006,11 @@ public class BaseOrdersTableControl : BaseApplicationTableControl
                 // restored from view state.
                 if (((TextBox)c1).Text == "Infinite Pagination")
                 {
-                    fixThis = "Infinite Pagination";
+                    paginationType = "Infinite Pagination";
                 }
             }                
         }
-        if (!fixThis.Equals("Infinite Pagination"))
+        if (!paginationType.Equals("Infinite Pagination"))
         {
             string pageIndex = Convert.ToString(ViewState["Page_Index"]);
             if (pageIndex != null)

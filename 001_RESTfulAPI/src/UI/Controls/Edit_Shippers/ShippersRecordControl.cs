@@ -152,16 +152,16 @@ public class BaseShippersRecordControl : BaseApplicationRecordControl
           }
 
           // Set visibility for the detail controls.
-          bool isSessionReferenced = false;
+          bool resetControl = false;
             
             
           
           // Setup related row iterator controls
           
           OrdersTableControl OrdersTableControl = (OrdersTableControl)MiscUtils.FindControlRecursively(this.Page, "OrdersTableControl");
-          // isSessionReferenced is always false here, so the orders table is reset only on a page
+          // resetControl is always false here, so the orders table is reset only on a page
           // refresh.
-          if (isSessionReferenced || Page.IsPageRefresh) {
+          if (resetControl || Page.IsPageRefresh) {
             OrdersTableControl.ResetControl();
           }
           Page.SetControl("OrdersTableControl");
@@ -552,8 +552,8 @@ public class BaseShippersRecordControl : BaseApplicationRecordControl
                 }
 
                 // strip what is before the new line character from string
-                int temp2 = temp.IndexOf(prefixText, System.StringComparison.CurrentCultureIgnoreCase);
-                if (temp2 < 0) {
+                int prefixIndex = temp.IndexOf(prefixText, System.StringComparison.CurrentCultureIgnoreCase);
+                if (prefixIndex < 0) {
                     return false;
                 }
                 System.Text.RegularExpressions.Regex stringWithNewLine =
@@ -562,8 +562,8 @@ public class BaseShippersRecordControl : BaseApplicationRecordControl
                 int matchIndex = -1; 
                 // Keeps only the line that holds the match. This step cuts at the first line break
                 // after the match.
-                if (stringWithNewLine.IsMatch(temp, temp2)) {
-                    matchIndex = stringWithNewLine.Match(temp, temp2).Index;
+                if (stringWithNewLine.IsMatch(temp, prefixIndex)) {
+                    matchIndex = stringWithNewLine.Match(temp, prefixIndex).Index;
                 }                
                 if (matchIndex > -1) {
                     temp = temp.Substring(0, matchIndex);
@@ -575,14 +575,14 @@ public class BaseShippersRecordControl : BaseApplicationRecordControl
                     new System.Text.RegularExpressions.Regex(@"(\r\n|\n)",
                                                                 System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.RightToLeft);
                 int matchIndexRight = -1;
-                // A RightToLeft match starting at temp2 finds the last line break before the
+                // A RightToLeft match starting at prefixIndex finds the last line break before the
                 // match. Everything up to and including it is dropped.
-                if (stringWithNewLineRightToLeft.IsMatch(temp, temp2)) {
-                    matchIndexRight = stringWithNewLineRightToLeft.Match(temp, temp2).Index;
+                if (stringWithNewLineRightToLeft.IsMatch(temp, prefixIndex)) {
+                    matchIndexRight = stringWithNewLineRightToLeft.Match(temp, prefixIndex).Index;
                 }
 
                 if (matchIndexRight > -1) {
-                    temp = temp.Substring(matchIndexRight + stringWithNewLineRightToLeft.Match(temp, temp2).Length); 
+                    temp = temp.Substring(matchIndexRight + stringWithNewLineRightToLeft.Match(temp, prefixIndex).Length); 
                 }				
                 // list of suggestions must be distinct
                 if (!string.IsNullOrEmpty(temp) && !resultList.Contains(temp)) {

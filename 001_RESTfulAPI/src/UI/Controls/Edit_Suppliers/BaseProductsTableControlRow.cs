@@ -152,11 +152,11 @@ public virtual void SetCategoryID()
         
         // For an expandable foreign key the display-as text is preferred; otherwise, or when that
         // text is empty, the category name is used, and an empty name falls back to the raw ID.
-        bool preferHidden = ProductsTable.Instance.TableDefinition.IsExpandableNonCompositeForeignKey(BaseProductsTable.CategoryID);
-        if (preferHidden && BaseProductsTable.CategoryID.IsApplyDisplayAs)
+        bool isExpandableNonCompositeFK = ProductsTable.Instance.TableDefinition.IsExpandableNonCompositeForeignKey(BaseProductsTable.CategoryID);
+        if (isExpandableNonCompositeFK && BaseProductsTable.CategoryID.IsApplyDisplayAs)
           text = BaseProductsTable.GetDFKA(rec, BaseProductsTable.CategoryID);
         
-        if (!preferHidden || (string.IsNullOrEmpty(text)))
+        if (!isExpandableNonCompositeFK || (string.IsNullOrEmpty(text)))
           text = rec.Format(RESTfulAPI.Business.BaseCategoriesTable.CategoryName);
 
         if (text == null || text.Trim() == "")

@@ -194,7 +194,7 @@ public class BaseCategoriesTableControlRow
            + NetUtils.EncodeStringForHtmlDisplay(stringValue.Substring(0,Math.Min(displayLength, stringValue.Length)));
         // displayLength is 300 only when truncation happened, so this decides whether an ellipsis
         // is added.
-        if(displayLength == 300){
+        if(displayLength == length){
           stringValue += "...</a>";
         }
         else{
@@ -207,7 +207,7 @@ public class BaseCategoriesTableControlRow
       else{
         // This branch handles values shorter than 300, so displayLength never equals 300 here and
         // the table wrapper is always used.
-        if(displayLength == 300){
+        if(displayLength == length){
           stringValue = NetUtils.EncodeStringForHtmlDisplay(stringValue.Substring(0,Math.Min(displayLength, stringValue.Length)));
           stringValue += "...";
         }else{
