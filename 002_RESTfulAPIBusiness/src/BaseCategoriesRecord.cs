@@ -66,9 +66,9 @@ namespace RESTfulAPI.Business
     {
       string message = "";
       string customValidation = "";
-      string column_installed_value = "";
-      if (column_installed_value == "") {
-        column_installed_value = "";
+      string prepopulatedValue = "";
+      if (prepopulatedValue == "") {
+        prepopulatedValue = "";
       }
       // A custom validation result of "true" in any letter case counts as a pass; any other
       // non-empty text is added as an error.
@@ -88,9 +88,9 @@ namespace RESTfulAPI.Business
     {
       string message = "";
       string customValidation = "";
-      string column_installed_value = "";
-      if (column_installed_value == "") {
-        column_installed_value = "";
+      string prepopulatedValue = "";
+      if (prepopulatedValue == "") {
+        prepopulatedValue = "";
       }
       if ((customValidation != "") && (customValidation.ToLower() != "true")) {
         message += (customValidation + "\r\n");

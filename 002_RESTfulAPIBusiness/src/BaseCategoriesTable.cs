@@ -662,13 +662,13 @@ namespace RESTfulAPI.Business
 		/// <returns></returns>
 		public static string Export(WhereClause where)
 		{
-			BaseFilter join= null;
+			BaseFilter whereFilter= null;
 			if (where != null)
 			{
-				join = where.GetFilter();
+				whereFilter = where.GetFilter();
 
 			}
-			return CategoriesTable.Instance.ExportRecordData(join);
+			return CategoriesTable.Instance.ExportRecordData(whereFilter);
 		}
 
 		/// <summary>

@@ -546,13 +546,13 @@ public class BaseProductsTable : BaseClasses.Data.PrimaryKeyTable
 
 	static public string Export(BaseClasses.Data.WhereClause where)
 	{
-		BaseClasses.Data.BaseFilter join = null;
+		BaseClasses.Data.BaseFilter whereFilter = null;
 		// A null WhereClause exports with no filter, meaning all rows.
 		if (where != null)
 		{
-			join = where.GetFilter();
+			whereFilter = where.GetFilter();
 		}
-		return ProductsTable.Instance.ExportRecordData(join);
+		return ProductsTable.Instance.ExportRecordData(whereFilter);
 	}
 
 	static public string GetSum(BaseClasses.Data.BaseColumn col, BaseClasses.Data.WhereClause where, BaseClasses.Data.OrderBy orderBy, int pageIndex, int pageSize)
@@ -770,17 +770,17 @@ public class BaseProductsTable : BaseClasses.Data.PrimaryKeyTable
 			string tableName = fk.PrimaryKeyTableDefinition.TableCodeName;
 			// The leading "=" and surrounding spaces are removed, then an optional "Table."
 			// prefix, matched case-insensitively. For example, "= T.Col" becomes "Col".
-			string format = displayForeignKey.Trim('=').Trim();
-			if (format.StartsWith(tableName + ".", StringComparison.InvariantCultureIgnoreCase))
+			string columnName = displayForeignKey.Trim('=').Trim();
+			if (columnName.StartsWith(tableName + ".", StringComparison.InvariantCultureIgnoreCase))
 			{
-				format = format.Substring(tableName.Length + 1);
+				columnName = columnName.Substring(tableName.Length + 1);
 			}
 			foreach (BaseClasses.Data.BaseColumn column in fk.PrimaryKeyTableDefinition.Columns)
 			{
 				// If what remains is exactly one column's code name, compared case-sensitively,
 				// that column is formatted directly. Otherwise the whole display string, "="
 				// included, goes to the formula evaluator.
-				if (format == column.CodeName)
+				if (columnName == column.CodeName)
 				{
 					// The column belongs to the foreign table, but it is formatted from rec, the
 					// record passed in.
@@ -821,14 +821,14 @@ public class BaseProductsTable : BaseClasses.Data.PrimaryKeyTable
 			}
 			if (foreignKeyRecord == null) return "";
 			string tableName = fk.PrimaryKeyTableDefinition.TableCodeName;
-			string format = displayForeignKey.Trim('=').Trim();
-			if (format.StartsWith(tableName + ".", StringComparison.InvariantCultureIgnoreCase))
+			string columnName = displayForeignKey.Trim('=').Trim();
+			if (columnName.StartsWith(tableName + ".", StringComparison.InvariantCultureIgnoreCase))
 			{
-				format = format.Substring(tableName.Length + 1);
+				columnName = columnName.Substring(tableName.Length + 1);
 			}
 			foreach (BaseClasses.Data.BaseColumn column in fk.PrimaryKeyTableDefinition.Columns)
 			{
-				if (format == column.CodeName)
+				if (columnName == column.CodeName)
 				{
 					return foreignKeyRecord.Format(column);
 				}

@@ -177,8 +177,8 @@ public static readonly Roles1Table TableUtils = Roles1Table.Instance;
     /// </summary>
     public void SetRoleNameFieldValue(string val)
     {
-	BaseClasses.Data.ColumnValue vale = new BaseClasses.Data.ColumnValue(val);
-        SetValue(vale, TableUtils.RoleNameColumn);
+	BaseClasses.Data.ColumnValue cv = new BaseClasses.Data.ColumnValue(val);
+        SetValue(cv, TableUtils.RoleNameColumn);
     }
         
   #region Public Properties
@@ -194,8 +194,8 @@ public static readonly Roles1Table TableUtils = Roles1Table.Instance;
         }
         set
         {
-	    BaseClasses.Data.ColumnValue vale = new BaseClasses.Data.ColumnValue(value);
-            SetValue(vale, TableUtils.RoleIdColumn);
+	    BaseClasses.Data.ColumnValue cv = new BaseClasses.Data.ColumnValue(value);
+            SetValue(cv, TableUtils.RoleIdColumn);
         }
     }
         
@@ -231,8 +231,8 @@ public static readonly Roles1Table TableUtils = Roles1Table.Instance;
         }
         set
         {
-	    BaseClasses.Data.ColumnValue vale = new BaseClasses.Data.ColumnValue(value);
-            SetValue(vale, TableUtils.RoleNameColumn);
+	    BaseClasses.Data.ColumnValue cv = new BaseClasses.Data.ColumnValue(value);
+            SetValue(cv, TableUtils.RoleNameColumn);
         }
     }
         

@@ -37,15 +37,15 @@ public class BaseRoles1Table : BaseClasses.Data.PrimaryKeyTable
 
     protected virtual void Initialize()
     {
-        XmlTableDefinition XmlStuff;
+        XmlTableDefinition xmlDef;
     
-        XmlStuff = new XmlTableDefinition(this.TableDefinitionString);
+        xmlDef = new XmlTableDefinition(this.TableDefinitionString);
         this.TableDefinition = new TableDefinition();
         // The qualified class names set here are resolved by name, so renaming Roles1Table or
         // Roles1Record breaks record creation.
         this.TableDefinition.TableClassName = Assembly.CreateQualifiedName("RESTfulAPI.Business", "RESTfulAPI.Business.Roles1Table");
-        XmlStuff.InitializeTableDefinition(this.TableDefinition);
-        this.ConnectionName = XmlStuff.GetConnectionName();
+        xmlDef.InitializeTableDefinition(this.TableDefinition);
+        this.ConnectionName = xmlDef.GetConnectionName();
         this.RecordClassName = Assembly.CreateQualifiedName("RESTfulAPI.Business", "RESTfulAPI.Business.Roles1Record");
         this.ApplicationName = @"RESTfulAPI";
 
@@ -132,8 +132,8 @@ public class BaseRoles1Table : BaseClasses.Data.PrimaryKeyTable
             whereFilter = new SqlFilter(where);
         }
 
-        BaseFilter JoinFilter = null;
-        System.Collections.ArrayList recList = Roles1Table.Instance.GetRecordList(JoinFilter, whereFilter, null, orderBy, pageIndex, pageSize);
+        BaseFilter join = null;
+        System.Collections.ArrayList recList = Roles1Table.Instance.GetRecordList(join, whereFilter, null, orderBy, pageIndex, pageSize);
         // The element type is looked up by name; the cast to Roles1Record[] only works while that
         // name matches the record class.
         return (Roles1Record[])recList.ToArray(Type.GetType("RESTfulAPI.Business.Roles1Record"));
@@ -258,10 +258,10 @@ public class BaseRoles1Table : BaseClasses.Data.PrimaryKeyTable
             whereFilter = new SqlFilter(where);
         }
 
-        BaseFilter JoinFilter = null;
+        BaseFilter join = null;
         // Only the first row of page 0 is fetched, so with several matches the one returned
         // depends on orderBy.
-        System.Collections.ArrayList recList = Roles1Table.Instance.GetRecordList(JoinFilter, whereFilter, null, orderBy, 0, 1);
+        System.Collections.ArrayList recList = Roles1Table.Instance.GetRecordList(join, whereFilter, null, orderBy, 0, 1);
         Roles1Record rec = null;
         // An empty result gives null rather than an exception.
         if (recList.Count > 0)

@@ -433,26 +433,26 @@ namespace RESTfulAPI.Business
 
     public static SalesRepRecord[] GetRecords(string where, OrderBy orderBy, int pageIndex, int pageSize)
     {
-      SqlFilter compoundFilter = null;
+      SqlFilter whereFilter = null;
       if (where != null && where.Trim() != "")
       {
-        compoundFilter = new SqlFilter(where);
+        whereFilter = new SqlFilter(where);
       }
 
       BaseFilter join = null;
-      System.Collections.ArrayList recList = SalesRepTable.Instance.GetRecordList(join, compoundFilter, null, orderBy, pageIndex, pageSize);
+      System.Collections.ArrayList recList = SalesRepTable.Instance.GetRecordList(join, whereFilter, null, orderBy, pageIndex, pageSize);
       return ((SalesRepRecord[])(recList.ToArray(Type.GetType("RESTfulAPI.Business.SalesRepRecord"))));
     }
 
     public static SalesRepRecord[] GetRecords(BaseFilter join, string where, OrderBy orderBy, int pageIndex, int pageSize)
     {
-      SqlFilter compoundFilter = null;
+      SqlFilter whereFilter = null;
       if (where != null && where.Trim() != "")
       {
-        compoundFilter = new SqlFilter(where);
+        whereFilter = new SqlFilter(where);
       }
 
-      System.Collections.ArrayList recList = SalesRepTable.Instance.GetRecordList(join, compoundFilter, null, orderBy, pageIndex, pageSize);
+      System.Collections.ArrayList recList = SalesRepTable.Instance.GetRecordList(join, whereFilter, null, orderBy, pageIndex, pageSize);
       return ((SalesRepRecord[])(recList.ToArray(Type.GetType("RESTfulAPI.Business.SalesRepRecord"))));
     }
 
@@ -511,22 +511,22 @@ namespace RESTfulAPI.Business
     
     public static int GetRecordCount(string where)
     {
-      SqlFilter compoundFilter = null;
+      SqlFilter whereFilter = null;
       if (where != null && where.Trim() != "")
       {
-        compoundFilter = new SqlFilter(where);
+        whereFilter = new SqlFilter(where);
       }
-      return (int)SalesRepTable.Instance.GetRecordListCount(null, compoundFilter, null, null);
+      return (int)SalesRepTable.Instance.GetRecordListCount(null, whereFilter, null, null);
     }
 
     public static int GetRecordCount(BaseFilter join, string where)
     {
-      SqlFilter compoundFilter = null;
+      SqlFilter whereFilter = null;
       if (where != null && where.Trim() != "")
       {
-        compoundFilter = new SqlFilter(where);
+        whereFilter = new SqlFilter(where);
       }
-      return (int)SalesRepTable.Instance.GetRecordListCount(join, compoundFilter, null, null);
+      return (int)SalesRepTable.Instance.GetRecordListCount(join, whereFilter, null, null);
     }
 
     public static int GetRecordCount(WhereClause where)
@@ -556,14 +556,14 @@ namespace RESTfulAPI.Business
 
     public static SalesRepRecord GetRecord(string where, OrderBy orderBy)
     {
-      SqlFilter compoundFilter = null;
+      SqlFilter whereFilter = null;
       if (!(where == null || where.Trim() == ""))
       {
-        compoundFilter = new SqlFilter(where);
+        whereFilter = new SqlFilter(where);
       }
 
       BaseFilter join = null;
-      System.Collections.ArrayList recList = SalesRepTable.Instance.GetRecordList(join, compoundFilter, null, orderBy, 0, 1);
+      System.Collections.ArrayList recList = SalesRepTable.Instance.GetRecordList(join, whereFilter, null, orderBy, 0, 1);
       SalesRepRecord rec = null;
       if (recList.Count > 0)
       {
@@ -575,13 +575,13 @@ namespace RESTfulAPI.Business
 
     public static SalesRepRecord GetRecord(BaseFilter join, string where, OrderBy orderBy)
     {
-      SqlFilter compoundFilter = null;
+      SqlFilter whereFilter = null;
       if (!(where == null || where.Trim() == ""))
       {
-        compoundFilter = new SqlFilter(where);
+        whereFilter = new SqlFilter(where);
       }
 
-      System.Collections.ArrayList recList = SalesRepTable.Instance.GetRecordList(join, compoundFilter, null, orderBy, 0, 1);
+      System.Collections.ArrayList recList = SalesRepTable.Instance.GetRecordList(join, whereFilter, null, orderBy, 0, 1);
       SalesRepRecord rec = null;
       if (recList.Count > 0)
       {
@@ -658,8 +658,8 @@ namespace RESTfulAPI.Business
         return;
       }
 
-      SqlFilter compoundFilter = new SqlFilter(where);
-      SalesRepTable.Instance.DeleteRecordList(compoundFilter);
+      SqlFilter whereFilter = new SqlFilter(where);
+      SalesRepTable.Instance.DeleteRecordList(whereFilter);
     }
 
     #endregion
@@ -671,12 +671,12 @@ namespace RESTfulAPI.Business
     /// </summary>
     public static string Export(string where)
     {
-      SqlFilter compoundFilter = null;
+      SqlFilter whereFilter = null;
       if (where != null && where.Trim() != "")
       {
-        compoundFilter = new SqlFilter(where);
+        whereFilter = new SqlFilter(where);
       }
-      return SalesRepTable.Instance.ExportRecordData(compoundFilter);
+      return SalesRepTable.Instance.ExportRecordData(whereFilter);
     }
 
     /// <summary>
@@ -684,12 +684,12 @@ namespace RESTfulAPI.Business
     /// </summary>
     public static string Export(WhereClause where)
     {
-      BaseFilter compoundFilter = null;
+      BaseFilter whereFilter = null;
       if (where != null)
       {
-        compoundFilter = where.GetFilter();
+        whereFilter = where.GetFilter();
       }
-      return SalesRepTable.Instance.ExportRecordData(compoundFilter);
+      return SalesRepTable.Instance.ExportRecordData(whereFilter);
     }
     #endregion
 

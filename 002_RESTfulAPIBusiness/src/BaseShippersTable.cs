@@ -502,12 +502,12 @@ namespace RESTfulAPI.Business
 						int key_array_count = key_array.Length;
 						ColumnList keyCols = ShippersTable.Instance.TableDefinition.PrimaryKey.Columns;
 
-						int keyColCount=0;
+						int keyColIndex=0;
 						foreach(BaseColumn keyCol in keyCols)
 						{                          
 							// Key elements are matched to key columns by position; an array
 							// shorter than the key column list throws.
-							string keyVal = key_array.GetValue(keyColCount).ToString();
+							string keyVal = key_array.GetValue(keyColIndex).ToString();
 							// Virtual tables key records by unique column name, others by internal
 							// name.
 							if(ShippersTable.Instance.TableDefinition.TableType == TableDefinition.TableTypes.VIRTUAL)
@@ -518,7 +518,7 @@ namespace RESTfulAPI.Business
 							{
 								recKey.AddElement(keyCol.InternalName, keyVal);
 							}
-							keyColCount++;
+							keyColIndex++;
 						} 
 					}
 				}
@@ -639,13 +639,13 @@ namespace RESTfulAPI.Business
         }
 		public static string EvaluateFormula(string formula, BaseClasses.Data.BaseRecord dataSourceForEvaluate, string format, string name)
 		{
-			RESTfulAPI.Data.BaseFormulaEvaluator Evaluator = new RESTfulAPI.Data.BaseFormulaEvaluator();
+			RESTfulAPI.Data.BaseFormulaEvaluator evaluator = new RESTfulAPI.Data.BaseFormulaEvaluator();
 			// The record is registered as a formula variable under the given name so expressions
 			// can refer to it by that name.
-			if (dataSourceForEvaluate != null) Evaluator.Evaluator.Variables.Add(name, dataSourceForEvaluate);
-			Evaluator.DataSource = dataSourceForEvaluate;
+			if (dataSourceForEvaluate != null) evaluator.Evaluator.Variables.Add(name, dataSourceForEvaluate);
+			evaluator.DataSource = dataSourceForEvaluate;
 
-			object value = Evaluator.Evaluate(formula);
+			object value = evaluator.Evaluate(formula);
 			// A null result is returned as an empty string; a format is applied only when one is
 			// given.
 			if (value == null)

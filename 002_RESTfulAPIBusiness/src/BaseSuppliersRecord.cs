@@ -984,9 +984,9 @@ namespace RESTfulAPI.Business
     {
       get
       {
-        ColumnValue var = this.GetValue(TableUtils.SupplierIDColumn);
+        ColumnValue cv = this.GetValue(TableUtils.SupplierIDColumn);
         // A missing value and a value marked null both count as not specified.
-        if (var == null || var.IsNull)
+        if (cv == null || cv.IsNull)
           {
             return false;
           }
@@ -1043,9 +1043,9 @@ namespace RESTfulAPI.Business
     {
       get
       {
-        ColumnValue var = this.GetValue(TableUtils.CompanyNameColumn);
+        ColumnValue cv = this.GetValue(TableUtils.CompanyNameColumn);
         // Both a missing value and a null-marked value count as not specified.
-        if (var == null || var.IsNull)
+        if (cv == null || cv.IsNull)
           {
             return false;
           }
@@ -1100,9 +1100,9 @@ namespace RESTfulAPI.Business
     {
       get
       {
-        ColumnValue var = this.GetValue(TableUtils.ContactNameColumn);
+        ColumnValue cv = this.GetValue(TableUtils.ContactNameColumn);
         // A missing or null-marked value counts as not specified.
-        if (var == null || var.IsNull)
+        if (cv == null || cv.IsNull)
           {
             return false;
           }
@@ -1156,9 +1156,9 @@ namespace RESTfulAPI.Business
     {
       get
       {
-        ColumnValue var = this.GetValue(TableUtils.ContactTitleColumn);
+        ColumnValue cv = this.GetValue(TableUtils.ContactTitleColumn);
         // A missing or null-marked value counts as not specified.
-        if (var == null || var.IsNull)
+        if (cv == null || cv.IsNull)
           {
             return false;
           }
@@ -1212,9 +1212,9 @@ namespace RESTfulAPI.Business
     {
       get
       {
-        ColumnValue var = this.GetValue(TableUtils.AddressColumn);
+        ColumnValue cv = this.GetValue(TableUtils.AddressColumn);
         // A missing or null-marked value counts as not specified.
-        if (var == null || var.IsNull)
+        if (cv == null || cv.IsNull)
           {
             return false;
           }
@@ -1268,9 +1268,9 @@ namespace RESTfulAPI.Business
     {
       get
       {
-        ColumnValue var = this.GetValue(TableUtils.CityColumn);
+        ColumnValue cv = this.GetValue(TableUtils.CityColumn);
         // A missing or null-marked value counts as not specified.
-        if (var == null || var.IsNull)
+        if (cv == null || cv.IsNull)
           {
             return false;
           }
@@ -1324,9 +1324,9 @@ namespace RESTfulAPI.Business
     {
       get
       {
-        ColumnValue var = this.GetValue(TableUtils.RegionColumn);
+        ColumnValue cv = this.GetValue(TableUtils.RegionColumn);
         // A missing or null-marked value counts as not specified.
-        if (var == null || var.IsNull)
+        if (cv == null || cv.IsNull)
           {
             return false;
           }
@@ -1380,9 +1380,9 @@ namespace RESTfulAPI.Business
     {
       get
       {
-        ColumnValue var = this.GetValue(TableUtils.PostalCodeColumn);
+        ColumnValue cv = this.GetValue(TableUtils.PostalCodeColumn);
         // A missing or null-marked value counts as not specified.
-        if (var == null || var.IsNull)
+        if (cv == null || cv.IsNull)
           {
             return false;
           }
@@ -1436,9 +1436,9 @@ namespace RESTfulAPI.Business
     {
       get
       {
-        ColumnValue var = this.GetValue(TableUtils.CountryColumn);
+        ColumnValue cv = this.GetValue(TableUtils.CountryColumn);
         // A missing or null-marked value counts as not specified.
-        if (var == null || var.IsNull)
+        if (cv == null || cv.IsNull)
           {
             return false;
           }
@@ -1492,9 +1492,9 @@ namespace RESTfulAPI.Business
     {
       get
       {
-        ColumnValue var = this.GetValue(TableUtils.PhoneColumn);
+        ColumnValue cv = this.GetValue(TableUtils.PhoneColumn);
         // A missing or null-marked value counts as not specified.
-        if (var == null || var.IsNull)
+        if (cv == null || cv.IsNull)
           {
             return false;
           }
@@ -1548,9 +1548,9 @@ namespace RESTfulAPI.Business
     {
       get
       {
-        ColumnValue var = this.GetValue(TableUtils.FaxColumn);
+        ColumnValue cv = this.GetValue(TableUtils.FaxColumn);
         // A missing or null-marked value counts as not specified.
-        if (var == null || var.IsNull)
+        if (cv == null || cv.IsNull)
           {
             return false;
           }
@@ -1604,9 +1604,9 @@ namespace RESTfulAPI.Business
     {
       get
       {
-        ColumnValue var = this.GetValue(TableUtils.HomePageColumn);
+        ColumnValue cv = this.GetValue(TableUtils.HomePageColumn);
         // A missing or null-marked value counts as not specified.
-        if (var == null || var.IsNull)
+        if (cv == null || cv.IsNull)
           {
             return false;
           }

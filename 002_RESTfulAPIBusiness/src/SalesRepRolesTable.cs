@@ -604,11 +604,11 @@ namespace RESTfulAPI.Business {
           // becomes "Name".
           formula = formula.Substring(name.Length + 1);  
         }
-        foreach (BaseColumn references in relationship.PrimaryKeyTableDefinition.Columns) {
+        foreach (BaseColumn column in relationship.PrimaryKeyTableDefinition.Columns) {
           // A formula that is just one column's code name is formatted directly, which skips the
           // formula evaluator. The comparison here is case-sensitive, unlike the prefix check.
-          if (formula == references.CodeName) {
-            return rec.Format(references);
+          if (formula == column.CodeName) {
+            return rec.Format(column);
           }
         }
         string tableName = relationship.PrimaryKeyTableDefinition.TableCodeName;
@@ -655,9 +655,9 @@ namespace RESTfulAPI.Business {
           formula = formula.Substring(name.Length + 1);
         }
         
-        foreach (BaseColumn references in relationship.PrimaryKeyTableDefinition.Columns) {
-          if (formula == references.CodeName) {
-            return primaryKeyRec.Format(references);
+        foreach (BaseColumn column in relationship.PrimaryKeyTableDefinition.Columns) {
+          if (formula == column.CodeName) {
+            return primaryKeyRec.Format(column);
           }
         }
 
